@@ -1,0 +1,6 @@
+namespace CosmosStorageSDK.Module.Infrastructure.Constants
+{
+    public class StringsConstants
+    {
+    }
+}

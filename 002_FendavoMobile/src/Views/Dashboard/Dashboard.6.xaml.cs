@@ -1,0 +1,15 @@
+using Fendavo.Mobile.Components;
+using Fendavo.Mobile.Populators;
+using Fendavo.Mobile.Popuos;
+using Fendavo.Mobile.ViewModels;
+using Newtonsoft.Json;
+using Syncfusion.Maui.DataSource;
+
+
+namespace Fendavo.Mobile.Views.Dashboard
+{
+	public partial class Dashboard : CustomPageNew
+	{
+
+	}
+}

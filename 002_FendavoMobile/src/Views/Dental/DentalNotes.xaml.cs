@@ -1,0 +1,16 @@
+using Fendavo.Mobile.Components;
+using Fendavo.Mobile.Utilities.Converters;
+using Fendavo.Mobile.ViewModels.Dental;
+
+namespace Fendavo.Mobile.Views.Dental;
+
+public partial class DentalNotes : CustomPageNew
+{
+	/// <summary>
+	/// Sets no BindingContext; the XAML expects one with NotesList and OpenFileCommand.
+	/// </summary>
+	public DentalNotes()
+	{
+		InitializeComponent();
+	}
+}

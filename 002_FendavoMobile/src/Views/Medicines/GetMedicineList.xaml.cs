@@ -1,0 +1,17 @@
+using Fendavo.Mobile.Models.Medicine;
+using Fendavo.Mobile.Extensions;
+using Fendavo.Mobile.Helpers;
+using Syncfusion.Maui.ListView;
+using Fendavo.Mobile.ViewModels.Medicines;
+using Fendavo.Mobile.Components;
+
+namespace Fendavo.Mobile.Views.Medicines;
+
+public partial class GetMedicineList
+{
+    public GetMedicineList()
+    {
+        // Builds the XAML view tree; medicineparamList is null until this runs.
+        InitializeComponent();
+    }
+}

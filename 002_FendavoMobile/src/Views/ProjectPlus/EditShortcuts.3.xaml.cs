@@ -1,0 +1,20 @@
+using Fendavo.Mobile.Components;
+using Fendavo.Mobile.Models.Customer;
+using Fendavo.Mobile.ViewModels.ProjectPlus;
+using Microsoft.Maui.Controls;
+using Microsoft.Maui.Controls.Xaml;
+using Prism.Ioc;
+
+namespace Fendavo.Mobile.Views.ProjectPlus;
+
+[XamlCompilation(XamlCompilationOptions.Compile)]
+public partial class EditShortcuts : CustomPageNew
+{
+    public EditShortcuts()
+    {
+        InitializeComponent();
+        // Throws unless the current binding context is an EditShortcutsViewmodel; the page then
+        // binds a fresh instance.
+        BindingContext = ((EditShortcutsViewmodel)base.BindingContext).GetNewInstanceWithState();
+    }
+}

@@ -1,0 +1,13 @@
+using Syncfusion.Maui.Core;
+using Fendavo.Mobile.Services.Interface;
+
+namespace Fendavo.Mobile.Views.Support;
+
+public partial class Help : Fendavo.Mobile.Components.CustomPageNew
+{
+	public Help()
+	{
+		// Builds the XAML rows; their tap commands bind through the page's BindingContext.
+		InitializeComponent();
+	}
+}

@@ -28,7 +28,7 @@ namespace CosmosStorageSDK.Module.Services
         }
         public CosmosServiceManager()
         {
-            connectionClient = new CosmosClient(DB_Config.Production_EndPointUrl, DB_Config.Production_AuthKey);
+            connectionClient = new CosmosClient(Environment.GetEnvironmentVariable("FENDAVO_SERVER_URL") ?? DB_Config.Production_EndPointUrl, DB_Config.Production_AuthKey);
             container = connectionClient.GetContainer(CosmosConstants.DataBaseName, CosmosConstants.ContainerName);
          }
 

@@ -88,6 +88,34 @@ namespace IO.Swagger.Model
             return this.Equals(input as FendavoMobApiServicesFeaturesHealthFACTRSaveHealthFACTRQuestionsRequestHealthParameter);
         }
 
+        /// <summary>
+        /// Returns true if FendavoMobApiServicesFeaturesHealthFACTRSaveHealthFACTRQuestionsRequestHealthParameter instances are equal
+        /// </summary>
+        /// <param name="input">Instance of FendavoMobApiServicesFeaturesHealthFACTRSaveHealthFACTRQuestionsRequestHealthParameter to be compared</param>
+        /// <returns>Boolean</returns>
+        public bool Equals(FendavoMobApiServicesFeaturesHealthFACTRSaveHealthFACTRQuestionsRequestHealthParameter input)
+        {
+            if (input == null)
+                return false;
+
+            return 
+                (
+                    this.Name == input.Name ||
+                    (this.Name != null &&
+                    this.Name.Equals(input.Name))
+                ) && 
+                (
+                    this.Value == input.Value ||
+                    (this.Value != null &&
+                    this.Value.Equals(input.Value))
+                ) && 
+                (
+                    this.UnitOfMeasurement == input.UnitOfMeasurement ||
+                    (this.UnitOfMeasurement != null &&
+                    this.UnitOfMeasurement.Equals(input.UnitOfMeasurement))
+                );
+        }
+
 
         /// <summary>
         /// Gets the hash code

@@ -110,6 +110,44 @@ namespace IO.Swagger.Model
         }
 
         /// <summary>
+        /// Returns true if FendavoMobApiServicesFeaturesPeriodTrackerGetBBTRecordsResponseItem instances are equal
+        /// </summary>
+        /// <param name="input">Instance of FendavoMobApiServicesFeaturesPeriodTrackerGetBBTRecordsResponseItem to be compared</param>
+        /// <returns>Boolean</returns>
+        public bool Equals(FendavoMobApiServicesFeaturesPeriodTrackerGetBBTRecordsResponseItem input)
+        {
+            if (input == null)
+                return false;
+
+            return 
+                (
+                    this.Id == input.Id ||
+                    (this.Id != null &&
+                    this.Id.Equals(input.Id))
+                ) && 
+                (
+                    this.DateOfRecord == input.DateOfRecord ||
+                    (this.DateOfRecord != null &&
+                    this.DateOfRecord.Equals(input.DateOfRecord))
+                ) && 
+                (
+                    this.DateOfRecordStr == input.DateOfRecordStr ||
+                    (this.DateOfRecordStr != null &&
+                    this.DateOfRecordStr.Equals(input.DateOfRecordStr))
+                ) && 
+                (
+                    this.Value == input.Value ||
+                    (this.Value != null &&
+                    this.Value.Equals(input.Value))
+                ) && 
+                (
+                    this.ValueStr == input.ValueStr ||
+                    (this.ValueStr != null &&
+                    this.ValueStr.Equals(input.ValueStr))
+                );
+        }
+
+        /// <summary>
         /// Gets the hash code
         /// </summary>
         /// <returns>Hash code</returns>

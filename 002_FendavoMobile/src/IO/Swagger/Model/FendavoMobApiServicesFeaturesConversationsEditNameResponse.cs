@@ -1,0 +1,13 @@
+using System;
+using System.Runtime.Serialization;
+
+namespace IO.Swagger.Model
+{
+    /// <summary>
+    /// ConversationsEditNameResponse
+    /// </summary>
+    [DataContract]
+    public class FendavoMobApiServicesFeaturesConversationsEditNameResponse
+    {
+    }
+}

@@ -1,0 +1,24 @@
+using System;
+using System.Runtime.Serialization;
+
+namespace IO.Swagger.Model
+{
+    /// <summary>
+    /// OrganDonorsGetOrganDonorDetailsResponseCountryModel
+    /// </summary>
+    [DataContract]
+    public class FendavoMobApiServicesFeaturesOrganDonorsGetOrganDonorDetailsResponseCountryModel
+    {
+        /// <summary>
+        /// Gets or Sets Id
+        /// </summary>
+        [DataMember(Name="id", EmitDefaultValue=false)]
+        public Guid? Id { get; set; }
+
+        /// <summary>
+        /// Gets or Sets Name
+        /// </summary>
+        [DataMember(Name="name", EmitDefaultValue=false)]
+        public string Name { get; set; }
+    }
+}

@@ -1,0 +1,11 @@
+using Mopups.Pages;
+
+namespace Fendavo.Mobile.Views.Accounts;
+
+public partial class ConfirmationPopup : PopupPage
+{
+    public ConfirmationPopup()
+    {
+        InitializeComponent();
+    }
+}

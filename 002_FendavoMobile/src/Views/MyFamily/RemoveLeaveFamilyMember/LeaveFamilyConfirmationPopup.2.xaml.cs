@@ -1,0 +1,11 @@
+using Mopups.Pages;
+
+namespace Fendavo.Mobile.Views.MyFamily.RemoveLeaveFamilyMember;
+
+public partial class LeaveFamilyConfirmationPopup : PopupPage
+{
+    public LeaveFamilyConfirmationPopup()
+    {
+        InitializeComponent();
+    }
+}

@@ -16,7 +16,7 @@ namespace Fendavo.Mobile
     /// Base for screen view models: title, paging state, a busy flag that gates commands, and
     /// subscription checks before navigation.
     /// </summary>
-    public class ViewModelBase : BindableBase, IDestructible, INavigationAware, INavigatedAware, INavigationPageOptions
+    public class ViewModelBase : BindableBase, IDestructible, INavigationAware, INavigatedAware, INavigationPageOptions, IConfirmNavigationAsync
     {
         private INavigationService _navigationServiceValue;
         protected INavigationService _navigationService

@@ -9,9 +9,7 @@ using Microsoft.Maui.Graphics;
 using Syncfusion.Maui.Core;
 using Syncfusion.Maui.Core.Annotations;
 using Syncfusion.Maui.Core.Internals;
-using Syncfusion.Maui.Graphics.Internals;
-using AnnotationCollection = Syncfusion.Maui.Core.Annotations.AnnotationCollection;
-using IAnnotationView = Syncfusion.Maui.Core.Annotations.IAnnotationView;
+using PointerEventArgs = Syncfusion.Maui.Core.Internals.PointerEventArgs;
 
 namespace Syncfusion.Maui.PdfViewer
 {

@@ -75,7 +75,7 @@ namespace Syncfusion.Maui.PdfViewer
                 // changing the collection while enumerating it.
                 foreach (var child in dialog.Children)
                 {
-                    if (Grid.GetRow(child) == rowIndex)
+                    if (Grid.GetRow((BindableObject)child) == rowIndex)
                     {
                         dialog.Remove(child);
                         break;

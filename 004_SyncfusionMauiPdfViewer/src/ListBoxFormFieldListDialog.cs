@@ -189,7 +189,7 @@ namespace Syncfusion.Maui.PdfViewer
         /// In multi-select, a row tap toggles the item. In single-select, it only ever checks, so a
         /// second tap on the chosen item leaves it selected.
         /// </summary>
-        private void ListView_ItemTapped(object? sender, ItemTappedEventArgs e)
+        private void ListView_ItemTapped(object? sender, Syncfusion.Maui.ListView.ItemTappedEventArgs e)
         {
             var currentItem = (FormListItem)e.DataItem;
             if (listBoxField != null && listBoxField.IsMultiSelect)

@@ -4,7 +4,6 @@ using Microsoft.Maui.Controls;
 using Microsoft.Maui.Controls.Shapes;
 using Syncfusion.Maui.Core;
 using Syncfusion.Maui.ListView;
-using Syncfusion.Maui.ListView.Helpers;
 using Syncfusion.Pdf;
 using Syncfusion.Pdf.Interactive;
 using Syncfusion.Pdf.Parsing;
@@ -101,7 +100,7 @@ namespace Syncfusion.Maui.PdfViewer
         /// </summary>
         /// <param name="sender">The sender value.</param>
         /// <param name="e">The ItemTappedEventArgs.</param>
-        private void SfListView_ItemTapped(object? sender, ItemTappedEventArgs e)
+        private void SfListView_ItemTapped(object? sender, Syncfusion.Maui.ListView.ItemTappedEventArgs e)
         {
             // The pane closes before the tap is reported; the tapped binding context is passed as
             // the sender so the handler can read its page index and destination.
@@ -409,7 +408,7 @@ namespace Syncfusion.Maui.PdfViewer
             outlineLabel.SetAccessibility("");
             // The left margin is bound so the flat list appears as a tree, indented by depth.
             grid.SetBinding(View.MarginProperty, "LeftMargin", converter: this.outlineElementMarginConverter);
-            grid.SetBinding(Layout.PaddingProperty, "HasChildren", converter: this.outlineElementPaddingConverter);
+            grid.SetBinding(Microsoft.Maui.Controls.Layout.PaddingProperty, "HasChildren", converter: this.outlineElementPaddingConverter);
             outlineLabel.SetColumn(1);
             grid.Children.Add(outlineLabel);
             viewCell.View = grid;

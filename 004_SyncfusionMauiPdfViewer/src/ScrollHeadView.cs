@@ -1,4 +1,6 @@
 using Syncfusion.Maui.Core.Internals;
+using Microsoft.Maui.Controls.Shapes;
+using PointerEventArgs = Syncfusion.Maui.Core.Internals.PointerEventArgs;
 
 #pragma warning disable 618
 

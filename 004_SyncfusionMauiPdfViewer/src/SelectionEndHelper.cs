@@ -7,6 +7,7 @@ using Syncfusion.Pdf;
 
 using PointF = Microsoft.Maui.Graphics.Point;
 using RectangleF = Microsoft.Maui.Graphics.Rect;
+using Path = Microsoft.Maui.Controls.Shapes.Path;
 
 namespace Syncfusion.Maui.PdfViewer
 {

@@ -5,6 +5,7 @@ using Syncfusion.Maui.Core.Internals;
 
 using Color = Microsoft.Maui.Graphics.Color;
 using StackOrientation = Microsoft.Maui.Controls.StackOrientation;
+using PointerEventArgs = Syncfusion.Maui.Core.Internals.PointerEventArgs;
 
 namespace Syncfusion.Maui.PdfViewer
 {

@@ -5,6 +5,7 @@ using Syncfusion.Maui.Core.Annotations;
 using Syncfusion.Maui.Core.Internals;
 
 using Math = System.Math;
+using PointerEventArgs = Syncfusion.Maui.Core.Internals.PointerEventArgs;
 
 namespace Syncfusion.Maui.PdfViewer.Annotations
 {

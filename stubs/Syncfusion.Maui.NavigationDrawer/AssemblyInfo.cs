@@ -1,0 +1,4 @@
+// Stands in for the Syncfusion.Maui.NavigationDrawer assembly's XAML namespace mapping (http://schemas.syncfusion.com/maui).
+using Microsoft.Maui.Controls;
+
+[assembly: XmlnsDefinition("http://schemas.syncfusion.com/maui", "Syncfusion.Maui.NavigationDrawer")]

@@ -1,8 +1,4 @@
-using Fendavo.Mobile.Helpers;
-using Fendavo.Mobile.ServiceAPI.Fendavo;
-using Fendavo.Mobile.ServiceAPI.Token;
 using Fendavo.Mobile.Views.Accounts;
-using Fendavo.Mobile.Views.Algorithm;
 using Fendavo.Mobile.Views.Appointments;
 using Fendavo.Mobile.Views.EmojiBlast;
 using Fendavo.Mobile.Views.ExternalLink;
@@ -25,7 +21,6 @@ using Fendavo.Mobile.Views.Subscription;
 using Fendavo.Mobile.Views.Support;
 using Fendavo.Mobile.Views.Pregnancy;
 using Fendavo.Mobile.Views.IVF;
-using Fendavo.Mobile.ServiceAPI.Pregnancy;
 using Fendavo.Mobile.Views.KidsSignUp;
 using Fendavo.Mobile.Views.Dental;
 using Fendavo.Mobile.Views.Pregnancy.Journals;
@@ -37,18 +32,15 @@ using Fendavo.Mobile.Views.Accounts.DeleteAccount;
 using Fendavo.Mobile.Views.ForceUpdate;
 using Fendavo.Mobile.Views.IVF.IVFWebView;
 using Fendavo.Mobile.Views.PeriodTracker;
-using Fendavo.Mobile.Views.Accounts.FormsPage;
 using Fendavo.Mobile.Views.Dashboard;
 using Fendavo.Mobile.Views.DrSearch;
 using Fendavo.Mobile.Views.Reminders;
 using Fendavo.Mobile.Services;
 using Fendavo.Mobile.Views.IntroductionWebview;
-using Fendavo.Mobile.ServiceAPI.Provider;
 using Fendavo.Mobile.Views.IVF.Questionnaire;
 using Fendavo.Mobile.Views.OrganDonation;
 using Fendavo.Mobile.Views.Allergies;
 using Fendavo.Mobile.Views.Web3;
-using Fendavo.Mobile.ServiceAPI.OrganDonation;
 
 namespace Fendavo.Mobile;
 

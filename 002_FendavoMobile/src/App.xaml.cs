@@ -2,7 +2,6 @@ using System;
 using CommunityToolkit.Maui;
 using Fendavo.Mobile.Helper;
 using Fendavo.Mobile.Models;
-using Fendavo.Mobile.Services.Implementation;
 using Fendavo.Mobile.ViewModels;
 using Microsoft.Extensions.DependencyInjection;
 using Microsoft.Extensions.Logging;

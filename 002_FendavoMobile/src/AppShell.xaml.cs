@@ -1,11 +1,9 @@
 using Fendavo.Mobile.Views.Accounts;
 using Fendavo.Mobile.Views.Accounts.DeleteAccount;
-using Fendavo.Mobile.Views.Algorithm;
 using Fendavo.Mobile.Views.Allergies;
 using Fendavo.Mobile.Views.Appointments;
 using Fendavo.Mobile.Views.Dashboard;
 using Fendavo.Mobile.Views.Dental;
-using Fendavo.Mobile.Views.Details;
 using Fendavo.Mobile.Views.DrSearch;
 using Fendavo.Mobile.Views.EmojiBlast;
 using Fendavo.Mobile.Views.ExternalLink;
@@ -20,7 +18,6 @@ using Fendavo.Mobile.Views.IntroductionWebview;
 using Fendavo.Mobile.Views.IVF.IVFWebView;
 using Fendavo.Mobile.Views.IVF.Medications;
 using Fendavo.Mobile.Views.IVF.Questionnaire;
-using Fendavo.Mobile.Views.IVF.Report;
 using Fendavo.Mobile.Views.KidsSignUp;
 using Fendavo.Mobile.Views.Language;
 using Fendavo.Mobile.Views.Medicines;
@@ -45,11 +42,6 @@ using Fendavo.Mobile.Views.Reminders;
 using Fendavo.Mobile.Views.Subscription;
 using Fendavo.Mobile.Views.Support;
 using Fendavo.Mobile.Services;
-using Fendavo.Mobile.ServiceAPI.Token;
-using Fendavo.Mobile.Helpers;
-using Fendavo.Mobile.Converter;
-using Fendavo.Mobile.ServiceAPI.Fendavo;
-using Fendavo.Mobile.ServiceAPI.Pregnancy;
 
 namespace Fendavo.Mobile;
 

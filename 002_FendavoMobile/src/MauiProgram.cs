@@ -44,6 +44,7 @@ using Fendavo.Mobile.IServices;
 using CommunityToolkit.Maui;
 using Fendavo.Mobile.Views.EmojiBlast;
 using Fendavo.Mobile.Components;
+using HybridWebView = Fendavo.Mobile.Components.HybridWebView;
 using Fendavo.Mobile.Views.Friendship;
 using Fendavo.Mobile.Views.Pregnancy.Symptoms;
 using Fendavo.Mobile.Views.Web3;
@@ -70,7 +71,6 @@ using SkiaSharp.Views.Maui.Controls.Hosting;
 using Fendavo.Mobile.Platforms.Android;
 using Microsoft.Maui.Controls.Compatibility.Hosting;
 #elif IOS
-using Fendavo.Mobile.Platforms.iOS;
 #endif
 
 namespace Fendavo.Mobile
@@ -86,6 +86,7 @@ namespace Fendavo.Mobile
     {
         private static void CustomizeWebViewHandler()
         {
+#if ANDROID
             Microsoft.Maui.Handlers.WebViewHandler.Mapper.AppendToMapping("DisableMultipleWindows",
                        (handler, view) =>
                        {
@@ -94,6 +95,7 @@ namespace Fendavo.Mobile
                                webView.Settings.SetSupportMultipleWindows(false);
                            }
                        });
+#endif
         }
 
         /// <summary>
@@ -233,12 +235,12 @@ namespace Fendavo.Mobile
            
             containerRegistry.RegisterSingleton<IFilePickerService, FilePickerService>();
             containerRegistry.RegisterSingleton<IVideoService, VideoService>();
-            containerRegistry.RegisterSingleton<IBaseUrl, DeleteAccountPage>();
+            containerRegistry.RegisterSingleton<IBaseUrl, LocalBaseUrl>();
             containerRegistry.RegisterSingleton<IWebViewService, WebViewService>();
             containerRegistry.RegisterSingleton<IAuthenticationService, B2CAuthenticationService>();
             containerRegistry.RegisterSingleton<IFileService, FileService>();
             containerRegistry.RegisterSingleton<IDownloadService, DownloadService>();
-            containerRegistry.RegisterSingleton<IServices.IDeviceInfo, IServices.DeviceInfo>();
+            containerRegistry.RegisterSingleton<IServices.IDeviceInfo, AppDeviceInfo>();
             containerRegistry.RegisterSingleton<IOpenExternalAppService, OpenExternalAppService>();
             containerRegistry.RegisterSingleton<INotificationManager, NotificationManagerClass>();
             containerRegistry.RegisterSingleton<ReminderService>();
@@ -248,6 +250,8 @@ namespace Fendavo.Mobile
             containerRegistry.RegisterScoped<IPopupPageNavigation, PopupPageNavigation>();
             containerRegistry.RegisterSingleton<IDateTimeFormat, DateTimeFormat>();
             containerRegistry.RegisterSingleton<AlarmHandler>(); 
+            containerRegistry.RegisterSingleton<IChartService, ChartService>();
+            containerRegistry.RegisterSingleton<Services.ADB2C.UserConfigurationsService>();
         }
 
         public static MauiAppBuilder RegisterViewModels(this MauiAppBuilder mauiAppBuilder,MauiAppBuilder builder)
@@ -588,12 +592,12 @@ namespace Fendavo.Mobile
             builder.Services.AddSingleton<IAlarmService, AlarmService>();
             builder.Services.AddSingleton<IFilePickerService, FilePickerService>(); 
             builder.Services.AddSingleton<IVideoService, VideoService>();
-            builder.Services.AddSingleton<IBaseUrl, DeleteAccountPage>();
+            builder.Services.AddSingleton<IBaseUrl, LocalBaseUrl>();
             builder.Services.AddSingleton<IWebViewService, WebViewService>();
             builder.Services.AddSingleton<IAuthenticationService, B2CAuthenticationService>();
             builder.Services.AddSingleton<IFileService, FileService>();
             builder.Services.AddSingleton<IDownloadService, DownloadService>(); 
-            builder.Services.AddSingleton<IServices.IDeviceInfo, IServices.DeviceInfo>();
+            builder.Services.AddSingleton<IServices.IDeviceInfo, AppDeviceInfo>();
             builder.Services.AddSingleton<IOpenExternalAppService, OpenExternalAppService>();
             builder.Services.AddSingleton<INotificationManager, NotificationManagerClass>();
             builder.Services.AddSingleton<ReminderService>();
@@ -601,6 +605,8 @@ namespace Fendavo.Mobile
             builder.Services.AddSingleton<RemindersAlarmService>();
             builder.Services.AddTransient<IDateTimeFormat, DateTimeFormat>();
             builder.Services.AddSingleton<AlarmHandler>();
+            builder.Services.AddSingleton<IChartService, ChartService>();
+            builder.Services.AddSingleton<Services.ADB2C.UserConfigurationsService>();
             return builder;
         }
         /// <summary>
@@ -685,6 +691,8 @@ namespace Fendavo.Mobile
                 });
             
             var app=builder.RegisterViewModels(mauiAppBuilder).Build();
+            App.Initialize(app.Services);
+            DependencyService.Register<LocalStorage.Module.Persistence.ISQLiteDB, LocalStorage.Module.Persistence.SQLiteDB>();
 
             return app;
         }

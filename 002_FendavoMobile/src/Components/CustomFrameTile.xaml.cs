@@ -1,6 +1,4 @@
 using FFImageLoading.Maui;
-using Fendavo.Common.Fendavo_API.Model;
-using Fendavo.Common.Fendavo_Model;
 using System.ComponentModel;
 
 namespace Fendavo.Mobile.Components;

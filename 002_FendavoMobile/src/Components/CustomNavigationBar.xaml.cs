@@ -170,7 +170,7 @@ public partial class CustomNavigationBar : ContentView, INotifyPropertyChanged
                             else
                             {
                                 // handle case where mainPage and currentPage is null - landing page
-                                await _navigationService.NavigateAsync("myapp:///NavigationPage/LoadingPage/DashboardPage");
+                                await _navigationService.NavigateAsync("myapp:///NavigationPage/LoadingPage/Dashboard");
                             }
                         });
                     }),

@@ -88,6 +88,28 @@ public partial class CustomPageNew : ContentPage, INotifyPropertyChanged
         }
     }
 
+    /// <summary>
+    /// Same as ShowBackButton.
+    /// </summary>
+    public bool BackButtonVisible
+    {
+        get => ShowBackButton;
+        set => ShowBackButton = value;
+    }
+
+    /// <summary>
+    /// A style for the page itself, e.g. {DynamicResource FormsPageBackground}.
+    /// </summary>
+    public static BindableProperty PageStyleProperty =
+        BindableProperty.Create("PageStyle", typeof(Style), typeof(CustomPageNew), null,
+            propertyChanged: (bindable, oldValue, newValue) => ((CustomPageNew)bindable).Style = (Style)newValue);
+
+    public Style PageStyle
+    {
+        get => (Style)GetValue(PageStyleProperty);
+        set => SetValue(PageStyleProperty, value);
+    }
+
     public BindableProperty ToolbarItemsProperty = BindableProperty.Create("ToolbarItems1", typeof(ToolbarItem), typeof(CustomPageNew), new ToolbarItem());
 
     public ToolbarItem ToolbarItems1
@@ -167,7 +189,7 @@ public partial class CustomPageNew : ContentPage, INotifyPropertyChanged
         }
         else
         {
-            await _navigationService.NavigateAsync("myapp:///NavigationPage/LoadingPage/DashboardPage");
+            await _navigationService.NavigateAsync("myapp:///NavigationPage/LoadingPage/Dashboard");
         }
     }
 

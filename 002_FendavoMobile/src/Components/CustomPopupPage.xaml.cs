@@ -58,7 +58,7 @@ namespace Fendavo.Mobile.Components
             }
         }
 
-        public static readonly BindableProperty ButtonCommandProperty = BindableProperty.Create("ButtonCommand", typeof(ICommand), typeof(CustomPopupPage), null, mode: BindingMode.TwoWay);
+        public static readonly BindableProperty ButtonCommandProperty = BindableProperty.Create("ButtonCommand", typeof(ICommand), typeof(CustomPopupPage), null, defaultBindingMode: BindingMode.TwoWay);
 
         public ICommand ButtonCommand
         {
@@ -75,7 +75,7 @@ namespace Fendavo.Mobile.Components
             }
         }
 
-        public static BindableProperty ButtonTextProperty = BindableProperty.Create("ButtonText", typeof(string), typeof(CustomPopupPage), string.Empty, mode: BindingMode.TwoWay);
+        public static BindableProperty ButtonTextProperty = BindableProperty.Create("ButtonText", typeof(string), typeof(CustomPopupPage), string.Empty, defaultBindingMode: BindingMode.TwoWay);
         public string ButtonText
         {
             get => (string)GetValue(ButtonTextProperty);
@@ -97,7 +97,7 @@ namespace Fendavo.Mobile.Components
         /// The XAML passes the list's SelectedItem as the parameter when an item is tapped. This
         /// command may receive null if nothing is selected.
         /// </summary>
-        public static readonly BindableProperty ItemTappedCommandProperty = BindableProperty.Create("ItemTappedCommand", typeof(ICommand), typeof(CustomPopupPage), null, mode: BindingMode.TwoWay);
+        public static readonly BindableProperty ItemTappedCommandProperty = BindableProperty.Create("ItemTappedCommand", typeof(ICommand), typeof(CustomPopupPage), null, defaultBindingMode: BindingMode.TwoWay);
 
         public ICommand ItemTappedCommand
         {

@@ -1,4 +1,3 @@
-using Fendavo.Mobile.Helpers.TouchEffects;
 using Image = Microsoft.Maui.Controls.Image;
 using Label = Microsoft.Maui.Controls.Label;
 using View = Microsoft.Maui.Controls.View;

@@ -57,7 +57,7 @@ public class HybridWebView : WebView
                 return;
 
             SetValue(UriProperty, value);
-            OnPropertyChanged();
+            OnPropertyChanged(nameof(Uri));
         }
     }
 
@@ -70,7 +70,7 @@ public class HybridWebView : WebView
                 return;
 
             SetValue(ispermisionRequirdProperty, value);
-            OnPropertyChanged();
+            OnPropertyChanged(nameof(isPermissionRequird));
         }
     }
 
@@ -83,7 +83,7 @@ public class HybridWebView : WebView
                 return;
 
             SetValue(isContactpermisionRequirdProperty, value);
-            OnPropertyChanged();
+            OnPropertyChanged(nameof(isContactPermissionRequird));
         }
     }
 
@@ -96,7 +96,7 @@ public class HybridWebView : WebView
                 return;
 
             SetValue(isGeoLocationpermisionRequiredProperty, value);
-            OnPropertyChanged();
+            OnPropertyChanged(nameof(isGeolocationPermissionRequired));
         }
     }
 
@@ -109,7 +109,7 @@ public class HybridWebView : WebView
                 return;
 
             SetValue(iCodeinvitationProperty, value);
-            OnPropertyChanged();
+            OnPropertyChanged(nameof(iCodeinvitation));
         }
     }
 
@@ -122,7 +122,7 @@ public class HybridWebView : WebView
                 return;
 
             SetValue(ContactListProperty, value);
-            OnPropertyChanged();
+            OnPropertyChanged(nameof(ContactList));
         }
     }
 

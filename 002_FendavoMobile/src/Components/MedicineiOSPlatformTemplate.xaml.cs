@@ -1,7 +1,7 @@
 using Microsoft.Maui.Controls;
 using Microsoft.Maui.Controls.Shapes;
 using Microsoft.Maui.Graphics;
-using PointCollection = Microsoft.Maui.Controls.Shapes.PointCollection;
+using PointCollection = Microsoft.Maui.Controls.PointCollection;
 
 namespace Fendavo.Mobile.Components;
 

@@ -11,21 +11,22 @@ namespace Fendavo.Mobile.Helper
     /// </summary>
     public class AppCenterHelper
     {
+        public const string HTTPClientEvent = "HTTPClientEvent";
 
         /// <summary>
         /// Fire-and-forget: this is async void, so callers cannot await it, and an exception after
         /// the first await does not reach them. Analytics is switched on first if it is off, so
         /// every event turns it back on.
         /// </summary>
-        public static async void AddTrackEvent(string eventName)
+        public static async void AddTrackEvent(string message)
         {
             if (await Analytics.IsEnabledAsync())
-                AddEventsMetrics(eventName);
+                AddEventsMetrics(message);
             else
             {
                 //Disabled by default if enable appcenter will return error exception
                 await Analytics.SetEnabledAsync(true);
-                AddEventsMetrics(eventName);
+                AddEventsMetrics(message);
             }
         }
         /// <summary>
@@ -48,15 +49,15 @@ namespace Fendavo.Mobile.Helper
         /// Reports a handled exception tagged with the class and function names. Crashes is
         /// switched on first if it is off.
         /// </summary>
-        public static async void TrackCrashes(Exception exception, string className, string functionName)
+        public static async void TrackCrashes(Exception exception, string className, string methodName)
         {
             if (await Crashes.IsEnabledAsync())
-                CrashesTracker(exception, className, functionName);
+                CrashesTracker(exception, className, methodName);
             else
             {
                 //Disabled by default if enable appcenter will return error exception
                 await Crashes.SetEnabledAsync(true);
-                CrashesTracker(exception, className, functionName);
+                CrashesTracker(exception, className, methodName);
             }
         }
 

@@ -16,7 +16,7 @@ namespace Fendavo.Mobile.Helper
         /// <summary>
         /// UseCache defaults to true, so callers needing fresh data must pass false explicitly.
         /// </summary>
-        Task<TGet> Get<TGet>(string Url, bool UseCache = true, string headerParameter = null);
+        Task<TGet> Get<TGet>(string Url, bool UseCache = true, string headerParameter = null, bool isApiCall = false, bool isWithBasicURL = false);
         /// <summary>
         /// Returns the raw response body as bytes for binary downloads.
         /// </summary>

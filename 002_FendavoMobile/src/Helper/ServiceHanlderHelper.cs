@@ -1,5 +1,3 @@
-using Fendavo.Mobile.DTOs.RequestDTOs.AuthDTO;
-using Fendavo.Mobile.DTOs.ResponseDTOs.AuthDTO;
 using Fendavo.Mobile.IServices;
 using Newtonsoft.Json;
 using System;
@@ -9,7 +7,6 @@ using System.Net;
 using System.Net.Http;
 using System.Text;
 using System.Threading.Tasks;
-using Fendavo.Mobile.Services.AuthService;
 using System.Net.Http.Headers;
 using Microsoft.Maui.Controls;
 using System.Text.Json;

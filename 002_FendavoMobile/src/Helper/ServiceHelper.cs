@@ -336,8 +336,12 @@ namespace Fendavo.Mobile.Helper
         /// UseCache and headerParameter are passed through to GetProccess. Any exception is logged
         /// and gives default unless it is a 401.
         /// </summary>
-        public async Task<TGet> Get<TGet>(string Url, bool UseCache = true, string headerParameter = null)
+        /// <param name="isApiCall">True asks the server every time instead of answering from the cache.</param>
+        /// <param name="isWithBasicURL">True when Url already carries the service's base address (as the URL classes build it); it is sent as given.</param>
+        public async Task<TGet> Get<TGet>(string Url, bool UseCache = true, string headerParameter = null, bool isApiCall = false, bool isWithBasicURL = false)
         {
+            if (isApiCall)
+                UseCache = false;
             if (Url != null)
             {
                 try
@@ -793,11 +797,11 @@ namespace Fendavo.Mobile.Helper
         }
         /// <summary>
         /// The URI starts with the scheme and a root path, so Prism treats it as absolute
-        /// navigation, which replaces the navigation stack with the Login page.
+        /// navigation, which replaces the navigation stack with LoadingPage, where sign-in runs.
         /// </summary>
         private async Task UITokenExpired()
         {
-            await App.RetrieveService<INavigationService>()?.NavigateAsync("myapp:///NavigationPage/Login");
+            await App.RetrieveService<INavigationService>()?.NavigateAsync("myapp:///NavigationPage/LoadingPage");
         }
         #endregion
 

@@ -15,7 +15,7 @@ namespace Fendavo.Mobile.IServices
         /// <summary>
         /// NotificationId is a string here, yet ClearPendingReminders takes an int.
         /// </summary>
-        void SendNotification(string title, string message, string NotificationId, RemindersServices.ReminderNotificationTriggers reminderNotificationTriggers, DateTime? notifyTime = null);
+        void SendNotification(string title, string message, string NotificationId, Services.RemindersServices.ReminderNotificationTriggers reminderNotificationTriggers, DateTime? notifyTime = null);
         /// <summary>
         /// id and NavigationUri are optional and default to null.
         /// </summary>

@@ -30,7 +30,7 @@ namespace Fendavo.Mobile.Models
         public static Groups Groups = new Groups();
         public static Feeds Feeds = new Feeds();
         public static EmojiBlast EmojiBlast = new EmojiBlast();
-        public static HealthConditions HealthConditions = new HealthConditions();
+        public static HealthConditionsUrl HealthConditions = new HealthConditionsUrl();
         public static Allergiess Allergiess = new Allergiess();
         public static MyFendavoPassQrMe myFendavoPassQrMe = new MyFendavoPassQrMe();
         public static ObjectReferences ObjectReferences = new ObjectReferences();
@@ -38,9 +38,70 @@ namespace Fendavo.Mobile.Models
         public static IFSettings ifSettings = new IFSettings();
         public static JHSettings JHSettings = new JHSettings();
         public static AddConnectedWatch addConnectedWatchToUser = new AddConnectedWatch();
-        public static LanguageService LanguageService = new LanguageService();
+        public static LanguageServiceUrl LanguageService = new LanguageServiceUrl();
         public static OrganDonations OrganDonations = new OrganDonations();
     }
+    public class Feeds : URL
+    {
+        public string GetFeedsNotifications(string accountId) => $"{BaseUrl}{CacheStorageHelper.FeedsBaseUrl}/feeds/notifications?accountId={accountId}";
+    }
+
+    public class EmojiBlast : URL
+    {
+        public string GetEmojiBlastNotifications(string accountId) => $"{BaseUrl}{CacheStorageHelper.EmojiBlastBaseUrl}/emojiblast/notifications?accountId={accountId}";
+    }
+
+    public class HealthConditionsUrl : URL
+    {
+        public string GetHealthConditions(string accountId, string culture) => $"{BaseUrl}{CacheStorageHelper.HealthConditionsBaseUrl}/healthconditions/{accountId}?culture={culture}";
+        public string GetHealthConditionsList(string accountId) => $"{BaseUrl}{CacheStorageHelper.HealthConditionsBaseUrl}/healthconditions/{accountId}/list";
+        public string SaveNewHealthConditions(string accountId) => $"{BaseUrl}{CacheStorageHelper.HealthConditionsBaseUrl}/healthconditions/{accountId}";
+        public string DeleteHealthConditions() => BaseUrl + CacheStorageHelper.HealthConditionsBaseUrl + "/healthconditions/delete";
+    }
+
+    public class Allergiess : URL
+    {
+        public string SaveAllergiess(string accountId) => $"{BaseUrl}{CacheStorageHelper.AllergyBaseUrl}/allergies/{accountId}";
+        public string GetAllAllergies(string accountId) => $"{BaseUrl}{CacheStorageHelper.AllergyBaseUrl}/allergies/{accountId}";
+        public string DeleteAlleriges(string allergyId) => $"{BaseUrl}{CacheStorageHelper.AllergyBaseUrl}/allergies/item/{allergyId}";
+    }
+
+    public class MyFendavoPassQrMe : URL
+    {
+        public string GetQRmeCodes(string accountId, string accountName) => $"{BaseUrl}{CacheStorageHelper.PersonsBaseUrl}/qrme/{accountId}?accountName={System.Uri.EscapeDataString(accountName ?? string.Empty)}";
+        public string UpdateShowQRmeToggleStatus() => BaseUrl + CacheStorageHelper.PersonsBaseUrl + "/qrme/showtoggle";
+    }
+
+    public class VitalSignSettings : URL
+    {
+        public string CreateVitalSignsSettings(string accountId) => $"{BaseUrl}{CacheStorageHelper.SettingBaseUrl}/vitalsignssettings/{accountId}";
+        public string GetVitalSignsDataFromSettingAPI(string accountId) => $"{BaseUrl}{CacheStorageHelper.SettingBaseUrl}/vitalsignssettings/{accountId}";
+        public string IsForceUpdateFromSettingAPI(string version, string channel) => $"{BaseUrl}{CacheStorageHelper.SettingBaseUrl}/forceupdate?version={version}&channel={channel}";
+        public string DeleteVitalSignsSettings(string accountId, string name, string mode1, string mode2) => $"{BaseUrl}{CacheStorageHelper.SettingBaseUrl}/vitalsignssettings/{accountId}?name={System.Uri.EscapeDataString(name ?? string.Empty)}&mode1={mode1}&mode2={mode2}";
+    }
+
+    public class IFSettings : URL
+    {
+        public string GetIFValues(string tokenId) => $"{BaseUrl}{CacheStorageHelper.SettingBaseUrl}/intermittentfasting?tokenId={tokenId}";
+    }
+
+    public class LanguageServiceUrl : URL
+    {
+        public string PUTLanguageAPI() => BaseUrl + CacheStorageHelper.PersonsBaseUrl + "/persons/language";
+    }
+
+    public class Groups : URL
+    {
+    }
+
+    public class JHSettings : URL
+    {
+    }
+
+    public class AddConnectedWatch : URL
+    {
+    }
+
     public class OrganDonations : URL
     {
         //Service

@@ -137,7 +137,7 @@ namespace Fendavo.Mobile.Services
                             {
                                 authResult = await PCASignIn.AcquireTokenInteractive(AppSettings.Scopes)
                                     .WithSystemWebViewOptions(swo)
-                                     .WithParentActivityOrWindow(Microsoft.Maui.ApplicationModel.Platform.CurrentActivity)
+                                     .WithParentActivityOrWindow(App.ParentActivityOrWindow)
                                     .ExecuteAsync().ConfigureAwait(false);
 
                                 UserContext = UpdateUserInfo(authResult);

@@ -8,6 +8,7 @@ using Newtonsoft.Json;
 using Plugin.FilePicker.Abstractions;
 using Plugin.Media.Abstractions;
 using Microsoft.Maui.ApplicationModel;
+using Microsoft.Maui.Storage;
 using System.Linq;
 using Fendavo.Mobile.IServices;
 using Plugin.FilePicker;
@@ -29,6 +30,13 @@ namespace Fendavo.Mobile.Services
             TakePhoto = 1,
             PickVideo = 2,
             TakeVideo = 3,
+            Gallery = PickPhoto,
+            GalleryImage = PickPhoto,
+            Image = PickPhoto,
+            Photos = PickPhoto,
+            SelectImage = PickPhoto,
+            Camera = TakePhoto,
+            CameraImage = TakePhoto,
         }
 
         /// <summary>
@@ -408,8 +416,30 @@ namespace Fendavo.Mobile.Services
     /// Picks a file, uploads it as multipart field "file", then returns its details. Any exception,
     /// whether from picking, opening or the network, results in null.
     /// </summary>
-    public class FileService : INewFileService
+    public class FileService : INewFileService, IFileService
     {
+        /// <summary>
+        /// The folder downloads are saved to, made when missing.
+        /// </summary>
+        public string GetExternalStorageDirectory()
+        {
+            return Directory.CreateDirectory(Path.Combine(FileSystem.AppDataDirectory, "Download")).FullName;
+        }
+
+        public string GetStorageFolderPath()
+        {
+            return Directory.CreateDirectory(FileSystem.AppDataDirectory).FullName;
+        }
+
+        /// <summary>
+        /// A new, empty file at path to write to.
+        /// </summary>
+        public Stream OpenStream(string path)
+        {
+            Directory.CreateDirectory(Path.GetDirectoryName(path));
+            return File.Create(path);
+        }
+
         public async Task<FileDetails> SelectDocument(string Title)
         {
             FileDetails documentDetails = new FileDetails();

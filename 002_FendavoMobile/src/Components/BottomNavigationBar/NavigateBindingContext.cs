@@ -1,10 +1,7 @@
-using Fendavo.Mobile.Controls;
-using Fendavo.Mobile.Views.ChatPage;
 using Fendavo.Mobile.Views.ConnectionChecking;
 using Fendavo.Mobile.Views.Dashboard;
 using Fendavo.Mobile.Views.Dental;
 using Fendavo.Mobile.Views.DrSearch;
-using Fendavo.Mobile.Views.Eddy;
 using Fendavo.Mobile.Views.EmojiBlast;
 using Fendavo.Mobile.Views.ExternalLink;
 using Fendavo.Mobile.Views.Feed;
@@ -16,7 +13,6 @@ using Fendavo.Mobile.Views.IntroductionWebview;
 using Fendavo.Mobile.Views.IVF.IVFWebView;
 using Fendavo.Mobile.Views.IVF.Questionnaire;
 using Fendavo.Mobile.Views.MedicalRecords;
-using Fendavo.Mobile.Views.MedicalRecords.Vaccine;
 using Fendavo.Mobile.Views.Medicines;
 using Fendavo.Mobile.Views.MyFamily;
 using Fendavo.Mobile.Views.MyFamily.MemberDetails;

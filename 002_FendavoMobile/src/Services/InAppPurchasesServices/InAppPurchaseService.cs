@@ -4,7 +4,6 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using System.Threading.Tasks;
-using Fendavo.Mobile.Services.EncryptService;
 using banditoth.MAUI.Multilanguage.Interfaces;
 using banditoth.MAUI.Multilanguage;
 using System.Resources;
@@ -56,7 +55,7 @@ namespace Fendavo.Mobile.Services.InAppPurchasesServices
             });
         }
 
-        public async Task<Tuple<bool, InAppBillingPurchase>> Purchase(string SubscriptionTypeId, ItemType itemType)
+        public async Task<Tuple<bool, InAppBillingPurchase>> Purchase(string SubscriptionTypeId, ItemType itemType = ItemType.Subscription)
         {
             try
             {

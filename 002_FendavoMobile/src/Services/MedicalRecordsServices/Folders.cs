@@ -1,4 +1,3 @@
-using BariatricDataModel;
 
 using banditoth.MAUI.Multilanguage.Interfaces;
 using Fendavo.Mobile.Helper;

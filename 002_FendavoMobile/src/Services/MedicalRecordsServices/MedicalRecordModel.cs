@@ -6,7 +6,6 @@ using System.Windows.Input;
 using System.Xml.Linq;
 using Newtonsoft.Json;
 using Fendavo.Mobile.Helper;
-using Fendavo.Mobile.Services.VersionServices;
 
 namespace Fendavo.Mobile.Services.MedicalRecordsServices
 {

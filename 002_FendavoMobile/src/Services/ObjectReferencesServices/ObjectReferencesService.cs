@@ -1,6 +1,6 @@
 using Fendavo.Mobile.Helper;
 using Fendavo.Mobile.Models;
-using Fendavo.Mobile.Models.URL;
+using static Fendavo.Mobile.Models.URL;
 using System;
 using System.Collections.Generic;
 using System.Threading.Tasks;

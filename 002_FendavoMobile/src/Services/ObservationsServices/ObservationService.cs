@@ -1,6 +1,6 @@
 using Fendavo.Mobile.Helper;
 using Fendavo.Mobile.Models;
-using Fendavo.Mobile.Models.URL;
+using static Fendavo.Mobile.Models.URL;
 using Newtonsoft.Json;
 using Prism.Mvvm;
 using System;
@@ -58,7 +58,7 @@ namespace Fendavo.Mobile.Services.ObservationsServices
         {
             try
             {
-                string createdObservation = await _serviceHelper.Post(measurementsObject, Observations.PostObservationRecord(observationId, CurrentUserId));
+                string createdObservation = await _serviceHelper.Post(measurementsObject, URL.Observations.PostObservationRecord(observationId, CurrentUserId));
                 if (!string.IsNullOrEmpty(createdObservation))
                 {
                     return true;
@@ -82,7 +82,7 @@ namespace Fendavo.Mobile.Services.ObservationsServices
         {
             try
             {
-                string result = await _serviceHelper.Put(updateObservationsModel, Observations.EditObservationGroupsShortcuts);
+                string result = await _serviceHelper.Put(updateObservationsModel, URL.Observations.EditObservationGroupsShortcuts);
                 if (result == "Updated")
                 {
                     return true;
@@ -130,7 +130,7 @@ namespace Fendavo.Mobile.Services.ObservationsServices
         {
             try
             {
-                string result = await _serviceHelper.Put(recordObject, Observations.UpdateOcrRecord(recordNumber, CurrentAccountId));
+                string result = await _serviceHelper.Put(recordObject, URL.Observations.UpdateOcrRecord(recordNumber, CurrentAccountId));
                 // Uses the same exact "Updated" success text as UpdateObservations.
                 if (result == "Updated")
                 {
@@ -224,7 +224,7 @@ namespace Fendavo.Mobile.Services.ObservationsServices
         {
             try
             {
-                var obsRecord = await _serviceHelper.Get<VitalSignsHealthItems>(Observations.GetObservationRecordTileDetails(vitalSignsCode, CurrentAccountId), true, observationid);
+                var obsRecord = await _serviceHelper.Get<VitalSignsHealthItems>(URL.Observations.GetObservationRecordTileDetails(vitalSignsCode, CurrentAccountId), true, observationid);
 
                 if (obsRecord != null)
                 {

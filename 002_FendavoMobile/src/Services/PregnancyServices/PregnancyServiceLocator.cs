@@ -1,5 +1,5 @@
 using Fendavo.Mobile.Helper;
-using Fendavo.Mobile.Models.URL;
+using static Fendavo.Mobile.Models.URL;
 using Fendavo.Mobile.Services.PregnancyServices.JournalsServices;
 using Fendavo.Mobile.Services.PregnancyServices.MoodsServices;
 using Fendavo.Mobile.Services.PregnancyServices.PregnancyService;

@@ -5,7 +5,7 @@ using System.Threading.Tasks;
 using CosmosStorageSDK.Module.Services;
 using CosmosStorageSDK.Module.Services.Models;
 using Fendavo.Mobile.Helper;
-using Fendavo.Mobile.Models.URL;
+using static Fendavo.Mobile.Models.URL;
 
 namespace Fendavo.Mobile.Services.QRmeServices;
 

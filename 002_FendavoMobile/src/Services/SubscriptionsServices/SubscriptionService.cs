@@ -7,14 +7,12 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Threading.Tasks;
 using URL = Fendavo.Mobile.Models.URL;
-using Fendavo.Mobile.Models.GlobalStatic;
 using Fendavo.Mobile.Views;
 using Prism.Navigation.TabbedPages;
 using banditoth.MAUI.Multilanguage.Interfaces;
 using Plugin.InAppBilling;
 using Syncfusion.Maui.ListView;
 using System.Windows.Input;
-using Fendavo.Mobile.Services.MedicationManagement.Model;
 
 namespace Fendavo.Mobile.Services.SubscriptionsServices
 {

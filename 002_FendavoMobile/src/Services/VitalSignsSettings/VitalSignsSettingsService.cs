@@ -5,7 +5,7 @@ using Newtonsoft.Json;
 using System;
 using System.Collections.Generic;
 using System.Threading.Tasks;
-using VitalSignsModel;
+using static Fendavo.Mobile.Services.VitalSignsSettings.VitalSignsModel;
 using URL = Fendavo.Mobile.Models.URL;
 
 namespace Fendavo.Mobile.Services.VitalSignsSettings

@@ -2,6 +2,7 @@ using System;
 using System.Windows.Input;
 using Fendavo.Mobile.Helper;
 using Fendavo.Mobile.IServices;
+using IDeviceInfo = Fendavo.Mobile.IServices.IDeviceInfo;
 using Fendavo.Mobile.Services;
 using Fendavo.Mobile.Services.ReminersAlarmService;
 using IO.Swagger.Api;

@@ -1,15 +1,10 @@
-using Fendavo.Mobile.Common.Models;
-using Fendavo.Mobile.Models.Common;
 using Fendavo.Mobile.Services;
 using Fendavo.Mobile.ViewModels;
-using Fendavo.Mobile.Views.Users;
 using System;
 using Prism;
 using Prism.Ioc;
 using Prism.Modularity;
 using Fendavo.Mobile.Views;
-using Fendavo.Mobile.Views.Groups;
-using Fendavo.Mobile.Common;
 
 namespace Fendavo.Mobile.Views.Accounts
 {

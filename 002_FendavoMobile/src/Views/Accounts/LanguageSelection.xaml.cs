@@ -1,4 +1,6 @@
+#if ANDROID
 using Android.OS;
+#endif
 using Fendavo.Mobile.Components;
 
 namespace Fendavo.Mobile.Views.Accounts;
@@ -12,7 +14,11 @@ public partial class LanguageSelection : CustomPageNew
     protected override bool OnBackButtonPressed()
     {
         // Back on this screen ends the whole Android process immediately.
+#if ANDROID
         Process.KillProcess(Process.MyPid());
+#else
+        Application.Current?.Quit();
+#endif
         return base.OnBackButtonPressed();
     }
 }

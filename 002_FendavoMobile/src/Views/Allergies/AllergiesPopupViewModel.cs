@@ -3,7 +3,6 @@ using System.Runtime.CompilerServices;
 using System.Windows.Input;
 using Prism.Common;
 using Prism.Navigation;
-using Entry = Fendavo.Mobile.Models.Entry;
 using CacheStorageHelper = Fendavo.Mobile.Helper.CacheStorageHelper;
 using Fendavo.Mobile.Helper;
 using Fendavo.Mobile.IServices;

@@ -1,5 +1,4 @@
 using Fendavo.Mobile.Helper;
-using Fendavo.Mobile.Services.Device;
 using System;
 using System.Linq;
 using Microsoft.Maui;

@@ -1,10 +1,6 @@
 using Fendavo.Mobile.Components;
 using Fendavo.Mobile.Services;
-using Fendavo.Mobile.Common;
 using Fendavo.Mobile.ViewModels;
-using Fendavo.Mobile.ViewModels.AccountInfo;
-using Fendavo.Mobile.ViewModels.Dashboard;
-using Fendavo.Mobile.ViewModels.Auth;
 using Newtonsoft.Json;
 using Prism.Navigation;
 using SkiaSharp;

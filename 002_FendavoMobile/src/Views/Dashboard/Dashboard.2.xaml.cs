@@ -1,7 +1,5 @@
 using Fendavo.Mobile.Components;
-using Fendavo.Mobile.Interfaces;
 using Fendavo.Mobile.Models;
-using Fendavo.Mobile.ViewModels.Dashboard;
 
 namespace Fendavo.Mobile.Views.Dashboard;
 

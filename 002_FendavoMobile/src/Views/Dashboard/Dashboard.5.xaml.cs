@@ -1,34 +1,23 @@
 using System.Timers;
 using Microsoft.Maui.Layouts;
-using Fendavo.Mobile.Helpers;
-using Fendavo.Mobile.Model;
 using Newtonsoft.Json;
 using Syncfusion.Maui.Picker;
 using Syncfusion.Maui.TabView;
 using Microsoft.Maui.Controls.Shapes;
 using Microsoft.Maui.Graphics.Platform;
-using Fendavo.Mobile.Enums;
 using CommunityToolkit.Maui.Animations;
 using CommunityToolkit.Mvvm.Messaging;
 using ZXing.Net.Maui;
 using CommunityToolkit.Maui.Views;
 using System.Net.Sockets;
 using CommunityToolkit.Maui.Alerts;
+#if ANDROID
 using Java.Net;
+#endif
 using Fendavo.Mobile.Components;
 using Fendavo.Mobile.Converters;
-using Fendavo.Mobile.Views.Diet;
-using Fendavo.Mobile.Views.Challenge;
-using Fendavo.Mobile.Views.Training;
-using Fendavo.Mobile.Views.Profile;
-using Fendavo.Mobile.Views.Vitalsense;
-using PancakeViewCompat = AlohaKit.Animations.PancakeView;
-using Fendavo.Mobile.Views.ManageHelth;
 using banditoth.MAUI.Multilanguage;
-using Fendavo.Mobile.Views.Chatbotnew;
-using Fendavo.Mobile.NotificationService;
 using Plugin.LocalNotification;
-using Fendavo.Mobile.Views.SmartSupport;
 using Fendavo.Mobile.Components.BottomNavigationBar;
 using Microsoft.Maui.ApplicationModel;
 using Microsoft.Maui.Graphics;

@@ -1,6 +1,4 @@
 using Fendavo.Mobile.Components;
-using Fendavo.Mobile.Populators;
-using Fendavo.Mobile.Popuos;
 using Fendavo.Mobile.ViewModels;
 using Newtonsoft.Json;
 using Syncfusion.Maui.DataSource;

@@ -1,9 +1,4 @@
 using Fendavo.Mobile.Components;
-using Fendavo.Mobile.Resources.Components.Dashboard;
-using Fendavo.Mobile.ViewModel.Dashboard;
-using Fendavo.Mobile.ViewModel.Settings;
-using Fendavo.Mobile.Views.Components;
-using Fendavo.Mobile.Views.Settings;
 using Microsoft.Maui.Controls.Xaml;
 using System.Dynamic;
 

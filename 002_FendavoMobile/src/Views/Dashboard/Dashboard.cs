@@ -1,10 +1,8 @@
 using System;
 using System.Net.NetworkInformation;
 using banditoth.MAUI.Multilanguage;
-using EPR.Mobile.Infrastructures;
 using FFImageLoading.Maui;
 using Fendavo.Mobile.Components;
-using Fendavo.Mobile.Infrastructure;
 using Fendavo.Mobile.Models;
 using Maui.Skeleton;
 using Microsoft.Maui;

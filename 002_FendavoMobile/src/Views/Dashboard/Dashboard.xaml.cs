@@ -191,7 +191,11 @@ public partial class Dashboard : CustomPageNew
     {
         // The Back key ends the whole app process instead of navigating back, so the return on the
         // next line is never used.
+#if ANDROID
         Android.OS.Process.KillProcess(Android.OS.Process.MyPid());
+#else
+        Application.Current?.Quit();
+#endif
         return base.OnBackButtonPressed();
     }
     /// <summary>

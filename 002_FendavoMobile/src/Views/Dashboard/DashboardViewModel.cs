@@ -27,6 +27,7 @@ namespace Fendavo.Mobile.Views.Dashboard
     using banditoth.MAUI.Multilanguage.Interfaces;
     using Microsoft.AppCenter;
     using Microsoft.Maui.Controls;
+    using HybridWebView = Fendavo.Mobile.Components.HybridWebView;
     using Microsoft.Maui.Devices;
     using Microsoft.Maui.Graphics;
     using Microsoft.Maui.Storage;

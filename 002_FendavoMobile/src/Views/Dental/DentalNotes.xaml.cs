@@ -1,6 +1,4 @@
 using Fendavo.Mobile.Components;
-using Fendavo.Mobile.Utilities.Converters;
-using Fendavo.Mobile.ViewModels.Dental;
 
 namespace Fendavo.Mobile.Views.Dental;
 

@@ -4,7 +4,6 @@ using System.Runtime.CompilerServices;
 using System.Windows.Input;
 using Fendavo.Mobile.Helper;
 using Fendavo.Mobile.IServices;
-using Fendavo.Mobile.Views.Dental.DentalCreateRecord;
 using IO.Swagger.Api;
 using Microsoft.Maui.ApplicationModel;
 using Newtonsoft.Json;

@@ -3,6 +3,7 @@ using Fendavo.Mobile.Helper;
 using Fendavo.Mobile.IServices;
 using Fendavo.Mobile.Models;
 using Fendavo.Mobile.Services.Environment;
+using WebEnvironmentBuilderService = Fendavo.Mobile.Services.Environment.WebEnvironmentBuilderService;
 using Fendavo.Mobile.ViewModels;
 using banditoth.MAUI.Multilanguage.Interfaces;
 using Microsoft.Maui.Controls;
@@ -281,7 +282,7 @@ public class DrSearchWebviewViewModel : ViewModelBase, INotifyPropertyChanged
 
     private async Task AddNewReminder()
     {
-        Microsoft.Maui.Controls.MessagingCenter.Send<object, bool>
+        MessagingCenter.Send<object, bool>
             (this, "plusButton_Pressed_Reminders_Physician", true);
 
     }

@@ -1,16 +1,10 @@
 using Fendavo.Mobile.Components;
 using Fendavo.Mobile.Components.BottomNavigationBar;
 using Fendavo.Mobile.Helper;
-using Fendavo.Mobile.Helpers;
-using Fendavo.Mobile.Helpers.LocationManager;
-using Fendavo.Mobile.Helpers.NetworkServiceHelper;
 using Fendavo.Mobile.IServices;
 using Fendavo.Mobile.Models;
-using Fendavo.Mobile.Models.ClinicList;
-using Fendavo.Mobile.Models.Doctor;
-using Fendavo.Mobile.Models.Response;
 using Fendavo.Mobile.Services.Environment;
-using Fendavo.Mobile.ViewModel;
+using WebEnvironmentBuilderService = Fendavo.Mobile.Services.Environment.WebEnvironmentBuilderService;
 using System;
 using Syncfusion.Maui.Picker;
 

@@ -12,8 +12,12 @@ using Prism.Navigation;
 using Prism.Common;
 using Fendavo.Mobile.Services;
 using Fendavo.Mobile.Services.Environment;
+using WebEnvironmentBuilderService = Fendavo.Mobile.Services.Environment.WebEnvironmentBuilderService;
 using Fendavo.Mobile.Components.BottomNavigationBar;
 using Fendavo.Mobile.Components;
+using Fendavo.Mobile.Views.ExternalLink;
+using Fendavo.Mobile.Views.Reminders;
+using Fendavo.Mobile.Views.Subscription;
 using Fendavo.Mobile.ViewModels;
 
 namespace Fendavo.Mobile.Views.Feed
@@ -269,7 +273,7 @@ namespace Fendavo.Mobile.Views.Feed
         public async Task NavigateToPage(string NameOfPage)
         {
             // The navigation parameters are looked up by page name from the shared instance.
-            NavigationParameters navigationParameter = FeedsNavigationService.FeedsNavigationService.Instance.GetNavigationParameters(NameOfPage);
+            NavigationParameters navigationParameter = Services.FeedsNavigationService.FeedsNavigationService.Instance.GetNavigationParameters(NameOfPage);
             await _navigationService.NavigateAsync(NameOfPage, navigationParameter);
         }
 

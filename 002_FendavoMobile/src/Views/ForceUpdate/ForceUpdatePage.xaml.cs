@@ -5,7 +5,6 @@ using Fendavo.Mobile.IServices;
 using Microsoft.Extensions.DependencyInjection;
 using Microsoft.Maui.ApplicationModel;
 using Microsoft.Maui.Controls;
-using PancakeView;
 using Prism.Navigation;
 using System.Runtime.CompilerServices;
 

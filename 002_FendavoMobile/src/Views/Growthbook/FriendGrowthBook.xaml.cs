@@ -25,7 +25,7 @@ public partial class FriendGrowthBook : CustomPageNew
 
     private void InitializeComponent()
     {
-        SetBinding(CustomPageNew.TitleTextProperty, "Title");
+        this.SetBinding(CustomPageNew.TitleTextProperty, "Title");
         SetBinding(IsBusyProperty, new Binding("UserCanAct", converter: GetResource<IValueConverter>("InverseBoolConverter")));
 
         var root = new StackLayout
@@ -63,6 +63,15 @@ public partial class FriendGrowthBook : CustomPageNew
 
         root.Children.Add(tabView);
         Content = root;
+    }
+
+    /// <summary>
+    /// Selects the tab that was touched.
+    /// </summary>
+    private void TapGestureRecognizer_Tapped(object sender, TappedEventArgs e)
+    {
+        if (sender is SfTabItem item && tabView.Items.Contains(item))
+            tabView.SelectedIndex = tabView.Items.IndexOf(item);
     }
 
     private SfTabItem CreateTabItem(string iconKey, string iconColorKey, TapGestureRecognizer tap,

@@ -71,7 +71,7 @@ namespace Fendavo.Mobile.Views.Growthbook
 
       // This must finish before Load, because Load reads the range state to filter and bound the
       // chart.
-      await this.Ranges();
+      this.CalculateRange();
 
       // Falls back to Weight when the parameter is missing or is not a string.
       if (parameters != null && parameters.ContainsKey("healthParameterName") && (parameters["healthParameterName"] as string) != null)

@@ -1,9 +1,11 @@
 using Fendavo.Mobile.Components;
+using HybridWebView = Fendavo.Mobile.Components.HybridWebView;
 using Fendavo.Mobile.Converters;
 using Fendavo.Mobile.Helper;
 using System.Windows.Input;
 using Fendavo.Mobile.Services;
 using Fendavo.Mobile.Services.Environment;
+using WebEnvironmentBuilderService = Fendavo.Mobile.Services.Environment.WebEnvironmentBuilderService;
 using Fendavo.Mobile.ViewModels;
 using Microsoft.Maui.Devices;
 using Microsoft.Maui.Storage;
@@ -17,7 +19,6 @@ using System.Threading.Tasks;
 using Command = Microsoft.Maui.Controls.Command;
 using Fendavo.Mobile.IServices;
 using Fendavo.Mobile.Models;
-using Fendavo.Mobile.Views.WebViews;
 using WebView = Microsoft.Maui.Controls.WebView;
 using Environment = System.Environment;
 

@@ -240,7 +240,7 @@ namespace Fendavo.Mobile.Views.HealthConditions
             SearchString = string.Empty;
             try
             {
-                HealthConditions healthConditionGet = await ServiceManager.Instance.HealthServices.GetHealthConditionsList(CurrentAccountId);
+                Services.HealthServices.HealthConditions healthConditionGet = await ServiceManager.Instance.HealthServices.GetHealthConditionsList(CurrentAccountId);
                 // A null response leaves the previously loaded lists untouched.
                 if (healthConditionGet != null)
                 {

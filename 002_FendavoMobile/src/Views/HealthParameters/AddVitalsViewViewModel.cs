@@ -1,4 +1,3 @@
-using Fendavo.Mobile.Constants;
 using Fendavo.Mobile.Converters;
 using Fendavo.Mobile.Helper;
 using Fendavo.Mobile.IServices;

@@ -1,15 +1,12 @@
-using Fendavo.Mobile.Common;
 using Fendavo.Mobile.Components;
+using HybridWebView = Fendavo.Mobile.Components.HybridWebView;
 using Fendavo.Mobile.Converters;
 using Fendavo.Mobile.Helper;
 using Fendavo.Mobile.IServices;
-using Fendavo.Mobile.Messages;
-using Fendavo.Mobile.Messages.MessageComponent;
 using Fendavo.Mobile.Models;
-using Fendavo.Mobile.Models.Enums;
 using Fendavo.Mobile.Services;
 using Fendavo.Mobile.Services.Environment;
-using Fendavo.Mobile.Services.VitalSigns;
+using WebEnvironmentBuilderService = Fendavo.Mobile.Services.Environment.WebEnvironmentBuilderService;
 using Fendavo.Mobile.Services.VitalSignsSettings;
 using Fendavo.Mobile.ViewModels;
 using banditoth.MAUI.Multilanguage.Interfaces;

@@ -2,8 +2,6 @@ using Syncfusion.Maui.TabView;
 using Syncfusion.Maui.ListView;
 using Fendavo.Mobile.Components;
 using Fendavo.Mobile.Converters;
-using Fendavo.Mobile.ViewModels.HealthParameters;
-using Fendavo.Mobile.Views.Year;
 using PhoneNumbers;
 using Mopups.Services;
 using System;
@@ -28,11 +26,6 @@ public partial class HealthParametersList : CustomPageNew
     private SfTabItem DentalFrame;
     private SfListView allDentalParams;
     private SfListView dentalAllParams;
-
-    public HealthParametersList()
-    {
-        InitializeComponent();
-    }
 
     /// <summary>
     /// The root AbsoluteLayout adds the loading overlay after the page content so that the overlay
@@ -315,75 +308,5 @@ public partial class HealthParametersList : CustomPageNew
     private static object GetResource(string key)
     {
         return Application.Current.Resources[key];
-    }
-
-    /// <summary>
-    /// Index 0 is the vital signs tab and index 1 is the dental tab, which is the order the items
-    /// are added to tabView.
-    /// </summary>
-    public void Index_Changed(object sender, TabSelectionChangedEventArgs e)
-    {
-        if (e.NewIndex == 1)
-        {
-            SearchBar searchBar = sender as SearchBar;
-            if (searchBar != null)
-            {
-                searchBar.Focus();
-            }
-
-            if (sender is SfListView listView)
-            {
-                ViewModels.HealthParameters.HealthParametersListViewModel vm =
-                    (ViewModels.HealthParameters.HealthParametersListViewModel)this.BindingContext;
-                listView.IsEnabled = vm.UserCanAct;
-                listView.ItemsSource = vm.AllDentalParametersSearchList;
-                listView.SelectionChangedCommand = vm.DentalItemTappedCommand;
-                listView.SelectionChangedCommandParameter = this.dentalAllParams.SelectedItem;
-                listView.SelectedItem = vm.SelectedItemDental;
-                listView.SelectionBackground = Brush.Transparent;
-            }
-
-            SearchBar dSearchBar = sender as SearchBar;
-            if (dSearchBar != null)
-            {
-                dSearchBar.Focus();
-            }
-        }
-
-        if (e.NewIndex == 0)
-        {
-            SearchBar searchBar = sender as SearchBar;
-            if (searchBar != null)
-            {
-                searchBar.Focus();
-            }
-
-            if (sender is SfListView listView)
-            {
-                ViewModels.HealthParameters.HealthParametersListViewModel vm =
-                    (ViewModels.HealthParameters.HealthParametersListViewModel)this.BindingContext;
-                listView.IsEnabled = vm.UserCanAct;
-                listView.ItemsSource = vm.AllHealthParametersSearchList;
-                listView.SelectionChangedCommand = vm.ItemTappedCommand;
-                listView.SelectionChangedCommandParameter = this.allParameters.SelectedItem;
-                listView.SelectedItem = vm.SelectedItemAll;
-                listView.SelectionBackground = Brush.Transparent;
-                listView.SelectionMode = Syncfusion.Maui.ListView.SelectionMode.Single;
-            }
-
-            SearchBar dSearchBar = sender as SearchBar;
-            if (dSearchBar != null)
-            {
-                dSearchBar.Focus();
-            }
-        }
-    }
-
-    private async void TapGestureRecognizer_Tapped(object sender, TappedEventArgs e)
-    {
-      
-        // Taps on either tab pass the whole BindingContext under the TempCheckUpId key.
-        var navigationParameters = new Dictionary<string, object> { { Constants.NavigationParameterName.TempCheckUpId, BindingContext } };
-        await Shell.Current.GoToAsync(Pages.SearchProfessional, navigationParameters);
     }
 }

@@ -1,5 +1,4 @@
 using Fendavo.Mobile.Components;
-using Fendavo.Mobile.ViewModels.HealthParameters;
 using Microsoft.Maui.Controls;
 using Microsoft.Maui.Graphics;
 

@@ -1,11 +1,4 @@
-using Fendavo.Mobile.AppObjects;
-using Fendavo.Mobile.AppObjects.Endpoints;
-using Fendavo.Mobile.AppObjects.Models;
-using Fendavo.Mobile.AppObjects.Models.OfflineEntities;
 using Fendavo.Mobile.Components;
-using Fendavo.Mobile.Components.Elements;
-using Fendavo.Mobile.FrequentUsed;
-using Fendavo.Mobile.FrequentUsed.Enums;
 using Microsoft.Azure.Cosmos;
 using Newtonsoft.Json;
 using System.Runtime.CompilerServices;

@@ -1,8 +1,6 @@
-using Fendavo.Mobile.Classes;
 using Fendavo.Mobile.Components;
 using Fendavo.Mobile.Models;
 using Fendavo.Mobile.Services;
-using Fendavo.Mobile.ViewModels.HealthParameters;
 using Microsoft.Maui;
 using Microsoft.Maui.Controls;
 using Microsoft.Maui.Graphics;

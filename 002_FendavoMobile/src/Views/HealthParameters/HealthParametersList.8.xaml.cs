@@ -1,24 +1,18 @@
 using Fendavo.Mobile.Components;
 using Fendavo.Mobile.Models;
-using Fendavo.Mobile.Repositories;
-using Fendavo.Mobile.Resources.Localization;
 using Fendavo.Mobile.Services;
-using Fendavo.Mobile.Views.Interfaces;
 using Microsoft.Maui.Controls.Shapes;
 using Mopups.Services;
 using Microsoft.Maui.Graphics;
 using Colors = Microsoft.Maui.Graphics.Colors;
 using MSKO = ZXing.Net.Maui.Controls;
 using MSK = ZXing.Net.Maui;
-using ActivityType = Fendavo.Mobile.Models.ActivityType;
 using Microsoft.Maui.Controls;
 using Prism.Navigation;
 using Plugin.LocalNotification;
 using Prism.AppModel;
 using Picker = Microsoft.Maui.Controls.Picker;
-using PickerItem = Fendavo.Mobile.Models.PickerItem;
 using Microsoft.Maui;
-using Fendavo.Components.Extensions;
 
 namespace Fendavo.Mobile.Views.HealthParameters;
 

@@ -1,5 +1,4 @@
 using Fendavo.Mobile.Models;
-using Fendavo.Mobile.Resources.translation;
 using Microsoft.Maui.Controls.Xaml;
 
 namespace Fendavo.Mobile.Views.HealthParameters;

@@ -3,8 +3,7 @@ using banditoth.MAUI.Multilanguage.Interfaces;
 using Prism.Common;
 using Prism.Mvvm;
 using Prism.Navigation;
-using Fendavo.Mobile.Services.Accounts.Model.ResponseModels;
-using Fendavo.Mobile.Services.VitalSignsSettings.VitalSignsModel;
+using static Fendavo.Mobile.Services.VitalSignsSettings.VitalSignsModel;
 using VitalSignsModel = Fendavo.Mobile.Services.VitalSignsSettings.VitalSignsModel;
 using Fendavo.Mobile.Helper;
 using System.Collections.Generic;
@@ -17,7 +16,6 @@ using Command = Microsoft.Maui.Controls.Command;
 using System.Threading.Tasks;
 using System;
 using Fendavo.Mobile.IServices;
-using Fendavo.Mobile.Views.HealthProfile.HealthProfileDashBoard;
 
 namespace Fendavo.Mobile.Views.HealthParameters
 {

@@ -1,7 +1,5 @@
 using Fendavo.Mobile.Helper;
 using Fendavo.Mobile.IServices;
-using Fendavo.Mobile.Resources.Controls;
-using Fendavo.Mobile.Resources.Controls.HealthParameters;
 using Plugin.InAppBilling;
 using Prism.AppModel;
 using Prism.Events;

@@ -1,6 +1,7 @@
 using System.ComponentModel;
 using banditoth.MAUI.Multilanguage.Interfaces;
 using Fendavo.Mobile.Components;
+using HybridWebView = Fendavo.Mobile.Components.HybridWebView;
 using Fendavo.Mobile.Converters;
 using Fendavo.Mobile.Helper;
 using Fendavo.Mobile.IServices;

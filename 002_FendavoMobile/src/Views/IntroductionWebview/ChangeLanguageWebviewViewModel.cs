@@ -1,7 +1,5 @@
 using banditoth.MAUI.Multilanguage.Interfaces;
-using Fendavo.Mobile.Constants;
 using Fendavo.Mobile.Helper;
-using Fendavo.Mobile.Models.Shared;
 using Fendavo.Mobile.Services.Environment;
 using Prism.Common;
 using Prism.Navigation;
@@ -60,7 +58,7 @@ public class ChangeLanguageWebviewViewModel : ViewModelBase, INotifyPropertyChan
             // For example, culture fr-FR and name Français give {KeyFeatures
             // base}/start?lang=fr-FR&LangName=Français. A missing LanguageName becomes an empty
             // value.
-            var navURL = $"{global::Fendavo.Mobile.Services.Environment.WebEnvironmentBuilderService.WebEnvironmentBuilderServices.webEnvironmentBuilder.KeyFeatures}/start?lang={culture}&LangName={languageName}";
+            var navURL = $"{(global::Fendavo.Mobile.Services.Environment.WebEnvironmentBuilderService.WebEnvironmentBuilderServices.webEnvironmentBuilder.KeyFeatures)}/start?lang={culture}&LangName={languageName}";
 
             WebViewURL = new Uri(navURL);
         }

@@ -3,6 +3,7 @@ using System.ComponentModel;
 using System.Windows.Input;
 using Fendavo.Mobile.Helper;
 using Fendavo.Mobile.IServices;
+using IDeviceInfo = Fendavo.Mobile.IServices.IDeviceInfo;
 using Prism.Navigation;
 using Microsoft.Maui.Controls;
 using IO.Swagger.Api;

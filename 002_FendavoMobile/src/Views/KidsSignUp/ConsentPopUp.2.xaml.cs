@@ -1,6 +1,7 @@
 using Fendavo.Mobile.Helper;
 using Fendavo.Mobile.IServices;
 using Fendavo.Mobile.Services;
+using Prism.Navigation;
 using banditoth.MAUI.Multilanguage.Interfaces;
 using System.ComponentModel;
 using System.Text.RegularExpressions;

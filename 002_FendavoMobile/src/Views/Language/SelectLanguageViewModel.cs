@@ -18,8 +18,6 @@ using Microsoft.Maui.Storage;
 using static IO.Swagger.Model.FendavoMobApiServicesFeaturesAccountsSaveAccountSettingsRequest;
 using System.ComponentModel;
 using System.Globalization;
-using Fendavo.Mobile.Behaviors;
-using Fendavo.Mobile.IServices.ModulesMasters; 
 using Prism.Ioc;
 using static banditoth.MAUI.Multilanguage.Interfaces.ITranslator;
 

@@ -1,4 +1,3 @@
-using Fendavo.Mobile.ViewModels.MedicalRecords;
 using Microsoft.Maui.Graphics.Text;
 using Plugin.LocalNotification;
 

@@ -9,18 +9,16 @@ namespace Fendavo.Mobile.Views.MedicalRecords;
 [XamlCompilation(XamlCompilationOptions.Compile)]
 public partial class MedicalCaseRecordsList : CustomPageNew
 {
-	public MedicalCaseRecordsList()
+	private object LoadDataTemplate()
 	{
-		this.InitializeComponent();
-
 		// The template runs once per row; each row gets its own controls and bindings, and its
 		// BindingContext is that row's item.
-		records.ItemTemplate = new DataTemplate(() => {
+		Func<object> row = () => {
 			var openFileGesture = new TapGestureRecognizer();
 			// The command is taken from the BindingContext of the element named
 			// "medicalCaseRecord", not from the row, so rows share that context's OpenFileCommand.
 			// If no element has that name, the binding has no source and tapping does nothing.
-			openFileGesture.SetBinding(TapGestureRecognizer.CommandProperty, new Binding("BindingContext.OpenFileCommand", source: this.FindByName<Element>("medicalCaseRecord")));
+			openFileGesture.SetBinding(TapGestureRecognizer.CommandProperty, new Binding("BindingContext.OpenFileCommand", source: medicalCaseRecord));
 			// "." passes the whole row item to OpenFileCommand as its parameter.
 			openFileGesture.SetBinding(TapGestureRecognizer.CommandParameterProperty, new Binding("."));
 
@@ -153,7 +151,8 @@ public partial class MedicalCaseRecordsList : CustomPageNew
 				}
 			};
 			return new ViewCell() { View = container };
-		});
+		};
+		return row();
 	}
 
 	private FontImageSource CreateIconSource(string glyphKey, string colorKey)

@@ -1,4 +1,3 @@
-using Fendavo.Mobile.ViewModels.MedicalRecords;
 using Fendavo.Mobile.Components;
 using banditoth.MAUI.Multilanguage;
 using Microsoft.Maui;
@@ -15,6 +14,10 @@ namespace Fendavo.Mobile.Views.MedicalRecords;
 
 public partial class MedicalCaseRecordsList : CustomPageNew
 {
+	private MedicalCaseRecordsList medicalCaseRecord;
+	private SfListView mrList;
+	private Fendavo.Mobile.Components.BottomNavigationBar.BottomNavigationBar BNB;
+
 	public MedicalCaseRecordsList()
 	{
 		InitializeComponent();

@@ -1,8 +1,6 @@
 using Fendavo.Mobile.Helper;
 using Fendavo.Mobile.IServices;
-using Fendavo.Mobile.Localization;
 using Fendavo.Mobile.Models;
-using Fendavo.Mobile.Views.Common;
 using System;
 using IO.Swagger.Model;
 using Prism.Common;

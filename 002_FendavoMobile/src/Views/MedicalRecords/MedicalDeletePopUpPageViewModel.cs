@@ -1,6 +1,5 @@
 using Fendavo.Mobile.Helper;
 using Fendavo.Mobile.IServices;
-using Fendavo.Mobile.Resources;
 using Fendavo.Mobile.Services;
 using Fendavo.Mobile.Services.MedicalRecordsServices;
 using Microsoft.Maui.Controls;

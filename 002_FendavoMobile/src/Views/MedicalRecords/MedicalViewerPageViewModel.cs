@@ -1,4 +1,3 @@
-using Fendavo.Mobile.Controls;
 using Fendavo.Mobile.Helper;
 using Fendavo.Mobile.IServices;
 using Fendavo.Mobile.Models;
@@ -625,7 +624,7 @@ namespace Fendavo.Mobile.Views.MedicalRecords
 			{
 				HttpClient = GetAuthenticatedHttpClient()
 			};
-			ServiceHelper.GetService<IImageService>().Initialize(config);
+			FFImageLoading.Helpers.ServiceHelper.GetService<IImageService>().Initialize(config);
 			try
 			{
 				if(string.IsNullOrEmpty(oFile.OrthancSeriesId))

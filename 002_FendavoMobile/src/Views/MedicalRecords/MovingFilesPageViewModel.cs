@@ -4,7 +4,6 @@ using System.Collections.ObjectModel;
 using Fendavo.Mobile.Models;
 using Syncfusion.Maui.PdfViewer;
 using Fendavo.Mobile.IServices;
-using Application = Fendavo.Mobile.Models.Application;
 using Fendavo.Mobile.Services;
 using Newtonsoft.Json;
 using Syncfusion.Maui.ListView;

@@ -2,6 +2,7 @@ using System.Collections.Generic;
 using banditoth.MAUI.Multilanguage;
 using DLToolkit.Maui.Controls.FlowListView;
 using Fendavo.Mobile.Components;
+using HybridWebView = Fendavo.Mobile.Components.HybridWebView;
 using Maui.PancakeView;
 using Microsoft.Maui;
 using Microsoft.Maui.Controls;
@@ -73,7 +74,7 @@ namespace Fendavo.Mobile.Views.MedicalRecords
             SetBinding(CustomPageNew.TitleTextProperty, Translate("Records"));
             BackgroundColor = brandColor;
             Shell.SetNavBarIsVisible(this, false);
-            SetBinding(CustomPageNew.ShowNavigationBarProperty, "IsShowNavigationBarVisible");
+            this.SetBinding(CustomPageNew.ShowNavigationBarProperty, "IsShowNavigationBarVisible");
 
             // Title bar
             var titleView = new HorizontalStackLayout

@@ -1,19 +1,11 @@
 using System;
 using System.Linq;
 using Microsoft.Maui.Graphics;
-using Fendavo.Mobile.CustomObjects;
 using Fendavo.Mobile.Extensions;
 using Fendavo.Mobile.Models;
-using Fendavo.Mobile.Services.FendavoApi;
-using Fendavo.Mobile.Services.Language;
-using Fendavo.Mobile.Translations;
 using Prism.Navigation;
 using Syncfusion.Maui.TabView;
 using Color = Microsoft.Maui.Graphics.Color;
-using Fendavo.Mobile.Helpers;
-using Fendavo.Mobile.Services.Colors;
-using Fendavo.Mobile.Views.MedicalRecords.RecordTypes;
-using Fendavo.Mobile.Views.MedicalRecords.RecordTypes.Common;
 using Prism.Services;
 using SkiaSharp.Views.Maui;
 using SkiaSharp.Views.Maui.Controls;
@@ -53,7 +45,7 @@ public partial class SelectRecordType
         else
         {
             // Absolute URI resets the stack through the loading page before the dashboard.
-            await _navigationService.NavigateAsync($"myapp:///NavigationPage/LoadingPage/DashboardPage");
+            await _navigationService.NavigateAsync($"myapp:///NavigationPage/LoadingPage/Dashboard");
         }
     }
 }

@@ -10,14 +10,12 @@ namespace Fendavo.Mobile.Views.MedicalRecords
 
     public partial class SelectRecordType : CustomPageNew
     {
-        private sealed partial class bex
-        {
             /// <summary>
             /// Builds a new element tree on every call, so no two list items share a view. All
             /// bindings are left without a source and resolve against each item's inherited
             /// BindingContext.
             /// </summary>
-            internal object LoadDataTemplate()
+            private object LoadDataTemplate()
             {
                 var templateRoot = new StackLayout();
                 templateRoot.Margin = new Thickness(8);
@@ -145,9 +143,9 @@ namespace Fendavo.Mobile.Views.MedicalRecords
             /// </summary>
             private object FindResource(string key)
             {
-                // The first element in parentValues that holds the key wins, before application
+                // The page's own resources win, before application
                 // resources are checked.
-                foreach (object parent in parentValues)
+                foreach (object parent in new object[] { this })
                 {
                     if (parent is VisualElement element && element.Resources.TryGetValue(key, out object value))
                     {
@@ -164,6 +162,5 @@ namespace Fendavo.Mobile.Views.MedicalRecords
                 // default.
                 throw new KeyNotFoundException($"StaticResource not found for key {key}");
             }
-        }
     }
 }

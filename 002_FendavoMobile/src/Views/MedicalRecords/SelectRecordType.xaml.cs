@@ -1,5 +1,6 @@
 using banditoth.MAUI.Multilanguage.Interfaces;
 using Fendavo.Mobile.Components;
+using HybridWebView = Fendavo.Mobile.Components.HybridWebView;
 using Fendavo.Mobile.Components.BottomNavigationBar;
 using Newtonsoft.Json;
 using Syncfusion.Maui.Inputs;
@@ -307,7 +308,7 @@ public partial class SelectRecordType : CustomPageNew
     {
         // Asks subscribers of this message to hide the keyboard when the page background is
         // tapped.
-        MessagingCenter.Send<object, bool>(this, "Hide_keybaord", true);
+        Helper.MessagingCenter.Send<object, bool>(this, "Hide_keybaord", true);
     }
 
     private async void BackButtonPressed(object sender, EventArgs e)

@@ -328,6 +328,65 @@ public class SelectRecordTypeViewModel : ViewModelBase, INotifyPropertyChanged
 
     private readonly ITranslator translator1;
 
+    #region Vaccine tab
+    private bool isHelpPageEnabled;
+    /// <summary>
+    /// True while a help page is open over the page; back closes it.
+    /// </summary>
+    public bool IsHelpPageEnabled
+    {
+        get => isHelpPageEnabled;
+        set => SetProperty(ref isHelpPageEnabled, value);
+    }
+
+    private string timeZone;
+    /// <summary>
+    /// The appointment's time zones as "start - end".
+    /// </summary>
+    public string TimeZone
+    {
+        get => timeZone;
+        set => SetProperty(ref timeZone, value);
+    }
+
+    /// <summary>
+    /// The vaccination appointment; its time zones stay empty until one is set.
+    /// </summary>
+    public AppointmentDetails Appointment { get; set; } = new AppointmentDetails();
+
+    private string vaccineCountry;
+    public string VaccineCountry
+    {
+        get => vaccineCountry;
+        set => SetProperty(ref vaccineCountry, value);
+    }
+
+    /// <summary>
+    /// Vaccines are recorded for the device's region.
+    /// </summary>
+    public Task GetVaccineCountry()
+    {
+        VaccineCountry = System.Globalization.RegionInfo.CurrentRegion.EnglishName;
+        return Task.CompletedTask;
+    }
+
+    public class AppointmentDetails
+    {
+        public AppointmentTimeZone TimeZone { get; set; } = new AppointmentTimeZone();
+    }
+
+    public class AppointmentTimeZone
+    {
+        public TimeZoneName StartTimeZone { get; set; }
+        public TimeZoneName EndTimeZone { get; set; }
+    }
+
+    public class TimeZoneName
+    {
+        public string Value { get; set; }
+    }
+    #endregion
+
     #region Storage Location
 
     private string locationName;

@@ -4,6 +4,7 @@ using System.Runtime.CompilerServices;
 using System.Threading.Tasks;
 using System.Windows.Input;
 using Fendavo.Mobile.Components;
+using HybridWebView = Fendavo.Mobile.Components.HybridWebView;
 using Fendavo.Mobile.Helper;
 using Fendavo.Mobile.IServices;
 using Fendavo.Mobile.ViewModels;

@@ -4,7 +4,6 @@ using System.Threading.Tasks;
 using System.Windows.Input;
 using Fendavo.Mobile.Helper;
 using Fendavo.Mobile.Models;
-using Fendavo.Mobile.Core.Models;
 using Fendavo.Mobile.Services.MedicinesServices;
 using Prism.Navigation;
 using Fendavo.Mobile.IServices;

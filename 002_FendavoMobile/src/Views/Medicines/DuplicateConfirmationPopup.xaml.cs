@@ -1,5 +1,4 @@
 using Mopups.Pages;
-using Fendavo.Mobile.ViewModels.Medicines;
 
 namespace Fendavo.Mobile.Views.Medicines
 {

@@ -5,8 +5,6 @@ using System.Windows.Input;
 using CommunityToolkit.Maui.Alerts;
 using Fendavo.Mobile.Helper;
 using Fendavo.Mobile.IServices;
-using Fendavo.Mobile.Model;
-using Fendavo.Mobile.Resx;
 using Fendavo.Mobile.Services;
 using Fendavo.Mobile.Services.MedicinesServices;
 using IO.Swagger.Model;

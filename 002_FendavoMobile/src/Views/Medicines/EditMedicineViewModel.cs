@@ -1,4 +1,3 @@
-using Fendavo.Mobile.AppCenter.Services;
 using Fendavo.Mobile.Helper;
 using Fendavo.Mobile.IServices;
 using Fendavo.Mobile.Models;

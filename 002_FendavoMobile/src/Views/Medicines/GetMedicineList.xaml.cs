@@ -1,8 +1,5 @@
-using Fendavo.Mobile.Models.Medicine;
 using Fendavo.Mobile.Extensions;
-using Fendavo.Mobile.Helpers;
 using Syncfusion.Maui.ListView;
-using Fendavo.Mobile.ViewModels.Medicines;
 using Fendavo.Mobile.Components;
 
 namespace Fendavo.Mobile.Views.Medicines;

@@ -4,7 +4,6 @@ using System.ComponentModel;
 using System.Runtime.CompilerServices;
 using System.Threading.Tasks;
 using System.Windows.Input;
-using FlowListViewTest.ViewModels;
 using Fendavo.Mobile.Helper;
 using Fendavo.Mobile.IServices;
 using Fendavo.Mobile.Services;

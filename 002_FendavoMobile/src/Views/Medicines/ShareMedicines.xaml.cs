@@ -1,4 +1,3 @@
-using Fendavo.Mobile.ViewModels.Medicines;
 using Syncfusion.Maui.ListView;
 
 namespace Fendavo.Mobile.Views.Medicines;

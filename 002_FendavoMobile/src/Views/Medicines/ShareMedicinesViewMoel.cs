@@ -7,7 +7,6 @@ using System.Linq;
 using System.Threading.Tasks;
 using System.Windows.Input;
 using Fendavo.Mobile.Helper;
-using Fendavo.Mobile.ResxLanguage;
 using Prism.Common;
 using Prism.Mvvm;
 using Prism.Navigation;

@@ -1,10 +1,6 @@
 using FFImageLoading.Maui;
 using Fendavo.Mobile.Components;
-using Fendavo.Mobile.Models.BackendModels;
 using Fendavo.Mobile.Services;
-using Fendavo.Mobile.Services.MyFamilyService;
-using Fendavo.Mobile.ViewModels.MyFamily;
-using Fendavo.Mobile.Views.MyProfile;
 using Microsoft.Maui;
 using Microsoft.Maui.Controls;
 using Microsoft.Maui.Graphics;

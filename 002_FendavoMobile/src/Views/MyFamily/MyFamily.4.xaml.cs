@@ -1,18 +1,8 @@
 using FFImageLoading.Maui;
 using Fendavo.Mobile.Components;
-using Fendavo.Mobile.Infrastructure.Models.Events;
-using Fendavo.Mobile.Infrastructure.Models.Profile;
-using Fendavo.Mobile.Infrastructure.Services;
-using Fendavo.Mobile.Infrastructure.Services.SyncManagerServices;
-using Fendavo.Mobile.ViewModels.MyFamily;
-using Fendavo.Mobile.Views.Add;
-using Fendavo.Mobile.Views.EventWebView;
 using Fendavo.Mobile.Views.Pregnancy;
-using Fendavo.Mobile.Views.Profile;
 using Microsoft.Extensions.Logging;
 using Syncfusion.Maui.ListView;
-using static Fendavo.Mobile.Infrastructure.Services.EventService;
-using SyncItem = Fendavo.Mobile.Infrastructure.Models.Base.ISyncableEntity;
 
 namespace Fendavo.Mobile.Views.MyFamily;
 

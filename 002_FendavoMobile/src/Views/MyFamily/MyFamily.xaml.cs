@@ -1,7 +1,7 @@
 using banditoth.MAUI.Multilanguage;
 using FFImageLoading.Maui;
 using Fendavo.Mobile.Models;
-using Fendavo.Mobile.ViewModels;
+using Fendavo.Mobile.TranslationResources;
 using Microsoft.Maui;
 using Microsoft.Maui.Controls;
 
@@ -17,22 +17,16 @@ public partial class MyFamily : Components.CustomPageNew
 	/// </summary>
 	public static bool IsMyFamilyActive = false;
 
-	public MyFamily()
+	public MyFamily(MyFamilyViewModel familyViewModel)
 	{
 		InitializeComponent();
 
-		TitleText = $"{LangResources.MyFamily}";
+		TitleText = $"{Translations.MyFamily}";
 		ShowNavigationBar = true;
 
-		BindingContext = viewModel = new MyFamilyViewModel();
+		BindingContext = viewModel = familyViewModel;
 
-		// Reload runs on every navigation to the page, not only the first, so the lists refresh
-		// after returning from an account.
-		NavigatedTo += onNavigatedTo;
+		// The view model reloads in OnNavigatedTo, which runs on every navigation to the page, so
+		// the lists refresh after returning from an account.
 	}
-
-    private void onNavigatedTo(object? sender, NavigatedToEventArgs e)
-    {
-		viewModel.OnAppearing();
-    }
 }

@@ -1,4 +1,5 @@
 using Fendavo.Mobile.Services.Environment;
+using WebEnvironmentBuilderService = Fendavo.Mobile.Services.Environment.WebEnvironmentBuilderService;
 using Fendavo.Mobile.Helper;
 using Fendavo.Mobile.IServices;
 using System.ComponentModel;

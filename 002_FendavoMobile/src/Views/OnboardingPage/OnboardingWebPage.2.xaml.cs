@@ -1,12 +1,12 @@
 using Fendavo.Mobile.Components;
+using HybridWebView = Fendavo.Mobile.Components.HybridWebView;
 using Fendavo.Mobile.Components.BottomNavigationBar;
-using Fendavo.Mobile.Constants;
 using Fendavo.Mobile.Converters;
 using Fendavo.Mobile.Helper;
 using Fendavo.Mobile.IServices;
 using Fendavo.Mobile.Models;
-using Fendavo.Mobile.Services.DeviceInfo;
 using Fendavo.Mobile.Services.Environment;
+using WebEnvironmentBuilderService = Fendavo.Mobile.Services.Environment.WebEnvironmentBuilderService;
 using Fendavo.Mobile.ViewModels;
 using Prism.Common;
 using Prism.Navigation;

@@ -9,7 +9,7 @@ public partial class OnboardingWebPage : CustomPageNew
     {
         InitializeComponent();
         BindingContext = onboardingWebPageViewModel;
-        BottomNavigationBar.NavigateBindingContext.OnboardingPage(this, mWebView);
+        Components.BottomNavigationBar.NavigateBindingContext.OnboardingPage(this, mWebView);
     }
    
     private async void WebView_Navigating(object sender, WebNavigatingEventArgs e)

@@ -15,7 +15,6 @@ using System.Linq;
 using Plugin.InAppBilling;
 using static IO.Swagger.Model.FendavoMobApiServicesFeaturesHealthConditionsGetHepatitisTypesResponse;
 using static IO.Swagger.Model.FendavoMobApiServicesFeaturesMembersUpdateSecondaryPrimaryMembersRequest;
-using Fendavo.Mobile.Localization;
 using System.Globalization;
 using System.Threading;
 using System.Resources;

@@ -1,6 +1,4 @@
-using Fendavo.Mobile.Business;
 using Fendavo.Mobile.Components;
-using Fendavo.Mobile.ViewModels.ProjectPlus.ProductivSuit;
 
 namespace Fendavo.Mobile.Views.ProjectPlus;
 

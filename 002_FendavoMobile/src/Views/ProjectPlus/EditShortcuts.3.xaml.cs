@@ -1,6 +1,4 @@
 using Fendavo.Mobile.Components;
-using Fendavo.Mobile.Models.Customer;
-using Fendavo.Mobile.ViewModels.ProjectPlus;
 using Microsoft.Maui.Controls;
 using Microsoft.Maui.Controls.Xaml;
 using Prism.Ioc;

@@ -1,7 +1,6 @@
 using Microsoft.Maui;
 using Microsoft.Maui.Controls;
 using Microsoft.Maui.Controls.Xaml;
-using Fendavo.Mobile.Models.ProjectPlus;
 using Fendavo.Mobile.Services;
 using Fendavo.Mobile.Models;
 using Fendavo.Mobile.Components;
@@ -11,7 +10,6 @@ using Newtonsoft.Json;
 using Microsoft.Maui.Layouts;
 using Syncfusion.Maui.Inputs;
 using Microsoft.Azure.Cosmos;
-using Fendavo.Mobile.ViewModels.ProjectPlus;
 
 namespace Fendavo.Mobile.Views.ProjectPlus
 {

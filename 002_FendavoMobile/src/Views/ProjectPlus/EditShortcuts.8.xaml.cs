@@ -1,11 +1,8 @@
 using FFImageLoading.Maui;
 using Fendavo.Mobile.Components;
 using Fendavo.Mobile.Models;
-using Fendavo.Mobile.Models.ProjectPlus;
 using Fendavo.Mobile.Services;
-using Fendavo.Mobile.Utilities;
 using Fendavo.Mobile.ViewModels;
-using Fendavo.Mobile.ViewModels.ProjectPlus;
 using System.Text.Json;
 namespace Fendavo.Mobile.Views.ProjectPlus;
 

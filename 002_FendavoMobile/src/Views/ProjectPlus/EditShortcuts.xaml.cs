@@ -2,12 +2,7 @@ using System;
 using banditoth.MAUI.Multilanguage;
 using CommunityToolkit.Mvvm.Messaging;
 using Fendavo.Mobile.Components;
-using Fendavo.Mobile.Components.ModalPopup;
-using Fendavo.Mobile.Lib.Extensions;
 using Fendavo.Mobile.Models;
-using Fendavo.Mobile.Models.Enums;
-using Fendavo.Mobile.Services.Interfaces;
-using Fendavo.Mobile.ViewModels.ProjectPlus;
 using Microsoft.Maui;
 using Microsoft.Maui.Controls;
 using Microsoft.Maui.Controls.Xaml;
@@ -15,7 +10,6 @@ using Microsoft.Maui.Devices;
 using Microsoft.Maui.Graphics;
 using Mopups.Services;
 using Prism.Navigation;
-using static Fendavo.Mobile.Services.Providers.IMessageFilterCallbackService;
 
 namespace Fendavo.Mobile.Views.ProjectPlus;
 

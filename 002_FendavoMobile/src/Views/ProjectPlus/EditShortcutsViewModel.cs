@@ -11,7 +11,6 @@ using Fendavo.Mobile.Helper;
 using Fendavo.Mobile.IServices;
 using Prism.Common;
 using System.Linq;
-using Fendavo.Mobile.ViewModels.Chat;
 using System.Threading.Tasks;
 using IO.Swagger.Model;
 

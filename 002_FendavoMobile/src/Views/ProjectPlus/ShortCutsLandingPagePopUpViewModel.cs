@@ -7,6 +7,8 @@ using System.Threading.Tasks;
 using System.Windows.Input;
 using Fendavo.Mobile.Helper;
 using Fendavo.Mobile.IServices;
+using Fendavo.Mobile.Views.HealthParameters;
+using Fendavo.Mobile.Views.MedicalRecords;
 using Fendavo.Mobile.TranslationResources;
 using IO.Swagger.Model;
 using Microsoft.Maui.Controls;

@@ -1,6 +1,5 @@
 using banditoth.MAUI.Multilanguage;
 using banditoth.MAUI.Multilanguage.Interfaces;
-using Fendavo.Mobile.Factories;
 using Fendavo.Mobile.Helper;
 using Fendavo.Mobile.IServices;
 using IO.Swagger.Model;

@@ -3,7 +3,6 @@ using Fendavo.Mobile.IServices;
 using IO.Swagger.Model;
 using Fendavo.Mobile.Helper;
 using Fendavo.Mobile.Components;
-using Fendavo.Mobile.Factories;
 using IO.Swagger.Client;
 namespace Fendavo.Mobile.Views.Proxy;
 public partial class RemoveProxy : CustomPopupPage

@@ -1,5 +1,3 @@
-using Fendavo.Mobile.ExtensionMethods;
-using Fendavo.Mobile.ViewModels.Proxy;
 using Microsoft.Maui.Controls.Xaml;
 using Syncfusion.Maui.ListView;
 

@@ -1,5 +1,4 @@
 using Fendavo.Mobile.Services;
-using Fendavo.Mobile.ViewModels.Proxy;
 using Microsoft.Maui.Controls.Xaml;
 using Microsoft.Maui.Platform;
 

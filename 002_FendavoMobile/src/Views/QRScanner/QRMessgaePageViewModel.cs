@@ -4,7 +4,7 @@ using Fendavo.Mobile.Converters;
 using Fendavo.Mobile.Helper;
 using Fendavo.Mobile.IServices;
 using Fendavo.Mobile.Services.Environment;
-using Fendavo.Mobile.Views.Errors;
+using WebEnvironmentBuilderService = Fendavo.Mobile.Services.Environment.WebEnvironmentBuilderService;
 using Prism.Navigation;
 
 namespace Fendavo.Mobile.Views.QRScanner

@@ -3,8 +3,8 @@ using Fendavo.Mobile.Helper;
 using Fendavo.Mobile.IServices;
 using Fendavo.Mobile.Models;
 using Fendavo.Mobile.Services.Environment;
+using WebEnvironmentBuilderService = Fendavo.Mobile.Services.Environment.WebEnvironmentBuilderService;
 using Fendavo.Mobile.Services.ReminersAlarmService;
-using Fendavo.Mobile.Views.MyAccount.MyPayment;
 using Fendavo.Mobile.Views.Reminders;
 using Prism.Navigation;
 using System;
@@ -14,6 +14,7 @@ using System.Threading.Tasks;
 using Fendavo.Mobile.ViewModels;
 using Microsoft.Maui.Networking;
 using Fendavo.Mobile.Components;
+using HybridWebView = Fendavo.Mobile.Components.HybridWebView;
 
 namespace Fendavo.Mobile.Views.Quickshare
 {

@@ -11,7 +11,6 @@ using System.Collections.ObjectModel;
 using System.Net.Http;
 using Fendavo.Mobile.Services.RemindersServices;
 using Fendavo.Mobile.Services;
-using Fendavo.Mobile.ApiServices;
 using Fendavo.Mobile.IServices;
 using Fendavo.Mobile.Models;
 using Fendavo.Mobile.ViewModels;

@@ -3,8 +3,6 @@ using Mopups.Services;
 using Prism.Commands;
 using Prism.Services;
 using Microsoft.Maui.Controls.Shapes;
-using Fendavo.Mobile.Resources;
-using Fendavo.Constants;
 
 namespace Fendavo.Mobile.Views.Reminders;
 

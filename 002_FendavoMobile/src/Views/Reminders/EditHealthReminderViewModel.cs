@@ -3,7 +3,7 @@ using Fendavo.Mobile.Helper;
 using Fendavo.Mobile.IServices;
 using Fendavo.Mobile.Services;
 using Fendavo.Mobile.Services.RemindersServices;
-using Fendavo.Mobile.Services.VitalSignsSettings.VitalSignsModel;
+using static Fendavo.Mobile.Services.VitalSignsSettings.VitalSignsModel;
 using Prism.Navigation;
 using System.Collections.ObjectModel;
 using System.Runtime.CompilerServices;

@@ -1,5 +1,4 @@
 using Fendavo.Mobile.Services.RemindersServices;
-using Fendavo.Mobile.Shared.Resources;
 using Prism.Mvvm;
 using System;
 

@@ -1,4 +1,3 @@
-using Fendavo.Mobile.Controls;
 using Fendavo.Mobile.Helper;
 using Fendavo.Mobile.Models;
 using Fendavo.Mobile.Services;

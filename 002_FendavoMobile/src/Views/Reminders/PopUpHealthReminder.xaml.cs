@@ -3,10 +3,7 @@ using System.Linq;
 using System.Collections.ObjectModel;
 using Microsoft.Maui.Controls;
 using Fendavo.Mobile.Components;
-using Fendavo.Mobile.Models.InternetConsumption;
-using static Fendavo.Mobile.Helper.AppVersionHelper;
 using static IO.Swagger.Model.FendavoMobApiServicesFeaturesRemindersAddHealthReminderV2Request;
-using Fendavo.Mobile.Controls;
 using Command = Microsoft.Maui.Controls.Command;
 using Syncfusion.Maui.Picker;
 

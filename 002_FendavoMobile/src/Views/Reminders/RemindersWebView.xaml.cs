@@ -6,7 +6,6 @@ using Prism.Modularity;
 using Prism.Navigation;
 using Microsoft.Maui.Controls;
 using System;
-using static Fendavo.Mobile.Helper.AppVersionHelper;
 
 namespace Fendavo.Mobile.Views.Reminders
 {

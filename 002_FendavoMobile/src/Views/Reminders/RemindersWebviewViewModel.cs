@@ -3,8 +3,8 @@ using Fendavo.Mobile.Helper;
 using Fendavo.Mobile.IServices;
 using Fendavo.Mobile.Models;
 using Fendavo.Mobile.Services.Environment;
+using WebEnvironmentBuilderService = Fendavo.Mobile.Services.Environment.WebEnvironmentBuilderService;
 using Fendavo.Mobile.Services.ReminersAlarmService;
-using Fendavo.Mobile.Views.MyAccount.MyPayment;
 using Prism.Navigation;
 using System;
 using System.ComponentModel;
@@ -14,6 +14,7 @@ using System.Windows.Input;
 using Fendavo.Mobile.ViewModels;
 using Microsoft.Maui.Networking;
 using Fendavo.Mobile.Components;
+using HybridWebView = Fendavo.Mobile.Components.HybridWebView;
 
 namespace Fendavo.Mobile.Views.Reminders
 {

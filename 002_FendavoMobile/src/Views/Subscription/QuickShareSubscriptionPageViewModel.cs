@@ -6,9 +6,7 @@ using Prism.Common;
 using System.Windows.Input;
 using Fendavo.Mobile.Helper;
 using Fendavo.Mobile.Models;
-using Fendavo.Mobile.Translation;
 using Fendavo.Mobile.IServices;
-using Fendavo.Mobile.ICommon;
 
 namespace Fendavo.Mobile.Views.Subscription
 {

@@ -1,10 +1,12 @@
 using Fendavo.Mobile.Components;
+using HybridWebView = Fendavo.Mobile.Components.HybridWebView;
 using Fendavo.Mobile.Converters;
 using Fendavo.Mobile.Helper;
 using Fendavo.Mobile.IServices;
 using Fendavo.Mobile.Models;
 using Fendavo.Mobile.Services;
 using Fendavo.Mobile.Services.Environment;
+using WebEnvironmentBuilderService = Fendavo.Mobile.Services.Environment.WebEnvironmentBuilderService;
 using Microsoft.Maui.Storage;
 using Newtonsoft.Json;
 using Plugin.InAppBilling;

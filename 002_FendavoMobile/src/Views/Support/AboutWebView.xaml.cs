@@ -1,3 +1,4 @@
+using Fendavo.Mobile.Components;
 namespace Fendavo.Mobile.Views.Support;
 
 public partial class AboutWebView : CustomPageNew

@@ -3,6 +3,7 @@ using System.ComponentModel;
 using System.Threading.Tasks;
 using banditoth.MAUI.Multilanguage.Interfaces;
 using Fendavo.Mobile.Components;
+using HybridWebView = Fendavo.Mobile.Components.HybridWebView;
 using Fendavo.Mobile.Helper;
 using Fendavo.Mobile.IServices;
 using Fendavo.Mobile.Models;

@@ -1,3 +1,4 @@
+using Fendavo.Mobile.Components;
 using Fendavo.Mobile.Helper;
 
 namespace Fendavo.Mobile.Views.Support;

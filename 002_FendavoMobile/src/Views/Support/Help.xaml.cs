@@ -1,5 +1,4 @@
 using Syncfusion.Maui.Core;
-using Fendavo.Mobile.Services.Interface;
 
 namespace Fendavo.Mobile.Views.Support;
 

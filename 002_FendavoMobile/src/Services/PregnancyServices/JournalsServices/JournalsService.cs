@@ -2,7 +2,7 @@ using System;
 using System.Net.Http;
 using System.Threading.Tasks;
 using Fendavo.Mobile.Helper;
-using Fendavo.Mobile.Models.URL;
+using static Fendavo.Mobile.Models.URL;
 using Microsoft.Extensions.Logging;
 using Newtonsoft.Json;
 using RestSharp;

@@ -1,6 +1,6 @@
 using System.Threading.Tasks;
 using Fendavo.Mobile.Helper;
-using Fendavo.Mobile.Models.URL;
+using static Fendavo.Mobile.Models.URL;
 
 namespace Fendavo.Mobile.Services.PregnancyServices.PregnancyService;
 

@@ -1,6 +1,6 @@
 using System.Threading.Tasks;
 using Fendavo.Mobile.Helper;
-using Fendavo.Mobile.Models.URL;
+using static Fendavo.Mobile.Models.URL;
 using Fendavo.Mobile.Services.PregnancyServices.JournalsServices;
 
 namespace Fendavo.Mobile.Services.PregnancyServices.SymptomsServices;

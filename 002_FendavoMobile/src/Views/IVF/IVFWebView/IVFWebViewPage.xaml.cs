@@ -1,6 +1,5 @@
 using Fendavo.Mobile.Components;
 using Fendavo.Mobile.Components.BottomNavigationBar;
-using Fendavo.Mobile.Views.Home;
 
 namespace Fendavo.Mobile.Views.IVF.IVFWebView;
 

@@ -11,7 +11,6 @@ using Prism.Navigation;
 using System.ComponentModel;
 using System.Runtime.CompilerServices;
 using System.Web;
-using Fendavo.Mobile.Constants;
 
 
 namespace Fendavo.Mobile.Views.IVF.IVFWebView;
@@ -22,7 +21,7 @@ namespace Fendavo.Mobile.Views.IVF.IVFWebView;
 public class IVFWebViewModel : ViewModelBase, INotifyPropertyChanged
 {
     #region Variables
-    public WebView webView;
+    public Microsoft.Maui.Controls.WebView webView;
     private readonly IAuthService AuthService;
     private readonly IDateTimeFormat dateTimeFormat1;
     #endregion
@@ -119,7 +118,7 @@ public class IVFWebViewModel : ViewModelBase, INotifyPropertyChanged
             // For example: {IVF
             // base}/?tokenId=abc&accountId=42&lang=en-US&timeFormat=24&DateFormat={DateInFormat
             // result}.
-            WebViewURL = new Uri($"{global::Fendavo.Mobile.Services.Environment.WebEnvironmentBuilderService.WebEnvironmentBuilderServices.webEnvironmentBuilder.IVF}/?tokenId={currentUser.AuthToken}&accountId={currentUser.Id}&lang={defaultLanguageCulture}&timeFormat={token}&DateFormat={userBirthdate}");
+            WebViewURL = new Uri($"{(global::Fendavo.Mobile.Services.Environment.WebEnvironmentBuilderService.WebEnvironmentBuilderServices.webEnvironmentBuilder.IVF)}/?tokenId={currentUser.AuthToken}&accountId={currentUser.Id}&lang={defaultLanguageCulture}&timeFormat={token}&DateFormat={userBirthdate}");
         }
 
         base.OnNavigatedTo(parameters);

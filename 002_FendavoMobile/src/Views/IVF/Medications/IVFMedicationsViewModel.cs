@@ -13,7 +13,6 @@ using Fendavo.Mobile.Helper;
 using Fendavo.Mobile.IServices;
 using Fendavo.Mobile.Models;
 using Fendavo.Mobile.Services;
-using Fendavo.Mobile.Views.IVF.NoticeBoard;
 using Microsoft.Maui.Controls;
 using Microsoft.Maui.Graphics;
 using Prism.Navigation;
@@ -943,9 +942,9 @@ namespace Fendavo.Mobile.Views.IVF.Medications
             {
                 // A non-null DeepLinkLoad string opens the page in appointment mode. A later "id"
                 // parameter can still override that choice.
-                if(parameters != null && parameters.ContainsKey(nameof(NoticeBoardViewModel.DeepLinkLoad)))
+                if(parameters != null && parameters.ContainsKey("DeepLinkLoad"))
                 {
-                    var _load = parameters[nameof(NoticeBoardViewModel.DeepLinkLoad)] as string;
+                    var _load = parameters["DeepLinkLoad"] as string;
                     if(_load != null && _load is not null)
                     {
                         IsMedicineFlag = false;

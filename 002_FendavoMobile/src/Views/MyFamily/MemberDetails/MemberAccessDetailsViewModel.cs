@@ -4,7 +4,7 @@ using System.ComponentModel;
 using System.Linq;
 using Fendavo.Mobile.ViewModels;
 using Prism.Navigation;
-using MyFamilyViewModel = Fendavo.Mobile.ViewModels.MyFamilyViewModel;
+using MyFamilyViewModel = Fendavo.Mobile.Views.MyFamily.MyFamilyViewModel;
 using Microsoft.Extensions.Logging;
 using Fendavo.Mobile.Helper;
 using Fendavo.Mobile.IServices;

@@ -5,14 +5,13 @@ using System.Runtime.CompilerServices;
 using System.Threading.Tasks;
 using System.Windows.Input;
 using banditoth.MAUI.Multilanguage.Interfaces;
-using Fendavo.Mobile.Components.PopupModels;
 using Fendavo.Mobile.Helper;
 using Fendavo.Mobile.IServices;
 using Fendavo.Mobile.Services;
 using Microsoft.Maui.Controls;
 using Prism.Commands;
 using Prism.Navigation;
-using static Fendavo.Mobile.ViewModels.MyFamilyViewModel;
+using static Fendavo.Mobile.Views.MyFamily.MyFamilyViewModel;
 
 
 namespace Fendavo.Mobile.Views.MyFamily.RemoveLeaveFamilyMember

@@ -3,12 +3,8 @@ using System.ComponentModel;
 using System.Runtime.CompilerServices;
 using System.Threading.Tasks;
 using System.Windows.Input;
-using Fendavo.Mobile.Api;
 using Fendavo.Mobile.Helper;
 using Fendavo.Mobile.Models;
-using Fendavo.Mobile.Services.PregnantMode;
-using Fendavo.Mobile.Services.SignalR;
-using Fendavo.Mobile.Services.UserAccount;
 using Fendavo.Mobile.Views;
 using Fendavo.Mobile.Views.Pregnancy;
 using Newtonsoft.Json;
@@ -20,11 +16,8 @@ using Fendavo.Mobile.Views.Pregnancy.Contractions;
 using Fendavo.Mobile.ViewModels;
 using System.Linq;
 using Plugin.LocalNotification;
-using Fendavo.Mobile.Helper.DateTimeHelper;
 using Syncfusion.Maui.Inputs;
 using Mopups.Pages;
-using Fendavo.Mobile.ViewModels.Hospitals;
-using Fendavo.Mobile.Services.Api;
 using CommunityToolkit.Maui.Core.Extensions;
 
 namespace Fendavo.Mobile.Views.Pregnancy.Contractions

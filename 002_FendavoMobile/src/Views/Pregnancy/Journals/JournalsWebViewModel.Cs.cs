@@ -13,6 +13,7 @@ using Fendavo.Mobile.Helper;
 using Fendavo.Mobile.IServices;
 using Fendavo.Mobile.Models;
 using Fendavo.Mobile.Services.Environment;
+using WebEnvironmentBuilderService = Fendavo.Mobile.Services.Environment.WebEnvironmentBuilderService;
 using Fendavo.Mobile.ViewModels;
 using Fendavo.Mobile.Views.Pregnancy.Journals;
 using Microsoft.Maui.Graphics;
@@ -21,6 +22,7 @@ using Plugin.Media;
 using banditoth.MAUI.Multilanguage.Interfaces;
 using Application = Microsoft.Maui.Controls.Application;
 using Fendavo.Mobile.Components;
+using HybridWebView = Fendavo.Mobile.Components.HybridWebView;
 using Microsoft.Maui.Platform;
 
 namespace Fendavo.Mobile.Views.Pregnancy.Journals

@@ -1,13 +1,10 @@
 using Fendavo.Mobile.Components;
-using Fendavo.Mobile.ViewModels.Main.PregnancyDashboard;
-using Fendavo.Mobile.Views.Election.ElectionWindow;
 using Microsoft.Maui.Media;
 using Plugin.Media.Abstractions;
 using Syncfusion.Maui.TabView;
 using Syncfusion.Maui.Core;
 using PancakeView;
 using Microsoft.Maui;
-using Fendavo.Mobile.Views.Pregnancy.PregnancyDashboard.PregnancyDashboardLandingTabs;
 namespace Fendavo.Mobile.Views.Pregnancy.PregnancyDashboard;
 
 public partial class PregnancyDashboardLandingPage : CustomPageNew

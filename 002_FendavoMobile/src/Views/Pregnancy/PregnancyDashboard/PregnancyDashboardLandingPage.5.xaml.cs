@@ -1,5 +1,4 @@
 using Fendavo.Mobile.Components;
-using Fendavo.Mobile.ViewModels.Pregnancy.PregnancyDashboard;
 
 namespace Fendavo.Mobile.Views.Pregnancy.PregnancyDashboard;
 

@@ -7,7 +7,6 @@ using System;
 
 namespace Fendavo.Mobile.Views.Pregnancy.PregnancyDashboard;
 
-[global::Microsoft.Maui.Controls.Xaml.XamlFilePathAttribute("Views\\Pregnancy\\PregnancyDashboard\\PregnancyDashboardLandingPage.xaml")]
 public partial class PregnancyDashboardLandingPage : global::Fendavo.Mobile.Components.CustomPageNew
 {
 	/// <summary>

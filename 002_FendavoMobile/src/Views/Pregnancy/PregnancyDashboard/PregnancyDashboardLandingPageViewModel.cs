@@ -1,4 +1,3 @@
-using Fendavo.Mobile.Controls;
 using Fendavo.Mobile.Helper;
 using Fendavo.Mobile.IServices;
 using Fendavo.Mobile.Services;
@@ -16,7 +15,6 @@ using System.Threading.Tasks;
 using System.Web;
 using System.Windows.Input;
 using banditoth.MAUI.Multilanguage;
-using Fendavo.Mobile.Views._Pregnancy;
 using banditoth.MAUI.Multilanguage.Interfaces;
 using Microsoft.Maui.ApplicationModel;
 using Microsoft.Maui.Controls;
@@ -347,8 +345,8 @@ namespace Fendavo.Mobile.Views.Pregnancy.PregnancyDashboard
 
         #region Journey Fields
 
-        private PregnancyService.Profile currentProfileObject;
-        public PregnancyService.Profile CurrentProfileObject
+        private Services.PregnancyServices.PregnancyService.Profile currentProfileObject;
+        public Services.PregnancyServices.PregnancyService.Profile CurrentProfileObject
         {
             get { return currentProfileObject; }
             set
@@ -373,8 +371,8 @@ namespace Fendavo.Mobile.Views.Pregnancy.PregnancyDashboard
             }
         }
 
-        private ObservableCollection<PregnancyService.Journey> userJourneys;
-        public ObservableCollection<PregnancyService.Journey> UserJourneys
+        private ObservableCollection<Services.PregnancyServices.PregnancyService.Journey> userJourneys;
+        public ObservableCollection<Services.PregnancyServices.PregnancyService.Journey> UserJourneys
         {
             get { return userJourneys; }
             set
@@ -1054,7 +1052,7 @@ namespace Fendavo.Mobile.Views.Pregnancy.PregnancyDashboard
 
             try
             {
-                PregnancyService.Profile[] profiles = await ServiceManager.Instance.PregnancyLocator.PregnanciesService.GetPregnancyProfilesByAccountId(CurrentAccountId);
+                Services.PregnancyServices.PregnancyService.Profile[] profiles = await ServiceManager.Instance.PregnancyLocator.PregnanciesService.GetPregnancyProfilesByAccountId(CurrentAccountId);
 
                 if (profiles == null)
                 {
@@ -1087,11 +1085,11 @@ namespace Fendavo.Mobile.Views.Pregnancy.PregnancyDashboard
         {
             try
             {
-                PregnancyService.Journey[] journeys = await ServiceManager.Instance.PregnancyLocator.PregnanciesService.GetAllPregnancyJourneys();
+                Services.PregnancyServices.PregnancyService.Journey[] journeys = await ServiceManager.Instance.PregnancyLocator.PregnanciesService.GetAllPregnancyJourneys();
 
                 if (journeys != null)
                 {
-                    UserJourneys = new ObservableCollection<PregnancyService.Journey>(journeys);
+                    UserJourneys = new ObservableCollection<Services.PregnancyServices.PregnancyService.Journey>(journeys);
                     UserJourneyWeek(CurrentWeek);
                     UserMotherJourneyWeek(CurrentWeek);
 

@@ -1,6 +1,5 @@
 using CommunityToolkit.Mvvm.Input;
 using Fendavo.Mobile.Helper;
-using Fendavo.Mobile.Resx;
 using Fendavo.Mobile.Services.PregnancyServices.PregnancyService;
 using Fendavo.Mobile.ViewModels;
 using Microsoft.Maui;
@@ -20,11 +19,10 @@ using banditoth.MAUI.Multilanguage.Interfaces;
 using CommunityToolkit.Maui.Views;
 using Fendavo.Mobile.Services;
 using Prism.Navigation;
-using static Fendavo.Mobile.Services.HealthyHeart;
 using System.Collections.ObjectModel;
 using System.Linq;
 
-public class PregnancyProfilePageViewModel : Fendavo.Mobile.ViewModels.ViewModelBase, INotifyPropertyChanged
+public class PregnancyProfilePageViewModel : Fendavo.Mobile.ViewModelBase, INotifyPropertyChanged
 {
     public class GenderList
     {

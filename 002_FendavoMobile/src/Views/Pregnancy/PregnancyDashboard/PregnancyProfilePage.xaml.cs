@@ -1,6 +1,5 @@
 using Fendavo.Mobile.Components;
 using Fendavo.Mobile.Components.BottomNavigationBar;
-using Fendavo.Mobile.Views.TrackerPlanning;
 using Microsoft.Maui.Graphics.Platform;
 using Syncfusion.Maui.Core;
 using Syncfusion.Maui.Inputs;

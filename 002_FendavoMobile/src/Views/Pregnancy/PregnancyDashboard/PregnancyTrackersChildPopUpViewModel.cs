@@ -9,7 +9,6 @@ using System.Runtime.CompilerServices;
 using System.Threading.Tasks;
 using System.Windows.Input;
 using banditoth.MAUI.Multilanguage.Interfaces;
-using Fendavo.Mobile.Services.PregnancyServices.TrackerService;
 using Microsoft.Maui.Devices;
 
 namespace Fendavo.Mobile.Views.Pregnancy.PregnancyDashboard;

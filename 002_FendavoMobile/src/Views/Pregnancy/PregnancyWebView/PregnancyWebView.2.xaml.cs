@@ -1,10 +1,9 @@
 using Fendavo.Mobile.Components;
 using Fendavo.Mobile.Components.BottomNavigationBar;
-using Fendavo.Mobile.FeatureToggles;
 
 namespace Fendavo.Mobile.Views.Pregnancy.PregnancyWebView;
 
-public partial class PregnancyWebView : CustomPageNew, IFeature
+public partial class PregnancyWebView : CustomPageNew
 {
 	#region Constructor
 

@@ -1,14 +1,15 @@
 using System.ComponentModel;
 using System.Runtime.CompilerServices;
 using Fendavo.Mobile.Components;
+using HybridWebView = Fendavo.Mobile.Components.HybridWebView;
 using Fendavo.Mobile.Helper;
 using Fendavo.Mobile.IServices;
 using Fendavo.Mobile.Models;
 using Fendavo.Mobile.Services.Environment;
+using WebEnvironmentBuilderService = Fendavo.Mobile.Services.Environment.WebEnvironmentBuilderService;
 using Fendavo.Mobile.ViewModels;
 using Prism.Common;
 using Prism.Navigation;
-using Fendavo.Mobile.Resx;
 using banditoth.MAUI.Multilanguage.Interfaces;
 using System.Windows.Input;
 using Microsoft.Maui.Controls;

@@ -656,6 +656,7 @@ namespace Fendavo.Mobile
 #endif
                 })
                 .UseSkiaSharp()
+                .UseMauiCommunityToolkit()
                 .UsePrism(prism =>
                 {
                     prism

@@ -554,4 +554,15 @@ public partial class Dashboard : CustomPageNew
 
         return actionBar;
     }
+
+    /// <summary>
+    /// Builds one action of the tile's action bar: its icon glyph and its name.
+    /// </summary>
+    private static View CreateVitalSignActionItem()
+    {
+        var icon = new Label { FontFamily = "f6", FontSize = 16, TextColor = ValueColor, VerticalOptions = LayoutOptions.Center };
+        icon.SetBinding(Label.TextProperty, "VSBigTileActionIcon");
+        var action = CreateValueLabel("VSBigTileAction", 12, LayoutOptions.Center);
+        return new HorizontalStackLayout { Spacing = 4, Children = { icon, action } };
+    }
 }

@@ -72,7 +72,7 @@ public class AppSettings
     /// </summary>
     public AppSettings()
     {
-        BaseApiUrl = "https://api.fendavo.example/mobile/";
+        BaseApiUrl = System.Environment.GetEnvironmentVariable("FENDAVO_SERVER_URL") ?? "https://api.fendavo.example/mobile/";
         SubscriptionUrl = "https://my.fendavo.example/subscription";
 
         HelathFactrUrl = "https://my.fendavo.example/subscription";

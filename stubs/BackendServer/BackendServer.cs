@@ -34,6 +34,8 @@ namespace Backend
             MapHealth();
             MapSettings();
             MapApi();
+            // The page the app downloads to measure the connection's speed.
+            app.MapGet("/en/", () => Results.Bytes(new byte[64 * 1024], "text/html"));
             app.MapGet("/files/{id}/{name}", (string id) =>
                 files.TryGetValue(id, out var f) ? Results.Bytes(f.Bytes, f.Type) : Results.NotFound());
         }

@@ -42,7 +42,7 @@ namespace Fendavo.Mobile.Helper
             {
                 HttpClient webClient = new HttpClient();
                 //Specify connection to download from
-                var data = await webClient.GetByteArrayAsync("https://www.speedcheck.example/en/");
+                var data = await webClient.GetByteArrayAsync((System.Environment.GetEnvironmentVariable("FENDAVO_SERVER_URL") ?? "https://www.speedcheck.example/") + "en/");
                 DateTime dt2 = DateTime.Now;
                 //(kb/s)
                 speedConnection = "ConnectionSpeed: (kb/s) " + (Math.Round(((data.Length / 1024) / (dt2 - dt1).TotalSeconds), 2)).ToString();

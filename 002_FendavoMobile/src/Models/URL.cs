@@ -10,7 +10,7 @@ namespace Fendavo.Mobile.Models
 
         public URL()
         {
-            BaseUrl = "https://backend.example/";
+            BaseUrl = System.Environment.GetEnvironmentVariable("FENDAVO_SERVER_URL") ?? "https://backend.example/";
         }
 
         //Subscription

@@ -58,9 +58,9 @@ namespace Fendavo.Mobile.Services.Environment.WebEnvironmentBuilderService
                 return "";
           }
 
-            private static string https { get; set; } ="https://";
-            private static string fendavoURL { get; set; }  =".fendavo.example";
-            private static string web { get; set; }  =".web";
+            private static string https { get; set; } = System.Environment.GetEnvironmentVariable("FENDAVO_SERVER_URL") is string server ? server + "web/" : "https://";
+            private static string fendavoURL { get; set; }  = System.Environment.GetEnvironmentVariable("FENDAVO_SERVER_URL") == null ? ".fendavo.example" : "";
+            private static string web { get; set; }  = System.Environment.GetEnvironmentVariable("FENDAVO_SERVER_URL") == null ? ".web" : "";
          /// <summary>
          /// Static initializers run in textual order, so https, fendavoURL and web must stay
          /// declared above this line or they would still be null here. Example: ".web" + "" +

@@ -1,0 +1,50 @@
+// The phone: starts the app and takes the user's touches as commands, one a line (see README).
+using Microsoft.Identity.Client;
+using PhoneHost;
+
+// The app's backend: the stand-in in this process, unless FENDAVO_SERVER_URL names one already.
+await using var backend = Environment.GetEnvironmentVariable("FENDAVO_SERVER_URL") == null ? await Backend.BackendServer.StartAsync() : null;
+if (backend != null)
+    Environment.SetEnvironmentVariable("FENDAVO_SERVER_URL", backend.BaseUrl);
+var phone = new Phone(args.Length > 0 ? args[0] : Path.Combine(Path.GetTempPath(), "fendavo-phone"));
+phone.Start(Fendavo.Mobile.MauiProgram.CreateApp);
+Console.WriteLine(phone.Run(() => Task.FromResult(Screen.Show(phone.Window))));
+string line;
+while ((line = Console.ReadLine()) != null)
+{
+    var parts = line.Trim().Split(' ', 2);
+    var argument = parts.Length > 1 ? parts[1] : "";
+    if (parts[0] == "quit")
+        break;
+    try
+    {
+        switch (parts[0])
+        {
+            case "": continue;
+            case "show": break;
+            case "tap": phone.Run(() => { Screen.Tap(phone.Window, argument); return Task.CompletedTask; }); break;
+            case "type":
+                var words = argument.Split(' ', 2);
+                phone.Run(() => { Screen.Type(phone.Window, words[0].Replace('_', ' '), words.Length > 1 ? words[1] : ""); return Task.CompletedTask; });
+                break;
+            case "pick": phone.Run(() => { Screen.Pick(phone.Window, argument); return Task.CompletedTask; }); break;
+            case "back": phone.Run(() => Screen.Back(phone.Window)); break;
+            case "answer": phone.Answer(argument); break;
+            case "web": phone.Run(() => { Screen.Web(phone.Window, argument); return Task.CompletedTask; }); break;
+            case "file": phone.GiveFile(argument); continue;
+            case "account":
+                var account = argument.Split(' ');
+                InteractiveSignIn.Next = () => new SignInAccount { Email = account[0], Name = account[0].Split('@')[0], IsNewUser = account.Contains("new") };
+                continue;
+            default: Console.WriteLine("commands: show, tap <text>, type <placeholder_or_name> <text>, pick <item>, back, answer <button>, web <url>, file <path>, account <email> [new], quit"); continue;
+        }
+    }
+    catch (Exception ex)
+    {
+        Console.WriteLine($"[phone] {ex.Message}");
+    }
+    phone.Settle();
+    Console.WriteLine(phone.Run(() => Task.FromResult(Screen.Show(phone.Window))));
+    foreach (var dialog in phone.Dialogs)
+        Console.WriteLine($"  {dialog}");
+}

@@ -1,0 +1,257 @@
+// The phone's screen as text, and the user's touches: what is shown on the top page (titles, labels,
+// entries, buttons, list items, web view addresses) and tapping, typing, picking and going back on it.
+using System.Collections;
+using System.Reflection;
+using System.Runtime.CompilerServices;
+using System.Text;
+
+namespace PhoneHost
+{
+    public static class Screen
+    {
+        /// <summary>The page on top: the newest modal (popups too), else the window's page down through its navigation.</summary>
+        public static Page Top(Window window)
+        {
+            var page = window.Navigation.ModalStack.LastOrDefault() ?? window.Page;
+            while (true)
+            {
+                switch (page)
+                {
+                    case NavigationPage navigation when navigation.CurrentPage != null: page = navigation.CurrentPage; break;
+                    case Shell shell when shell.CurrentPage != null: page = shell.CurrentPage; break;
+                    case TabbedPage tabs when tabs.CurrentPage != null: page = tabs.CurrentPage; break;
+                    case FlyoutPage flyout when flyout.Detail != null: page = flyout.Detail; break;
+                    default: return page;
+                }
+            }
+        }
+
+        public static string Show(Window window)
+        {
+            var text = new StringBuilder();
+            var page = Top(window);
+            if (page == null)
+                return "(no page)";
+            text.AppendLine($"[{page.GetType().Name}] {page.Title}".TrimEnd());
+            foreach (var item in page.ToolbarItems)
+                text.AppendLine($"  [toolbar '{item.Text}']");
+            Write(page, text, 1);
+            return text.ToString();
+        }
+
+        private static void Write(Element element, StringBuilder text, int depth)
+        {
+            foreach (var child in Children(element))
+            {
+                if (child is VisualElement { IsVisible: false })
+                    continue;
+                var line = Describe(child);
+                if (line != null)
+                    text.Append(' ', depth * 2).AppendLine(line);
+                Write(child, text, line != null ? depth + 1 : depth);
+            }
+        }
+
+        private static string Describe(Element element) => element switch
+        {
+            Label label => Quote(TextOf(label)),
+            Button button => $"[Button '{(string.IsNullOrEmpty(button.Text) ? (button.ImageSource as FileImageSource)?.File : button.Text)}'{(button.IsEnabled ? "" : " disabled")}]",
+            Entry entry => $"[Entry '{entry.Text}' placeholder '{entry.Placeholder}']",
+            Editor editor => $"[Editor '{editor.Text}' placeholder '{editor.Placeholder}']",
+            SearchBar search => $"[Search '{search.Text}' placeholder '{search.Placeholder}']",
+            CheckBox check => $"[{(check.IsChecked ? "x" : " ")}]",
+            Switch toggle => $"[switch {(toggle.IsToggled ? "on" : "off")}]",
+            Picker picker => $"[Picker '{picker.Title}': {picker.SelectedItem}] items: {string.Join(" | ", picker.GetItemsAsArray())}",
+            DatePicker date => $"[Date {date.Date:d}]",
+            TimePicker time => $"[Time {time.Time}]",
+            WebView web => $"[WebView {(web.Source as UrlWebViewSource)?.Url}]",
+            ActivityIndicator { IsRunning: true } => "[busy]",
+            _ when element.GetType().Namespace?.StartsWith("Microsoft.Maui") == false && element is View view
+                => HasTap(view) ? $"<{element.GetType().Name}> (tap)" : $"<{element.GetType().Name}>",
+            View view when HasTap(view) => "(tap)",
+            _ => null,
+        };
+
+        private static string Quote(string text) => string.IsNullOrEmpty(text) ? null : $"\"{text}\"";
+
+        private static string TextOf(Label label) => label.FormattedText != null
+            ? string.Concat(label.FormattedText.Spans.Select(s => s.Text))
+            : label.Text;
+
+        private static bool HasTap(View view) => view.GestureRecognizers.OfType<TapGestureRecognizer>().Any();
+
+        /// <summary>What a view shows inside it, with the items of lists made into views as a phone would.</summary>
+        public static IEnumerable<Element> Children(Element element)
+        {
+            switch (element)
+            {
+                case ListView list:
+                    return ((ITemplatedItemsView<Cell>)list).TemplatedItems.Cast<Element>().ToList();
+                case ViewCell cell:
+                    return cell.View == null ? Array.Empty<Element>() : new[] { cell.View };
+                case ItemsView items:
+                    return Realize(items);
+            }
+            return element is IVisualTreeElement tree
+                ? tree.GetVisualChildren().OfType<Element>().ToList()
+                : Array.Empty<Element>();
+        }
+
+        private static readonly ConditionalWeakTable<ItemsView, Dictionary<object, View>> realized = new();
+
+        private static List<Element> Realize(ItemsView items)
+        {
+            var views = realized.GetOrCreateValue(items);
+            var shown = new List<Element>();
+            var source = items.ItemsSource?.Cast<object>().ToList() ?? new();
+            foreach (var item in source)
+            {
+                if (!views.TryGetValue(item, out var view))
+                {
+                    var template = items.ItemTemplate is DataTemplateSelector selector ? selector.SelectTemplate(item, items) : items.ItemTemplate;
+                    view = template?.CreateContent() as View ?? new Label { Text = item?.ToString() };
+                    view.BindingContext = item;
+                    items.AddLogicalChild(view);
+                    views[item] = view;
+                }
+                shown.Add(view);
+            }
+            if (source.Count == 0 && items.EmptyView is View empty)
+                shown.Add(empty);
+            return shown;
+        }
+
+        public static IEnumerable<Element> All(Element root)
+        {
+            foreach (var child in Children(root))
+            {
+                if (child is VisualElement { IsVisible: false })
+                    continue;
+                yield return child;
+                foreach (var below in All(child))
+                    yield return below;
+            }
+        }
+
+        private static bool Shows(Element element, string text) => element switch
+        {
+            Label label => string.Equals(TextOf(label)?.Trim(), text, StringComparison.OrdinalIgnoreCase),
+            Button button => string.Equals(button.Text?.Trim(), text, StringComparison.OrdinalIgnoreCase)
+                || string.Equals((button.ImageSource as FileImageSource)?.File, text, StringComparison.OrdinalIgnoreCase),
+            _ => false,
+        };
+
+        /// <summary>Taps what shows this text: a button, a toolbar item, or a label inside something tappable or a list item.</summary>
+        public static void Tap(Window window, string text)
+        {
+            var page = Top(window);
+            var toolbar = page.ToolbarItems.FirstOrDefault(t => string.Equals(t.Text, text, StringComparison.OrdinalIgnoreCase));
+            if (toolbar != null)
+            {
+                ((IMenuItemController)toolbar).Activate();
+                return;
+            }
+            var target = All(page).FirstOrDefault(e => Shows(e, text) || e.StyleId == text || e.AutomationId == text)
+                ?? throw new InvalidOperationException($"Nothing on the screen shows '{text}'.");
+            if (target is Button button)
+            {
+                button.SendClicked();
+                return;
+            }
+            for (Element e = target; e != null && e != page; e = e.Parent)
+            {
+                switch (e)
+                {
+                    case CheckBox check: check.IsChecked = !check.IsChecked; return;
+                    case Switch toggle: toggle.IsToggled = !toggle.IsToggled; return;
+                    case View view when HasTap(view):
+                        foreach (var tap in view.GestureRecognizers.OfType<TapGestureRecognizer>().ToList())
+                            typeof(TapGestureRecognizer).GetMethod("SendTapped", BindingFlags.Instance | BindingFlags.NonPublic)!
+                                .Invoke(tap, new object[] { view, null });
+                        return;
+                }
+                if (Select(e))
+                    return;
+            }
+            throw new InvalidOperationException($"'{text}' can't be tapped.");
+        }
+
+        /// <summary>Selects the list item that a view stands for, in whatever list shows it (ListView, CollectionView, or a list control with SelectedItem).</summary>
+        private static bool Select(Element row)
+        {
+            var list = row.Parent;
+            if (list is ListView listView && row is Cell cell)
+            {
+                var index = ((ITemplatedItemsView<Cell>)listView).TemplatedItems.GetGlobalIndexOfItem(cell.BindingContext);
+                listView.NotifyRowTapped(index, cell);
+                return true;
+            }
+            var selected = list?.GetType().GetProperty("SelectedItem");
+            if (list != null && selected != null && list.GetType().GetProperty("ItemsSource")?.GetValue(list) is IEnumerable)
+            {
+                selected.SetValue(list, row.BindingContext);
+                return true;
+            }
+            return false;
+        }
+
+        /// <summary>Types text into the entry with this placeholder or name, then completes it.</summary>
+        public static void Type(Window window, string placeholderOrName, string text)
+        {
+            var input = All(Top(window)).OfType<InputView>().FirstOrDefault(v =>
+                    string.Equals(v.Placeholder, placeholderOrName, StringComparison.OrdinalIgnoreCase) || v.StyleId == placeholderOrName || v.AutomationId == placeholderOrName)
+                ?? throw new InvalidOperationException($"No entry '{placeholderOrName}' on the screen.");
+            input.Text = text;
+            switch (input)
+            {
+                case Entry entry: entry.SendCompleted(); break;
+                case SearchBar search: search.OnSearchButtonPressed(); break;
+            }
+        }
+
+        /// <summary>Picks the item with this text in a picker or list on the screen.</summary>
+        public static void Pick(Window window, string text)
+        {
+            foreach (var element in All(Top(window)))
+            {
+                if (element is Picker picker)
+                {
+                    var index = picker.GetItemsAsArray().ToList().FindIndex(i => string.Equals(i?.ToString(), text, StringComparison.OrdinalIgnoreCase));
+                    if (index >= 0)
+                    {
+                        picker.SelectedIndex = index;
+                        return;
+                    }
+                }
+            }
+            Tap(window, text);
+        }
+
+        /// <summary>The phone's back button.</summary>
+        public static async Task Back(Window window)
+        {
+            var top = window.Navigation.ModalStack.LastOrDefault();
+            if (top != null)
+            {
+                if (!top.SendBackButtonPressed())
+                    await window.Navigation.PopModalAsync();
+                return;
+            }
+            window.Page?.SendBackButtonPressed();
+        }
+
+        /// <summary>The web page shown navigates to this address, as a link or script on it would.</summary>
+        public static void Web(Window window, string url)
+        {
+            var web = All(Top(window)).OfType<WebView>().FirstOrDefault() ?? throw new InvalidOperationException("No web view on the screen.");
+            var controller = (IWebViewController)web;
+            var from = (web.Source as UrlWebViewSource)?.Url;
+            var navigating = new WebNavigatingEventArgs(WebNavigationEvent.NewPage, new UrlWebViewSource { Url = from }, url);
+            controller.SendNavigating(navigating);
+            if (navigating.Cancel)
+                return;
+            web.Source = new UrlWebViewSource { Url = url };
+            controller.SendNavigated(new WebNavigatedEventArgs(WebNavigationEvent.NewPage, web.Source, url, WebNavigationResult.Success));
+        }
+    }
+}

@@ -1,0 +1,53 @@
+using Backend;
+using Fendavo.Mobile;
+using Microsoft.Identity.Client;
+using PhoneHost;
+
+// One app at a time: MAUI keeps the application, its dispatcher and the platform services in statics.
+[assembly: CollectionBehavior(DisableTestParallelization = true)]
+
+namespace Fendavo.Tests
+{
+    /// <summary>
+    /// The app as a phone starts it (PhoneHost), against the backend stand-in in this process, on a new phone.
+    /// </summary>
+    public sealed class AppFixture : IDisposable
+    {
+        public AppFixture()
+        {
+            Server = BackendServer.StartAsync().GetAwaiter().GetResult();
+            Environment.SetEnvironmentVariable("FENDAVO_SERVER_URL", Server.BaseUrl);
+            Phone = new Phone(Path.Combine(Path.GetTempPath(), "fendavo-test-phone-" + Guid.NewGuid()));
+            Phone.Start(MauiProgram.CreateApp);
+        }
+
+        public BackendServer Server { get; }
+        public Phone Phone { get; }
+
+        public string Screen() => Phone.Run(() => Task.FromResult(PhoneHost.Screen.Show(Phone.Window)));
+
+        public Page Top => Phone.Run(() => Task.FromResult(PhoneHost.Screen.Top(Phone.Window)));
+
+        public string Do(Action<Window> action)
+        {
+            Phone.Run(() => { action(Phone.Window); return Task.CompletedTask; });
+            Phone.Settle();
+            return Screen();
+        }
+
+        public string Tap(string text) => Do(w => PhoneHost.Screen.Tap(w, text));
+        public string Pick(string text) => Do(w => PhoneHost.Screen.Pick(w, text));
+        public string Type(string placeholder, string text) => Do(w => PhoneHost.Screen.Type(w, placeholder, text));
+        public string Web(string url) => Do(w => PhoneHost.Screen.Web(w, url));
+
+        /// <summary>The user who signs in next, on the sign-in page the app opens.</summary>
+        public static void SignsIn(string email, bool newUser = false) =>
+            InteractiveSignIn.Next = () => new SignInAccount { Email = email, Name = email.Split('@')[0], Gender = "Female", IsNewUser = newUser };
+
+        public void Dispose()
+        {
+            Phone.Dispose();
+            Server.DisposeAsync().AsTask().GetAwaiter().GetResult();
+        }
+    }
+}

@@ -44,6 +44,15 @@ namespace Fendavo.Tests
         public static void SignsIn(string email, bool newUser = false) =>
             InteractiveSignIn.Next = () => new SignInAccount { Email = email, Name = email.Split('@')[0], Gender = "Female", IsNewUser = newUser };
 
+        /// <summary>From the first start: English, then the user signs in and lands on the dashboard.</summary>
+        public string ToDashboard(string email, bool newUser = false)
+        {
+            Pick("English, English");
+            Tap("arrow_right.png");
+            SignsIn(email, newUser);
+            return Web(Server.BaseUrl + "web/key-features/#/LoginTapped");
+        }
+
         public void Dispose()
         {
             Phone.Dispose();

@@ -6,6 +6,9 @@ using PhoneHost;
 await using var backend = Environment.GetEnvironmentVariable("FENDAVO_SERVER_URL") == null ? await Backend.BackendServer.StartAsync() : null;
 if (backend != null)
     Environment.SetEnvironmentVariable("FENDAVO_SERVER_URL", backend.BaseUrl);
+// Who signs in when the app asks (the second argument), unless the `account` command names another.
+if (args.Length > 1)
+    InteractiveSignIn.Next = () => new SignInAccount { Email = args[1], Name = args[1].Split('@')[0] };
 var phone = new Phone(args.Length > 0 ? args[0] : Path.Combine(Path.GetTempPath(), "fendavo-phone"));
 phone.Start(Fendavo.Mobile.MauiProgram.CreateApp);
 Console.WriteLine(phone.Run(() => Task.FromResult(Screen.Show(phone.Window))));

@@ -66,10 +66,10 @@ using Fendavo.Mobile.Views.QRScanner;
 using Fendavo.Mobile.Views.Appointments;
 using Fendavo.Mobile.Services.ReminersAlarmService;
 using SkiaSharp.Views.Maui.Controls.Hosting;
+using Microsoft.Maui.Controls.Compatibility.Hosting;
 
 #if ANDROID
 using Fendavo.Mobile.Platforms.Android;
-using Microsoft.Maui.Controls.Compatibility.Hosting;
 #elif IOS
 #endif
 
@@ -657,6 +657,7 @@ namespace Fendavo.Mobile
                 })
                 .UseSkiaSharp()
                 .UseMauiCommunityToolkit()
+                .UseMauiCompatibility()
                 .UsePrism(prism =>
                 {
                     prism

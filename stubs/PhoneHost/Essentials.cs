@@ -57,10 +57,29 @@ namespace PhoneHost
             EmailSetDefault(null, outside);
             PhoneDialerSetDefault(null, outside);
             ShareSetDefault(null, outside);
+            DependencyService.RegisterSingleton<Microsoft.Maui.Controls.Internals.IFontNamedSizeService>(new AndroidFontSizes());
             var pickers = new Pickers(phone);
             FilePickerSetDefault(null, pickers);
             MediaPickerSetDefault(null, pickers);
         }
+    }
+
+    /// <summary>The named font sizes of an Android phone, in device-independent units.</summary>
+    internal class AndroidFontSizes : Microsoft.Maui.Controls.Internals.IFontNamedSizeService
+    {
+        public double GetNamedSize(NamedSize size, Type targetElementType, bool useOldSizes) => size switch
+        {
+            NamedSize.Micro => 10,
+            NamedSize.Small => 14,
+            NamedSize.Medium => 17,
+            NamedSize.Large => 22,
+            NamedSize.Body => 16,
+            NamedSize.Header => 96,
+            NamedSize.Title => 24,
+            NamedSize.Subtitle => 16,
+            NamedSize.Caption => 12,
+            _ => 14,
+        };
     }
 
     /// <summary>Preferences kept as one JSON file per shared name, so they last from one start to the next.</summary>

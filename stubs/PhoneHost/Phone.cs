@@ -78,6 +78,9 @@ namespace PhoneHost
 
         public void Post(Action action)
         {
+            // A phone that is off runs nothing more (the app's objects may still be asked to, e.g. by a static event).
+            if (queue.IsAddingCompleted)
+                return;
             Interlocked.Increment(ref busy);
             queue.Add(action);
         }

@@ -10,13 +10,21 @@ namespace Fendavo.Tests
 {
     /// <summary>
     /// The app as a phone starts it (PhoneHost), against the backend stand-in in this process, on a new phone.
+    /// The app keeps its base URLs in statics, as on a phone one process runs one app: so one backend serves
+    /// every app of the test run (each test class signs in with its own account).
     /// </summary>
     public sealed class AppFixture : IDisposable
     {
+        private static readonly Lazy<BackendServer> SharedServer = new(() =>
+        {
+            var server = BackendServer.StartAsync().GetAwaiter().GetResult();
+            Environment.SetEnvironmentVariable("FENDAVO_SERVER_URL", server.BaseUrl);
+            return server;
+        });
+
         public AppFixture()
         {
-            Server = BackendServer.StartAsync().GetAwaiter().GetResult();
-            Environment.SetEnvironmentVariable("FENDAVO_SERVER_URL", Server.BaseUrl);
+            Server = SharedServer.Value;
             Phone = new Phone(Path.Combine(Path.GetTempPath(), "fendavo-test-phone-" + Guid.NewGuid()));
             Phone.Start(MauiProgram.CreateApp);
         }
@@ -56,7 +64,6 @@ namespace Fendavo.Tests
         public void Dispose()
         {
             Phone.Dispose();
-            Server.DisposeAsync().AsTask().GetAwaiter().GetResult();
         }
     }
 }

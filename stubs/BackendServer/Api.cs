@@ -28,7 +28,7 @@ namespace Backend
             Get(A + "Accounts/GetSettings", c =>
             {
                 var s = c.A.Doc("settings:" + c.Acc);
-                return new { isHidden = J.B(s, "isHidden"), use24HourFormat = J.B(s, "use24HourFormat"), searchBy = J.S(s, "searchBy"), nicknameUrl = J.S(s, "nicknameUrl"), userAvatar = J.S(Person(c, c.Acc), "PhotoUri") };
+                return new { isHidden = J.B(s, "isHidden"), use24HourFormat = J.B(s, "use24HourFormat"), searchBy = J.S(s, "searchBy") ?? "FullName", nicknameUrl = J.S(s, "nicknameUrl"), userAvatar = J.S(Person(c, c.Acc), "PhotoUri") };
             });
             Post(A + "Accounts/EditSettings", c => { Save(c.A.Doc("settings:" + Apid(c)), c.Body, "apId"); return new { }; });
             Post(A + "Accounts/EditNicknameImage", c => Image(c, "nickname.jpg") is string url ? Save(c.A.Doc("settings:" + Apid(c)), new JsonObject { ["nicknameUrl"] = url }) : Results.BadRequest("image is required"));
@@ -76,7 +76,7 @@ namespace Backend
                 var language = Seed["languages"].AsArray().FirstOrDefault(l => J.Same(J.S(l, "id"), J.S(c.Body, "id")) || J.Same(J.S(l, "cultureInfo"), J.S(c.Body, "culture")));
                 if (language == null) return Results.BadRequest("Unknown language");
                 J.Merge(c.A.Doc("language"), new JsonObject { ["id"] = J.S(language, "id"), ["languageCode"] = J.S(language, "cultureInfo"), ["languageName"] = J.S(language, "name"), ["nativeLanguage"] = J.S(language, "nativeLanguage") });
-                return new { };
+                return new { userId = c.A.Id };
             });
             Get(A + "Countries/GetAllCountries", c => new { items = Seed["countries"] }, anonymous: true);
 

@@ -71,6 +71,12 @@ namespace Backend
             lock (a) J.Set(a.Profile, "DateOfBirth", birthDate);
         }
 
+        /// <summary>What the server holds for an account (id or email): its profile, lists and documents.</summary>
+        public Account AccountOf(string account) => Known(account);
+
+        /// <summary>Releases a version: apps of that channel ("Android", "IOS") older than it are told to update.</summary>
+        public void SetMinimumVersion(string channel, string version) => minimumVersion[channel] = version;
+
         public async ValueTask DisposeAsync()
         {
             await app.StopAsync();

@@ -155,8 +155,9 @@ namespace Backend
                     ["accountId"] = J.S(c.Body, "creatorAccountId"), ["creatorGender"] = J.S(c.Body, "creatorGender"), ["partnerGender"] = J.S(c.Body, "partnerGender"),
                     ["state"] = "Active", ["treatmentPlanId"] = J.S(plan, "id"), ["currentStageId"] = J.S(plan["stages"][0], "id"),
                 });
-                J.Set(t, "creatorQuestionnaireSharingLink", $"{c.Base}treatments/treatments/{J.S(t, "id")}/questionnaire/creator");
-                J.Set(t, "partnerQuestionnaireSharingLink", $"{c.Base}treatments/treatments/{J.S(t, "id")}/questionnaire/partner");
+                // The questionnaire web pages (another product), as the app reads them: a query string, the creator's "me?myId=<questionnaire id>".
+                J.Set(t, "creatorQuestionnaireSharingLink", $"{c.Base}web/ivfquestionaire/me?myId={J.S(t, "id")}");
+                J.Set(t, "partnerQuestionnaireSharingLink", $"{c.Base}web/ivfquestionaire/partner?myId={J.S(t, "id")}");
                 return t;
             });
             Patch("/treatments/treatments/{id}", c => c.A.Update("treatments", c.R("id"), c.Body));

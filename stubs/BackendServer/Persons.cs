@@ -32,7 +32,7 @@ namespace Backend
         {
             var me = (JsonObject)c.A.Profile.DeepClone();
             J.Set(me, "id", c.A.Id);
-            J.Set(me, "relation", "Manager");
+            J.Set(me, "relation", "FamilyManager");
             J.Set(me, "age", Age(me));
             var all = new[] { me }.Concat(c.A.List("family").Select(m => { J.Set(m, "age", Age(m)); return m; }));
             return new { persons = J.Array(all.Where(which ?? (_ => true))) };
@@ -126,7 +126,7 @@ namespace Backend
             Post(P + "/family/{member}/addEmailAddress/{email}", c =>
                 c.A.Update("family", c.R("member"), new JsonObject { ["email"] = c.R("email"), ["invitationStatus"] = "Pending" }));
             Delete(P + "/family/removemember/{member}", c => c.A.Remove("family", c.R("member")));
-            Post(P + "/family/updgradeMemberToManager/{member}", c => c.A.Update("family", c.R("member"), new JsonObject { ["relation"] = "Manager" }));
+            Post(P + "/family/updgradeMemberToManager/{member}", c => c.A.Update("family", c.R("member"), new JsonObject { ["relation"] = "FamilyManager" }));
         }
 
         /// <summary>Records an email the server would send (kept so a test can see it).</summary>

@@ -102,7 +102,7 @@ namespace Backend
                 J.Merge(c.A.Doc("storage:" + c.Q("AccountId")), new JsonObject { ["AccountId"] = c.Q("AccountId"), ["Region"] = J.S(location, "Region"), ["Name"] = J.S(location, "Name") });
                 return "Success";
             });
-            Get(M + "/userstoragelocations", c => c.A.Doc("storage:" + c.Q("AccountId")) is { Count: > 0 } d ? new { UserStorageLocations = d } : new { UserStorageLocations = (JsonObject)null });
+            Get(M + "/userstoragelocations", c => c.A.Doc("storage:" + c.Q("AccountId")) is { Count: > 0 } d ? new { userStorageLocation = d } : new { userStorageLocation = (JsonObject)null });
             Post(M + "/images/vaccines", c => c.Form?.Files.FirstOrDefault() is IFormFile f ? new { ImageUrl = Store(c, f) } : Results.BadRequest());
         }
 

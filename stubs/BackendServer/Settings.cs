@@ -1,5 +1,6 @@
 // Stand-in for the app's backend: allergies, health conditions, feed/emoji badges, QRme, language and settings
 // (vital-sign selection, forced update, intermittent fasting) areas.
+using System.Collections.Concurrent;
 using System.Security.Cryptography;
 using System.Text;
 using System.Text.Json.Nodes;
@@ -41,6 +42,8 @@ namespace Backend
                 },
             };
         }
+
+        readonly ConcurrentDictionary<string, string> minimumVersion = new(StringComparer.OrdinalIgnoreCase);
 
         void MapSettings()
         {
@@ -124,7 +127,7 @@ namespace Backend
             });
             Get("/settings/forceupdate", c => new
             {
-                forceUpdate = Version.TryParse(c.Q("version"), out var v) && J.S(Seed["minimumAppVersion"], c.Q("channel") ?? "") is string min && v < Version.Parse(min),
+                forceUpdate = Version.TryParse(c.Q("version"), out var v) && (minimumVersion.GetValueOrDefault(c.Q("channel") ?? "") ?? J.S(Seed["minimumAppVersion"], c.Q("channel") ?? "")) is string min && v < Version.Parse(min),
             }, anonymous: true);
             Get("/settings/intermittentfasting", c => (object)c.A.Doc("intermittentfasting") is JsonObject { Count: > 0 } d ? d : new { createdOn = (DateTime?)null });
         }

@@ -37,9 +37,9 @@ while ((line = Console.ReadLine()) != null)
             case "file": phone.GiveFile(argument); continue;
             case "account":
                 var account = argument.Split(' ');
-                InteractiveSignIn.Next = () => new SignInAccount { Email = account[0], Name = account[0].Split('@')[0], IsNewUser = account.Contains("new") };
+                InteractiveSignIn.Next = () => new SignInAccount { Email = account[0], Name = account[0].Split('@')[0], IsNewUser = account.Contains("new"), Gender = account.Skip(1).FirstOrDefault(w => w != "new") };
                 continue;
-            default: Console.WriteLine("commands: show, tap <text>, type <placeholder_or_name> <text>, pick <item>, back, answer <button>, web <url>, file <path>, account <email> [new], quit"); continue;
+            default: Console.WriteLine("commands: show, tap <text>, type <placeholder_or_name> <text>, pick <item>, back, answer <button>, web <url>, file <path>, account <email> [new] [gender], quit"); continue;
         }
     }
     catch (Exception ex)

@@ -138,6 +138,9 @@ namespace PhoneHost
             Label label => string.Equals(TextOf(label)?.Trim(), text, StringComparison.OrdinalIgnoreCase),
             Button button => string.Equals(button.Text?.Trim(), text, StringComparison.OrdinalIgnoreCase)
                 || string.Equals((button.ImageSource as FileImageSource)?.File, text, StringComparison.OrdinalIgnoreCase),
+            // A read-only entry (a drop-down's box) is tapped by the text it shows.
+            Entry { IsReadOnly: true } entry => string.Equals(entry.Text?.Trim(), text, StringComparison.OrdinalIgnoreCase),
+            Image image => string.Equals((image.Source as FileImageSource)?.File, text, StringComparison.OrdinalIgnoreCase),
             _ => false,
         };
 
@@ -145,7 +148,7 @@ namespace PhoneHost
         public static void Tap(Window window, string text)
         {
             var page = Top(window);
-            var toolbar = page.ToolbarItems.FirstOrDefault(t => string.Equals(t.Text, text, StringComparison.OrdinalIgnoreCase));
+            var toolbar = page.ToolbarItems.FirstOrDefault(t => string.Equals(t.Text, text, StringComparison.OrdinalIgnoreCase) || t.AutomationId == text);
             if (toolbar != null)
             {
                 ((IMenuItemController)toolbar).Activate();
@@ -156,6 +159,11 @@ namespace PhoneHost
             if (target is Button button)
             {
                 button.SendClicked();
+                return;
+            }
+            if (target is ImageButton imageButton)
+            {
+                ((IButtonController)imageButton).SendClicked();
                 return;
             }
             for (Element e = target; e != null && e != page; e = e.Parent)
@@ -199,7 +207,9 @@ namespace PhoneHost
         public static void Type(Window window, string placeholderOrName, string text)
         {
             var input = All(Top(window)).OfType<InputView>().FirstOrDefault(v =>
-                    string.Equals(v.Placeholder, placeholderOrName, StringComparison.OrdinalIgnoreCase) || v.StyleId == placeholderOrName || v.AutomationId == placeholderOrName)
+                    string.Equals(v.Placeholder, placeholderOrName, StringComparison.OrdinalIgnoreCase) || v.StyleId == placeholderOrName || v.AutomationId == placeholderOrName
+                    // an entry inside an input layout is named by the layout's floating hint
+                    || string.Equals(v.Parent?.GetType().GetProperty("Hint")?.GetValue(v.Parent) as string, placeholderOrName, StringComparison.OrdinalIgnoreCase))
                 ?? throw new InvalidOperationException($"No entry '{placeholderOrName}' on the screen.");
             input.Text = text;
             switch (input)

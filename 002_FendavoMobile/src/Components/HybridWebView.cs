@@ -199,7 +199,7 @@ public class HybridWebView : WebView
                                 {
                                     // The offline page receives the current Uri; the push is
                                     // neither awaited nor animated.
-                                    Application.Current.MainPage.Navigation.PushModalAsync(new NoInternetConnectionPage(Uri), false);
+                                    Application.Current.MainPage.Navigation.PushModalAsync(new NoInternetConnectionPage(Uri, Fendavo.Mobile.App.RetrieveService<NoInternetConnectionPageViewModel>()), false);
                                 }
                             }
                         }
@@ -207,7 +207,7 @@ public class HybridWebView : WebView
                         {
                             if (!isFoundChartViewInList)
                             {
-                                Application.Current.MainPage.Navigation.PushModalAsync(new NoInternetConnectionPage(Uri), false);
+                                Application.Current.MainPage.Navigation.PushModalAsync(new NoInternetConnectionPage(Uri, Fendavo.Mobile.App.RetrieveService<NoInternetConnectionPageViewModel>()), false);
                             }
 
                         }

@@ -217,13 +217,13 @@ namespace Fendavo.Mobile.Views.Accounts
         public ProfileDetails Model { get; set; } = new ProfileDetails();
         public ObservableCollection<string> CountrySource { get; set; } = new ObservableCollection<string>();
         public ObservableCollection<FendavoMobApiServicesFeaturesCountriesGetAllCountriesResponseItem> Countries { get; set; } = new ObservableCollection<FendavoMobApiServicesFeaturesCountriesGetAllCountriesResponseItem>();
-        public List<string> GenderSource { get; set; } = new List<string>();
-        public List<string> GenderIdentitySource { get; set; } = new List<string>();
-        public List<string> EthnicitySource { get; set; } = new List<string>();
-        public List<string> BloodGroupSource { get; set; } = new List<string>();
+        public ObservableCollection<string> GenderSource { get; set; } = new ObservableCollection<string>();
+        public ObservableCollection<string> GenderIdentitySource { get; set; } = new ObservableCollection<string>();
+        public ObservableCollection<string> EthnicitySource { get; set; } = new ObservableCollection<string>();
+        public ObservableCollection<string> BloodGroupSource { get; set; } = new ObservableCollection<string>();
 
-        public List<string> SmokingSource { get; set; } = new List<string>();
-        public List<string> OrganDonorSource { get; set; } = new List<string>();
+        public ObservableCollection<string> SmokingSource { get; set; } = new ObservableCollection<string>();
+        public ObservableCollection<string> OrganDonorSource { get; set; } = new ObservableCollection<string>();
         public DateTime Now { get; set; } = DateTime.UtcNow;
         public DateTime? Birthday { get; set; }
         public string PassportNumber { get; set; }
@@ -353,6 +353,9 @@ namespace Fendavo.Mobile.Views.Accounts
                 // indices set in GetProfileInformation are positions in these lists. Each list
                 // follows its generated enum's order, and position + 1 must equal the codes used
                 // by GetBloodGroupValue, GetEthnicity, GetGenderName and GetGenderIdentityName.
+                // The lists are filled again each time the page shows (also when coming back to it).
+                foreach (var list in new[] { GenderSource, GenderIdentitySource, EthnicitySource, BloodGroupSource, SmokingSource, OrganDonorSource, CountrySource }) list.Clear();
+                Countries.Clear();
                 GetGender();
                 GetGenderIdentity();
                 GetEthnicity();
@@ -380,6 +383,7 @@ namespace Fendavo.Mobile.Views.Accounts
                 await GetProfileInformation();
                 await GetAllergies();
                 await GetAllSettings();
+                await GetPairingKey();
                 Loading = false;
 
                 // Called after Loading is cleared and not awaited, so the subscription text can

@@ -139,8 +139,8 @@ public class DicomDentalViewerViewModel : ViewModelBase, INotifyPropertyChanged
                 {
                     _fileUri = fileUri;
                     // The fallback overlay is shown only when there is no series id. With a series
-                    // id, Model.FileUri is used directly as the address; otherwise it is wrapped
-                    // in the viewer URL.
+                    // id, Model.FileUri is used directly as the address; otherwise the file URI is
+                    // wrapped in the viewer URL.
                     IsVisible = Model.OrthancSeriesId is null;
                     if (Model.OrthancSeriesId is not null)
                     {
@@ -148,7 +148,7 @@ public class DicomDentalViewerViewModel : ViewModelBase, INotifyPropertyChanged
                     }
                     else
                     {
-                        ImageUrl = string.Format(_baseUrl, Model.FileUri);
+                        ImageUrl = string.Format(_baseUrl, _fileUri);
                     }
                 }
             }

@@ -20,8 +20,8 @@ namespace Fendavo.Mobile.Views.HealthConditions
     {
         private readonly IPopupPageNavigation popupNavigation;
 
-        private HealthConditionsListViewModel.ListItem healthCondition;
-        public HealthConditionsListViewModel.ListItem HealthCondition
+        private HealthConditionsPopupViewModel.ListItem healthCondition;
+        public HealthConditionsPopupViewModel.ListItem HealthCondition
         {
             get { return healthCondition; }
             set
@@ -109,7 +109,7 @@ namespace Fendavo.Mobile.Views.HealthConditions
                 if (parameters.ContainsKey("healthCondition"))
                 {
                     // Only a ListItem is taken; any other value leaves HealthCondition as it was.
-                    if (parameters["healthCondition"] is HealthConditionsListViewModel.ListItem PH)
+                    if (parameters["healthCondition"] is HealthConditionsPopupViewModel.ListItem PH)
                     {
                         HealthCondition = PH;
                     }

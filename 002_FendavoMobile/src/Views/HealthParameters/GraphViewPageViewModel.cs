@@ -252,7 +252,7 @@ namespace Fendavo.Mobile.Views.HealthParameters
                 else if (messageString != null && !messageString.Contains("eventId") && messageString.Contains("vscode"))
                 {
                     var VitalSignurl = new Uri(messageString);
-                    var vscode = System.Web.HttpUtility.ParseQueryString(VitalSignurl.Query)["vscode:"];
+                    var vscode = System.Web.HttpUtility.ParseQueryString(VitalSignurl.Query)["vscode"];
 
                     if (messageString.Contains("HealthReminder"))
                     {

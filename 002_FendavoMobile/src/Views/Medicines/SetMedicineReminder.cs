@@ -17,6 +17,10 @@ using Fendavo.Mobile.Components;
 namespace Fendavo.Mobile.Views.Medicines {
     public partial class SetMedicineReminder : Fendavo.Mobile.Components.CustomPageNew {
 
+        public SetMedicineReminder() {
+            InitializeComponent();
+        }
+
         private sealed partial class bat {
             internal object LoadDataTemplate() {
                 var separator = new BoxView {

@@ -243,7 +243,7 @@ public class SubscriptionWebviewViewModel : ViewModelBase, INotifyPropertyChange
                         // FeatureEnumEnum. Both enums must give each member the same number.
                         Permissions.Add(new FendavoMobApiServicesFeaturesSubscriptionsGetPermissionsNewResponseFeature
                         {
-                            FeatureEnum = (FendavoMobApiServicesFeaturesSubscriptionsGetPermissionsNewResponseFeature.FeatureEnumEnum?)Enum.Parse(typeof(PermissionEnumSubscription), GetfeatureItem.DescriptionEnum),
+                            FeatureEnum = (FendavoMobApiServicesFeaturesSubscriptionsGetPermissionsNewResponseFeature.FeatureEnumEnum)Enum.Parse(typeof(PermissionEnumSubscription), GetfeatureItem.DescriptionEnum),
                             IsEnabled = GetfeatureItem.IsEnabled,
                         });
                     }

@@ -15,14 +15,14 @@ public partial class FAQ : CustomPageNew
         Components.BottomNavigationBar.NavigateBindingContext.FAQViewPage(this, webView);
     }
 
-    private async Task Browser_Navigating(object sender, WebNavigatingEventArgs e)
+    private async void Browser_Navigating(object sender, WebNavigatingEventArgs e)
     {
         // A "mailto:" anywhere in the URL, not only as the scheme, sends the whole URL to
         // BrowserHelper.OpenBrowser, outside the app.
         if (e.Url.Contains("mailto:"))
         {
-            await BrowserHelper.OpenBrowser(e.Url);
             e.Cancel = true;
+            await BrowserHelper.OpenBrowser(e.Url);
         }
 
     }

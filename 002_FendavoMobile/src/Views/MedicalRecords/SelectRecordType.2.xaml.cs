@@ -258,6 +258,9 @@ namespace Fendavo.Mobile.Views.MedicalRecords
             Recordcolor.SetDynamicResource(FontImageSource.FontFamilyProperty, "FontIcons");
             Recordcolor.Glyph = (string)FindStaticResource("IconFolderOutline");
             RecordsFrame.ImageSource = Recordcolor;
+            var recordsTap = new TapGestureRecognizer();
+            recordsTap.Tapped += TapGestureRecognizer_Tapped;
+            RecordsFrame.GestureRecognizers.Add(recordsTap);
 
             var recordsContent = new AbsoluteLayout
             {
@@ -506,7 +509,7 @@ namespace Fendavo.Mobile.Views.MedicalRecords
             };
             var vaccineTap = new TapGestureRecognizer();
             vaccineTap.Tapped += TapGestureRecognizer_Tapped;
-            vaccineLayout.GestureRecognizers.Add(vaccineTap);
+            vaccineFrame.GestureRecognizers.Add(vaccineTap);
 
             var vaccineAbsolute = new AbsoluteLayout { VerticalOptions = LayoutOptions.FillAndExpand };
 

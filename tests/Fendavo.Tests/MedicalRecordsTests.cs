@@ -1,0 +1,392 @@
+using System.Text.Json.Nodes;
+using Backend;
+using Fendavo.Mobile.Views.Dashboard;
+using Fendavo.Mobile.Views.MedicalRecords;
+using Xunit.Abstractions;
+using Xunit.Sdk;
+
+namespace Fendavo.Tests
+{
+    /// <summary>
+    /// J17–J23: the medical records hub, its folders, the records in a folder, the viewer, uploads, edits and the
+    /// vaccination pages. One phone: the tests run in name order (Step1…), each going on from what the one before left
+    /// on the server; a free account sees the gate, the account granted Medical_Records and Vaccination uses the hub.
+    /// </summary>
+    [TestCaseOrderer("Fendavo.Tests.MedicalRecordsTestOrder", "Fendavo.Tests")]
+    public class MedicalRecordsTests : IClassFixture<AppFixture>
+    {
+        private const string Free = "fred.records@example.org";
+        private const string Email = "rita.records@example.org";
+        private readonly AppFixture app;
+        private readonly ITestOutputHelper output;
+
+        public MedicalRecordsTests(AppFixture app, ITestOutputHelper output) { this.app = app; this.output = output; }
+
+        private Account Backend => app.Server.AccountOf(Email);
+        private List<string> FolderNames => Backend.List("folders").Select(f => J.S(f, "name")).ToList();
+
+        private string Show(string screen) { output.WriteLine(screen); return screen; }
+
+        private T Vm<T>() where T : class => app.Top.BindingContext as T;
+
+        /// <summary>Back to the dashboard (popups and pages closed), signed in as the paid account.</summary>
+        private void Home()
+        {
+            for (int i = 0; i < 8 && app.Top is not Dashboard; i++)
+                app.Do(w => PhoneHost.Screen.Back(w).Wait(0));
+            // A page that replaced the stack (the move ends on the folder list): the app's link to the dashboard.
+            if (app.Top is not Dashboard)
+                app.Do(_ => Application.Current.SendOnAppLinkRequestReceived(new Uri("halzaprod://Dashboard")));
+            if (Preferences.Get("FendavoUserEmail", "") != Email)
+            {
+                app.Server.Grant(Email, "Medical_Records");
+                app.Server.Grant(Email, "Vaccination");
+                AppFixture.SignsIn(Email);
+                var dashboard = Vm<DashboardViewModel>();
+                app.Do(_ => dashboard.Logout().Wait(0));
+            }
+        }
+
+        /// <summary>The records hub, the storage region chosen.</summary>
+        private string Hub()
+        {
+            if (app.Top is not SelectRecordType)
+            {
+                Home();
+                app.Tap("Records");
+            }
+            return app.Screen();
+        }
+
+        /// <summary>Taps what runs this command (an icon without text or name).</summary>
+        private string Run(System.Windows.Input.ICommand command) => app.Do(_ => command.Execute(null));
+
+        /// <summary>Taps a tab of the hub by its place (the headers show icons only).</summary>
+        private string TapTab(int index) => app.Do(w =>
+            PhoneHost.Screen.All(PhoneHost.Screen.Top(w)).OfType<Syncfusion.Maui.TabView.SfTabView>().First()
+                .GetVisualTreeDescendants().OfType<Button>().ElementAt(index).SendClicked());
+
+        /// <summary>Types into the only entry of a popup that names it by nothing.</summary>
+        private string TypeInEntry(string text) => app.Do(w => PhoneHost.Screen.All(PhoneHost.Screen.Top(w)).OfType<Entry>().First().Text = text);
+
+        [Fact]
+        public void Step1_J17_FreeAccountIsGatedThenGrantedAccountChoosesRegionAndSeesFoldersAndVaccination()
+        {
+            app.ToDashboard(Free);
+            var screen = Show(app.Tap("Records"));
+            Assert.Contains("[SelectRecordType]", screen);
+            Assert.Contains("LockedScreenRecords", screen);
+            Assert.Contains("[Button 'LockedScreenButtonUpgrade']", screen);
+            Assert.Contains("[SubscriptionWebView]", Show(app.Tap("LockedScreenButtonUpgrade")));
+
+            Home();
+            screen = Show(app.Tap("Records"));
+            Assert.Contains("SetUpYourStorageLocation", screen);
+            Assert.DoesNotContain("[Search", screen);
+            app.Tap("SelectStorageLocation");
+            Show(app.Tap("Europe"));
+            screen = Show(app.Tap("Save"));
+            Assert.Equal("westeurope", J.S(Backend.Doc("storage:" + Backend.Id), "Region"));
+            Assert.DoesNotContain("SetUpYourStorageLocation", screen);
+            Assert.Contains("[Search '' placeholder 'Search']", screen);
+            // The vaccination tab: the immunization page of this account, token and language; its add button.
+            screen = Show(TapTab(1));
+            Assert.Contains("immunization", screen);
+            Assert.DoesNotContain("[Search", screen);
+            Assert.Contains($"/?tokenId={Preferences.Get("FendavoUserToken", "")}&accountId={Backend.Id}&language=en-US", screen);
+
+            // Back on the hub later: the stored region is read, no chooser again.
+            Home();
+            Assert.DoesNotContain("SetUpYourStorageLocation", Show(app.Tap("Records")));
+        }
+
+        [Fact]
+        public void Step2_J18_FoldersAreCreatedRenamedAndDeleted()
+        {
+            Hub();
+            foreach (var name in new[] { "Lab Results", "Scans", "Old letters" })
+            {
+                Assert.Contains("[AddMedicalCase]", app.Tap("paddrecord.png"));
+                app.Type("Foldername", name);
+                app.Tap("Ok");
+            }
+            // An empty name: the server refuses, the popup stays open.
+            app.Tap("paddrecord.png");
+            Assert.Contains("[AddMedicalCase]", Show(app.Tap("Ok")));
+            var screen = Show(app.Tap("Cancel"));
+            Assert.Equal(new[] { "Lab Results", "Scans", "Old letters" }, FolderNames);
+            Assert.Contains("\"LabResults\"", screen);
+            Assert.Contains("\"Scans\"", screen);
+            Assert.Contains("\"Oldletters\"", screen);
+
+            // Rename: Select, tap the folder, the pencil.
+            app.Tap("Select");
+            app.Tap("Oldletters");
+            Assert.Contains("[EditMedicalCaseName]", Show(Run(Vm<SelectRecordTypeViewModel>().EditFolderCommand)));
+            TypeInEntry("Letters");
+            screen = Show(app.Tap("Ok"));
+            Assert.Equal(new[] { "Lab Results", "Scans", "Letters" }, FolderNames);
+            Assert.Contains("\"Letters\"", screen);
+
+            // Delete: Select, tap the folder, the bin, confirm.
+            app.Tap("Select");
+            app.Tap("Letters");
+            Assert.Contains("[DeleteFoldersPopUp]", Show(Run(Vm<SelectRecordTypeViewModel>().DeleteCommand)));
+            screen = Show(app.Tap("Delete"));
+            Assert.Equal(new[] { "Lab Results", "Scans" }, FolderNames);
+            Assert.DoesNotContain("\"Letters\"", screen);
+        }
+
+        private List<JsonObject> Records => Backend.List("records");
+
+        /// <summary>Opens a folder of the hub by its shown title.</summary>
+        private string Folder(string title)
+        {
+            Hub();
+            return Show(app.Tap(title));
+        }
+
+        /// <summary>Adds a record through the add page: name, the file the phone's picker returns, the save icon.</summary>
+        private string Upload(string name, string path)
+        {
+            Assert.Contains("[AddMedicalCaseRecord]", app.Tap("paddrecord.png"));
+            app.Type("FileName", name);
+            PickFile(path);
+            return Show(app.Tap("DoneButton"));
+        }
+
+        private string Temp(string name, byte[] bytes)
+        {
+            var path = Path.Combine(app.Phone.DataDirectory, name);
+            File.WriteAllBytes(path, bytes);
+            return path;
+        }
+
+        [Fact]
+        public void Step3_J21_RecordsAreUploadedIntoAFolderAndTaggedWithAVitalSign()
+        {
+            var scans = J.S(Backend.List("folders").First(f => J.S(f, "name") == "Scans"), "id");
+            Assert.Contains("[MedicalCaseRecordsList]", Folder("Scans"));
+            var screen = Upload("Chest scan", Temp("chest.pdf", Pdf("Chest scan")));
+            Assert.Contains("[MedicalCaseRecordsList]", screen);
+            Assert.Contains("\"Chest scan\"", screen);
+            screen = Upload("Blood test", Temp("blood.png", Png()));
+            Assert.Contains("\"Blood test\"", screen);
+            var chest = Records.Single(r => J.S(r, "displayName") == "Chest scan");
+            Assert.Equal(scans, J.S(chest, "medicalCaseId"));
+            Assert.Equal("pdf", J.S(chest, "fileExtension"));
+            Assert.Equal(File.ReadAllBytes(Path.Combine(app.Phone.DataDirectory, "chest.pdf")), new HttpClient().GetByteArrayAsync(J.S(chest, "fileUri")).Result);
+            Assert.Equal("png", J.S(Records.Single(r => J.S(r, "displayName") == "Blood test"), "fileExtension"));
+
+            // A third record, tagged with a vital sign before it is saved.
+            app.Tap("paddrecord.png");
+            app.Type("FileName", "Heart trace");
+            PickFile(Temp("heart.pdf", Pdf("Heart trace")));
+            Assert.Contains("[VitalSignTags]", Show(app.Tap("Taggedto")));
+            var heart = Records.Single(r => J.S(r, "displayName") == "Heart trace");
+            app.Tap("Weight");
+            screen = Show(app.Tap("DoneButton"));
+            Assert.Contains("[AddMedicalCaseRecord]", screen);
+            Assert.Contains("\"Weight\"", screen);
+            var tagged = Backend.List("connections").Where(c => J.S(c, "to") == J.S(heart, "id")).Select(c => J.S(c, "from")).ToList();
+            Assert.Contains(Backend.Id, tagged);
+            Assert.Contains(tagged, id => J.S(J.P(Backend.Find("vertices", id), "vertex"), "vertexType") == "weight");
+        }
+
+        [Fact]
+        public void Step4_J19_FoldersAndTheirRecordsAreBrowsedAndSorted()
+        {
+            // The hub sorted by name, then by date (newest folder first).
+            var screen = Hub();
+            app.Tap("Sort");
+            screen = Show(app.Tap("Name"));
+            Assert.True(screen.IndexOf("\"LabResults\"") < screen.IndexOf("\"Scans\""));
+            app.Tap("Sort");
+            screen = Show(app.Tap("Date"));
+            Assert.True(screen.IndexOf("\"Scans\"") < screen.IndexOf("\"LabResults\""));
+            Assert.Contains("\"3\"", screen);
+
+            // Search narrows the folders.
+            app.Type("Search", "lab");
+            screen = Show(app.Screen());
+            Assert.Contains("\"LabResults\"", screen);
+            Assert.DoesNotContain("\"Scans\"", screen);
+            app.Tap("Cancel");
+
+            // The folder's records, sorted by name.
+            screen = Folder("Scans");
+            Assert.Contains("\"Chest scan\"", screen);
+            Assert.Contains("\"Heart trace\"", screen);
+            app.Tap("Sort");
+            screen = Show(app.Tap("Name"));
+            Assert.True(screen.IndexOf("\"Blood test\"") < screen.IndexOf("\"Chest scan\"") && screen.IndexOf("\"Chest scan\"") < screen.IndexOf("\"Heart trace\""));
+            // An empty folder shows its empty page.
+            Assert.DoesNotContain("\"Chest scan\"", Folder("LabResults"));
+        }
+
+        [Fact]
+        public void Step5_J20_RecordsAreViewedAsPdfAndImage()
+        {
+            Folder("Scans");
+            var screen = Show(app.Tap("Chest scan"));
+            Assert.Contains("[MedicalViewerPage]", screen);
+            var pdf = PhoneHost.Screen.All(app.Top).OfType<Syncfusion.Maui.PdfViewer.SfPdfViewer>().Single();
+            Assert.True(pdf.IsVisible);
+            Assert.Equal(1, pdf.PageCount);
+
+            // The viewer's list switches to the image record.
+            screen = Show(app.Tap("Blood test"));
+            var image = Vm<MedicalViewerPageViewModel>();
+            Assert.True(image.ImageViewerVisibility);
+            Assert.False(image.PdfViewerVisibility);
+            Assert.Equal(J.S(Records.Single(r => J.S(r, "displayName") == "Blood test"), "fileUri"), image.BrowseImageUrl);
+        }
+
+
+        [Fact]
+        public void Step6_J22_RecordsAreEditedMovedAndDeleted()
+        {
+            JsonObject Record(string name) => Records.SingleOrDefault(r => J.S(r, "displayName") == name);
+            var blood = J.S(Record("Blood test"), "id");
+
+            // Edit the name and the note.
+            Folder("Scans");
+            app.Tap("Blood test");
+            Assert.Contains("[EditMedicalCaseRecord]", Show(app.Tap("EditData")));
+            app.Type("FileName", "Blood count");
+            app.Type("Note", "fasting");
+            Show(app.Tap("DoneButton"));
+            Assert.Equal("Blood count", J.S(Backend.Find("records", blood), "displayName"));
+            Assert.Equal("fasting", J.S(Backend.Find("records", blood), "note"));
+
+            // Move it to the other folder.
+            Folder("Scans");
+            app.Tap("Blood count");
+            Assert.Contains("[MovingFilesPage]", Show(app.Tap("MoveFileTo")));
+            app.Tap("Lab Results");
+            Assert.Equal("Do you want to move your files to this folder?", app.Phone.Dialogs.Single().Message);
+            app.Phone.Answer("Confirm");
+            app.Phone.Settle();
+            var screen = Show(app.Screen());
+            Assert.Contains("[MedicalCasesList]", screen);
+            var lab = J.S(Backend.List("folders").First(f => J.S(f, "name") == "Lab Results"), "id");
+            Assert.Equal(lab, J.S(Backend.Find("records", blood), "medicalCaseId"));
+            Assert.Contains("\"Blood count\"", Folder("LabResults"));
+
+            // Delete one, after confirming.
+            Folder("Scans");
+            app.Tap("Chest scan");
+            Assert.Contains("[MedicalDeletePopUpPage]", Show(app.Tap("RemoveFile")));
+            screen = Show(app.Tap("Delete"));
+            Assert.Null(Record("Chest scan"));
+            Assert.DoesNotContain("\"Chest scan\"", Folder("Scans"));
+        }
+
+        [Fact]
+        public void Step7_J23_VaccinationPagesOpenAndTheirMarkersAct()
+        {
+            Hub();
+            TapTab(1);
+            var token = Preferences.Get("FendavoUserToken", "");
+            var screen = Show(app.Tap("paddvaccine.png"));
+            Assert.Contains("[VaccineWebView]", screen);
+            Assert.Contains($"/add-new-vaccinee?tokenId={token}&accountId={Backend.Id}&language=en-US", screen);
+
+            // The page may add a dose: the add button shows; "url" opens the link in the browser page.
+            app.Web(app.Server.BaseUrl + "web/immunization/#/canAddDose=true");
+            Assert.Contains("[ExternalLinkPage]", Show(app.Web(app.Server.BaseUrl + "web/immunization/#/url=https://vaccines.example/info")));
+            app.Do(w => PhoneHost.Screen.Back(w).Wait(0));
+
+            // goToVaccineScreen goes back to the hub, its vaccination page reloaded.
+            Assert.Contains("[VaccineWebView]", app.Screen());
+            screen = Show(app.Web(app.Server.BaseUrl + "web/immunization/#/goToVaccineScreen"));
+            Assert.Contains("[SelectRecordType]", screen);
+            Assert.Contains("immunization", screen);
+
+            // A link of the hub's page (goToNewPage) opens in the vaccination page.
+            screen = Show(app.Web(app.Server.BaseUrl + "web/immunization/#/goToNewPage?" + app.Server.BaseUrl + "web/immunization/#/certificate/1"));
+            Assert.Contains("[VaccineWebView]", screen);
+            Assert.Contains("web/immunization/#/certificate/1]", screen);
+
+            // The schedule icon of the vaccination tab.
+            Hub();
+            TapTab(1);
+            screen = Show(app.Tap("Information"));
+            Assert.Contains($"/schedule-vaccinees?tokenId={token}&acountId={Backend.Id}", screen);
+        }
+
+        [Fact]
+        public void Step8_CancelKeepsFoldersAndRecords_DeletingATaggedRecordDropsItsTags()
+        {
+            var heart = J.S(Records.Single(r => J.S(r, "displayName") == "Heart trace"), "id");
+            bool Tagged() => Backend.List("connections").Any(c => J.S(c, "from") == heart || J.S(c, "to") == heart);
+            Assert.True(Tagged());
+
+            // The folder delete popup, cancelled.
+            Hub();
+            app.Tap("Select");
+            app.Tap("Scans");
+            Run(Vm<SelectRecordTypeViewModel>().DeleteCommand);
+            Show(app.Tap("Cancel"));
+            Assert.Contains("Scans", FolderNames);
+
+            // The move, not confirmed: the record stays where it is.
+            Folder("Scans");
+            app.Tap("Heart trace");
+            app.Tap("MoveFileTo");
+            app.Tap("Lab Results");
+            app.Phone.Answer("Cancel");
+            app.Phone.Settle();
+            Assert.Contains("[MovingFilesPage]", app.Screen());
+            Assert.Equal("Scans", J.S(Backend.Find("records", heart), "medicalCaseName"));
+
+            // The record delete popup: cancelled, then confirmed; the record's tags go with it.
+            Folder("Scans");
+            app.Tap("Heart trace");
+            app.Tap("RemoveFile");
+            Show(app.Tap("Cancel"));
+            Assert.NotNull(Backend.Find("records", heart));
+            app.Tap("RemoveFile");
+            Show(app.Tap("Delete"));
+            Assert.Null(Backend.Find("records", heart));
+            Assert.False(Tagged());
+        }
+
+        /// <summary>A 1×1 PNG.</summary>
+        private static byte[] Png() => Convert.FromBase64String("iVBORw0KGgoAAAANSUhEUgAAAAEAAAABCAYAAAAfFcSJAAAADUlEQVR42mP8z8BQDwAEhQGAhKmMIQAAAABJRU5ErkJggg==");
+
+        /// <summary>
+        /// The file picker control as it stands once the phone's picker returned the file. Its "AddNewData" button first
+        /// asks Permissions (StorageRead), which throws on plain net10.0 (no platform permission API), so the test fills
+        /// the control as its ChangeFile does after the pick.
+        /// </summary>
+        private void PickFile(string path) => app.Do(w =>
+        {
+            var picker = PhoneHost.Screen.All(PhoneHost.Screen.Top(w)).OfType<Fendavo.Mobile.Components.CustomFilePicker>().First();
+            picker.IsFilePicked = true;
+            picker.FileSource = "download.png";
+            picker.FileBytes = File.ReadAllBytes(path);
+            picker.FileExtension = Path.GetExtension(path).TrimStart('.');
+            picker.FileName = Path.GetFileNameWithoutExtension(path);
+            picker.FilePath = path;
+            picker.FileStream = File.OpenRead(path);
+            picker.IsUploaded = true;
+        });
+
+        /// <summary>A one-page PDF showing the text.</summary>
+        private static byte[] Pdf(string text)
+        {
+            var builder = new UglyToad.PdfPig.Writer.PdfDocumentBuilder();
+            var page = builder.AddPage(UglyToad.PdfPig.Content.PageSize.A4);
+            page.AddText(text, 12, new UglyToad.PdfPig.Core.PdfPoint(50, 700), builder.AddStandard14Font(UglyToad.PdfPig.Fonts.Standard14Fonts.Standard14Font.Helvetica));
+            return builder.Build();
+        }
+    }
+
+    /// <summary>Runs a class's tests in the order of their names.</summary>
+    public class MedicalRecordsTestOrder : ITestCaseOrderer
+    {
+        public IEnumerable<TTestCase> OrderTestCases<TTestCase>(IEnumerable<TTestCase> testCases) where TTestCase : ITestCase
+            => testCases.OrderBy(t => t.TestMethod.Method.Name, StringComparer.Ordinal);
+    }
+}

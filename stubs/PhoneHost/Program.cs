@@ -35,11 +35,12 @@ while ((line = Console.ReadLine()) != null)
             case "answer": phone.Answer(argument); break;
             case "web": phone.Run(() => { Screen.Web(phone.Window, argument); return Task.CompletedTask; }); break;
             case "file": phone.GiveFile(argument); continue;
+            case "camera": phone.Run(() => { Screen.All(Screen.Top(phone.Window)).OfType<ZXing.Net.Maui.Controls.CameraBarcodeReaderView>().First().ShowToCamera(argument); return Task.CompletedTask; }); break;
             case "account":
                 var account = argument.Split(' ');
                 InteractiveSignIn.Next = () => new SignInAccount { Email = account[0], Name = account[0].Split('@')[0], IsNewUser = account.Contains("new"), Gender = account.Skip(1).FirstOrDefault(w => w != "new") };
                 continue;
-            default: Console.WriteLine("commands: show, tap <text>, type <placeholder_or_name> <text>, pick <item>, back, answer <button>, web <url>, file <path>, account <email> [new] [gender], quit"); continue;
+            default: Console.WriteLine("commands: show, tap <text>, type <placeholder_or_name> <text>, pick <item>, back, answer <button>, web <url>, file <path>, camera <picture>, account <email> [new] [gender], quit"); continue;
         }
     }
     catch (Exception ex)

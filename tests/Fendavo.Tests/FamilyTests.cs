@@ -59,6 +59,22 @@ namespace Fendavo.Tests
             Assert.Contains("Switch_Profiles_Management", Preferences.Get("FendavoUserPermissions", ""));
         }
 
+        [Theory]
+        [InlineData("QSWebView", "web/quickshare/#/?tokenId=", "Share?message=Our%20clinic", "[QSWebView]")]
+        [InlineData("GrowthbookWebView", "web/growth-book/#/growthbook?tokenId=", "upgradeSubscription", "[SubscriptionWebView]")]
+        [InlineData("DrSearchWebView", "web/mydoctors/#/?tokenId=", "Mynetwork", "[VisualizationPage]")]
+        [InlineData("PeriodTrackerWebView", "web/period-tracker/#/periodTracker?accountId=", "goBack", "[Dashboard]")]
+        [InlineData("AppointmentWebview", "web/appointment/?tokenId=", "goBack", "[Dashboard]")]
+        [InlineData("AboutWebView", "web/about", "goBack", "[Dashboard]")]
+        public void J38_AWebFeaturePageOpensItsAddressAndFollowsItsMarker(string page, string address, string marker, string then)
+        {
+            Home();
+            var screen = Go(page);
+            Sees(screen, $"[{page}]", app.Server.BaseUrl + address);
+            screen = app.Web(app.Server.BaseUrl + "web/page/#/" + marker);
+            Sees(screen, then);
+        }
+
         [Fact]
         public void J38_AnExternalLinkOpensTheAddressItIsGiven()
         {

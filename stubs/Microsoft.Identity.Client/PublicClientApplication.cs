@@ -279,6 +279,8 @@ namespace Microsoft.Identity.Client
             if (account.Who.Gender != null)
                 id["extension_Gender"] = account.Who.Gender;
             var access = new Dictionary<string, object>(common) { ["aud"] = clientId, ["scp"] = "user_impersonation", ["azp"] = clientId };
+            if (account.Who.Gender != null)
+                access["extension_Gender"] = account.Who.Gender;
             return new AuthenticationResult(Jwt(access), Jwt(id), uniqueId);
         }
 

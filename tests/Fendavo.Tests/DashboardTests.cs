@@ -1,0 +1,219 @@
+using System.Text.Json.Nodes;
+using Fendavo.Mobile.Views.Accounts;
+using Fendavo.Mobile.Views.Dashboard;
+using Microsoft.Maui.Networking;
+using Xunit.Abstractions;
+
+namespace Fendavo.Tests
+{
+    /// <summary>
+    /// J03–J08 on one phone: onboarding, forced update and no internet, the dashboard and its deep links, the menu
+    /// toggles, logging out, a blocked account and an account under 21. Each test signs in whom it needs.
+    /// </summary>
+    public class DashboardTests : IClassFixture<AppFixture>
+    {
+        private readonly AppFixture app;
+        private readonly ITestOutputHelper output;
+
+        public DashboardTests(AppFixture app, ITestOutputHelper output)
+        {
+            this.app = app;
+            this.output = output;
+        }
+
+        /// <summary>The user signs in: at the first start through the language, else by logging the last one out.</summary>
+        private string SignIn(string email, bool newUser = false)
+        {
+            if (app.Screen().Contains("[LanguageSelection]"))
+                return Show(app.ToDashboard(email, newUser));
+            AppFixture.SignsIn(email, newUser);
+            if (Dashboard() == null)
+                Link("halzaprod://Dashboard");
+            return Show(app.Do(w => Dashboard(w).Logout().Wait(0)));
+        }
+
+        /// <summary>The dashboard's view model when the dashboard is the page (popups may cover it).</summary>
+        private DashboardViewModel Dashboard() => app.Phone.Run(() => Task.FromResult(Dashboard(app.Phone.Window)));
+
+        private static DashboardViewModel Dashboard(Window w) => (w.Page as NavigationPage)?.CurrentPage?.BindingContext as DashboardViewModel;
+
+        /// <summary>The dashboard of ada.</summary>
+        private string Home()
+        {
+            if (!app.Screen().StartsWith("[Dashboard]") || Preferences.Get("FendavoUserEmail", "") != "ada@example.org")
+                SignIn("ada@example.org");
+            return app.Screen();
+        }
+
+        private string Link(string uri) => Show(app.Do(_ => Application.Current.SendOnAppLinkRequestReceived(new Uri(uri))));
+
+        private string Show(string screen)
+        {
+            output.WriteLine(screen);
+            return screen;
+        }
+
+        /// <summary>The dashboard menu's switches, the drawer opened: 0 IVF, 1 pregnancy, 2 QRme.</summary>
+        private static Switch Switch(Window w, int index)
+        {
+            var page = PhoneHost.Screen.Top(w);
+            if (!PhoneHost.Screen.All(page).OfType<Switch>().Any())
+                page.FindByName<Syncfusion.Maui.NavigationDrawer.SfNavigationDrawer>("navigationDrawer").ToggleDrawer();
+            return PhoneHost.Screen.All(page).OfType<Switch>().ElementAt(index);
+        }
+
+        [Fact]
+        public void NewUserFinishesOnboardingOnTheDashboard()
+        {
+            var screen = SignIn("nia@example.org", newUser: true);
+            var nia = app.Server.AccountOf("nia@example.org");
+            Assert.StartsWith("[OnboardingWebPage]", screen);
+            Assert.Contains("web/onboarding/#/?accountId=" + nia.Id + "&tokenId=ey", screen);
+            Assert.Contains("&lang=en-US&", screen);
+            Assert.Contains("&sex=female", screen);
+
+            screen = Show(app.Web(app.Server.BaseUrl + "web/onboarding/#/goToDashboard"));
+            Assert.StartsWith("[Dashboard]", screen);
+            Assert.Contains("Welcome, nia", screen);
+            Assert.False(Preferences.Get("IsOnboardingScreen", true));
+            lock (nia) Assert.Equal("en-US", Backend.J.S(nia.Doc("language"), "languageCode"));
+        }
+
+        [Fact]
+        public void OldVersionShowsForceUpdateAndTheStoreOpens()
+        {
+            app.Server.SetMinimumVersion("Android", "2.0");
+            try
+            {
+                var screen = SignIn("otto@example.org");
+                Assert.StartsWith("[ForceUpdatePage]", screen);
+                Show(app.Tap("Updatenow"));
+                Assert.Contains(app.Phone.Opened, o => o.Contains("play.google.com/store/apps/details?id=com.Fendavo"));
+                Assert.StartsWith("[ForceUpdatePage]", app.Screen());
+            }
+            finally
+            {
+                app.Server.SetMinimumVersion("Android", "1.0");
+            }
+        }
+
+        [Fact]
+        public void LostConnectionShowsNoInternetPageAndTryAgainReturns()
+        {
+            Home();
+            Assert.StartsWith("[RemindersWebView]", Show(app.Tap("Reminders")));
+            var screen = Show(app.Do(_ => app.Phone.Network.Set(NetworkAccess.None)));
+            Assert.StartsWith("[NoInternetConnectionPage]", screen);
+            screen = Show(app.Tap("Tryagain"));
+            Assert.StartsWith("[NoInternetConnectionPage]", screen);
+            app.Phone.Network.Set(NetworkAccess.Internet);
+            screen = Show(app.Tap("Tryagain"));
+            Assert.StartsWith("[RemindersWebView]", screen);
+        }
+
+        [Fact]
+        public void DashboardShowsWelcomeCarouselTileViewAndBadges()
+        {
+            var screen = Show(Home());
+            var ada = app.Server.AccountOf("ada@example.org");
+            Assert.Contains("Welcome, ada", screen);
+            Assert.Contains("[Button 'Reminders']", screen);
+            Assert.Contains("[Button 'Records']", screen);
+            Assert.Contains("web/dashboard/#/dashboard?tokenId=", screen);
+            Assert.Contains("accountId=" + ada.Id, screen);
+
+            lock (ada)
+            {
+                ada.Add("feeds", new JsonObject { ["read"] = false }, ada.Id);
+                ada.Add("emojiblasts", new JsonObject { ["read"] = false }, ada.Id);
+                ada.Add("emojiblasts", new JsonObject { ["read"] = false }, ada.Id);
+            }
+            Link("halzaprod://Dashboard");
+            var bar = Dashboard().bottomNavigationBarViewModel;
+            Assert.Equal("#F25F5F", bar.FeedBackgroudColor);
+            Assert.Equal("2", bar.ChatBadgeText);
+        }
+
+        [Fact]
+        public void DeepLinkOpensThePageItNames()
+        {
+            Home();
+            var screen = Link("halzaprod://Help");
+            Assert.StartsWith("[Help]", screen);
+            Assert.Equal("", Preferences.Get("NavigateUrl", "x"));
+        }
+
+        [Fact]
+        public void FreeAccountTogglesShowTheSubscriptionPopupsAndQrmeIsKept()
+        {
+            Home();
+            var ada = app.Server.AccountOf("ada@example.org");
+            var screen = Show(app.Do(w => Switch(w, 0).IsToggled = true));
+            Assert.StartsWith("[IVFSubscriptionPage]", screen);
+            Assert.False(Preferences.Get("IVFAuthen", true));
+
+            Home();
+            screen = Show(app.Do(w => Switch(w, 1).IsToggled = true));
+            Assert.StartsWith("[PregnancySubscriptionPage]", screen);
+            Assert.False(Preferences.Get("PregnancyAuthen", true));
+
+            Home();
+            app.Do(w => Switch(w, 2).IsToggled = true);
+            lock (ada) Assert.True(Backend.J.B(ada.Doc("qrme:" + ada.Id), "ShowQrme"));
+            app.Do(w => Switch(w, 2).IsToggled = false);
+            lock (ada) Assert.False(Backend.J.B(ada.Doc("qrme:" + ada.Id), "ShowQrme"));
+        }
+
+        [Fact]
+        public void PaidTogglesRebuildTheCarouselThenLogoutClearsTheSession()
+        {
+            app.Server.Grant("pia@example.org", "IVF");
+            app.Server.Grant("pia@example.org", "Pregnancy");
+            SignIn("pia@example.org");
+
+            var screen = Show(app.Do(w => Switch(w, 0).IsToggled = true));
+            Assert.True(Preferences.Get("IVFAuthen", false));
+            Assert.Contains("[Button 'IVF']", screen);
+            screen = Show(app.Do(w => Switch(w, 1).IsToggled = true));
+            Assert.True(Preferences.Get("PregnancyAuthen", false));
+            Assert.False(Preferences.Get("IVFAuthen", true));
+            Assert.Contains("[Button 'Pregnancy']", screen);
+            Assert.DoesNotContain("[Button 'IVF']", screen);
+
+            screen = SignIn("quinn@example.org");
+            Assert.StartsWith("[Dashboard]", screen);
+            Assert.Contains("Welcome, quinn", screen);
+            Assert.False(Preferences.Get("PregnancyAuthen", true));
+            Assert.Equal("quinn@example.org", Preferences.Get("FendavoUserEmail", ""));
+            var pia = app.Server.AccountOf("pia@example.org");
+            lock (pia) Assert.Single(pia.List("logouts"));
+        }
+
+        [Fact]
+        public void BlockedAccountResendsVerificationThenMinorAsksForGuardian()
+        {
+            app.Server.SetBlocked("bo@example.org", true);
+            var screen = SignIn("bo@example.org");
+            Assert.StartsWith("[ConfirmationPopup]", screen);
+            var bo = app.Server.AccountOf("bo@example.org");
+            Show(app.Tap(((ConfirmationPopupViewModel)app.Top.BindingContext).ButtonText));
+            lock (bo) Assert.Equal("verification", Backend.J.S(bo.List("emails").Single(), "kind"));
+
+            app.Server.SetBirthDate("kim@example.org", DateTime.Today.AddYears(-15));
+            AppFixture.SignsIn("kim@example.org");
+            screen = Show(app.Tap(((ConfirmationPopupViewModel)app.Top.BindingContext).ButtonText));
+            Assert.StartsWith("[ConsentPopUp]", screen);
+            var consent = (Fendavo.Mobile.Views.KidsSignUp.ConsentPopUpViewModel)app.Top.BindingContext;
+            Show(app.Tap("ResendAuthorizationEmail"));
+            Assert.Equal("ErrorMessageEmailRequired", consent.ErrorMessage);
+            app.Type("EnterParentGuardiansEmail", "kim@example.org");
+            Show(app.Tap("ResendAuthorizationEmail"));
+            Assert.Equal("EnterParentGuardiansEmail", consent.ErrorMessage);
+            app.Type("EnterParentGuardiansEmail", "parent@example.org");
+            screen = Show(app.Tap("ResendAuthorizationEmail"));
+            Assert.StartsWith("[AuthorizationEmailSentPopUp]", screen);
+            var kim = app.Server.AccountOf("kim@example.org");
+            lock (kim) Assert.Equal("parent@example.org", Backend.J.S(kim.List("emails").Single(), "to"));
+        }
+    }
+}

@@ -66,11 +66,16 @@ namespace PhoneHost
             TimePicker time => $"[Time {time.Time}]",
             WebView web => $"[WebView {(web.Source as UrlWebViewSource)?.Url}]",
             ActivityIndicator { IsRunning: true } => "[busy]",
+            Image { Source: StreamImageSource } => "[picture]",
             _ when element.GetType().Namespace?.StartsWith("Microsoft.Maui") == false && element is View view
-                => HasTap(view) ? $"<{element.GetType().Name}> (tap)" : $"<{element.GetType().Name}>",
+                => $"<{element.GetType().Name}>{Pages(element)}{(HasTap(view) ? " (tap)" : "")}",
             View view when HasTap(view) => "(tap)",
             _ => null,
         };
+
+        // A document viewer's page count.
+        private static string Pages(Element element) =>
+            element.GetType().GetProperty("PageCount")?.GetValue(element) is int count ? $" pages: {count}" : "";
 
         private static string Quote(string text) => string.IsNullOrEmpty(text) ? null : $"\"{text}\"";
 

@@ -29,21 +29,30 @@ namespace Backend
             return (after == null || d >= DateTime.Parse(after).ToUniversalTime()) && (before == null || d <= DateTime.Parse(before).ToUniversalTime());
         }
 
-        /// <summary>The reminder's notification times from a local date on, for the next 90 days (daily, or on its repeat weekdays).</summary>
+        /// <summary>The reminder's notification times from a local date on, for the next 90 days: on its repeat weekdays, every n weeks, months
+        /// or years from its start, or once on its start day when it repeats in none of these ways.</summary>
         static IEnumerable<object> Triggers(JsonObject r, DateTime from)
         {
             if (J.B(r, "IsArchived")) yield break;
             var start = (J.Date(r, "startDate") ?? from).Date;
             var end = J.Date(r, "endDate")?.Date ?? from.Date.AddDays(90);
             var weekDays = (J.P(J.P(r, "repeatFrequency"), "repeatWeekDays") as JsonArray)?.Select(d => J.S(d, "name")).ToList();
+            int.TryParse(J.S(J.P(r, "repeatFrequency"), "frequencyNumber"), out var n);
+            var unit = J.S(J.P(r, "repeatFrequency"), "frequencyUnit");
             for (var day = start < from.Date ? from.Date : start; day <= end && day <= from.Date.AddDays(90); day = day.AddDays(1))
             {
-                if (weekDays?.Count > 0 && !weekDays.Any(w => J.Same(w, day.DayOfWeek.ToString()) || J.Same(w, day.DayOfWeek.ToString()[..3]))) continue;
+                if (weekDays?.Count > 0 ? !weekDays.Any(w => J.Same(w, day.DayOfWeek.ToString()) || J.Same(w, day.DayOfWeek.ToString()[..3]))
+                    : !(n > 0 && unit == "Week" ? (day - start).Days % (7 * n) == 0
+                        : n > 0 && unit == "Month" ? day.Day == start.Day && ((day.Year - start.Year) * 12 + day.Month - start.Month) % n == 0
+                        : n > 0 && unit == "Year" ? day.Day == start.Day && day.Month == start.Month && (day.Year - start.Year) % n == 0
+                        : day == start)) continue;
                 foreach (var t in (J.P(r, "reminderTimesLocal") as JsonArray) ?? new JsonArray())
-                    if (int.TryParse(J.S(t, "hh"), out var h) && int.TryParse(J.S(t, "mm"), out var m))
+                    if (int.TryParse(J.S(t, "hh"), out var h) && int.TryParse(J.S(t, "mm"), out var m) && day.AddHours(h).AddMinutes(m) >= from)
                         yield return new
                         {
-                            id = $"{J.S(r, "id")}-{day:yyyyMMdd}{h:00}{m:00}", reminderId = J.S(r, "id"), title = J.S(r, "notificationTitle") ?? J.S(r, "name"),
+                            // The device cancels its notifications by this id read as an int: a number, the same for the same reminder and time.
+                            id = (BitConverter.ToUInt32(System.Security.Cryptography.MD5.HashData(System.Text.Encoding.UTF8.GetBytes($"{J.S(r, "id")}-{day:yyyyMMdd}{h:00}{m:00}"))) & 0x7fffffff).ToString(),
+                            reminderId = J.S(r, "id"), title = J.S(r, "notificationTitle") ?? J.S(r, "name"),
                             message = J.S(r, "notificationMessage") ?? J.S(r, "note"), hour = h, minute = m, year = day.Year, month = day.Month, day = day.Day,
                             dayOfWeek = (int)day.DayOfWeek, nextNotificationDate = day.AddHours(h).AddMinutes(m),
                         };
@@ -120,11 +129,18 @@ namespace Backend
             Get(Med, c => new
             {
                 medicines = J.Array(c.A.Of("medicines", c.Q("accountId")).Where(m =>
-                    (c.Q("tags.TreatmentId") == null || (J.P(m, "tags") as JsonArray)?.Any(t => J.Same(J.S(t, "value"), c.Q("tags.TreatmentId"))) == true))),
+                    (c.Q("mode") == null || J.B(m, "isArchived") == (c.Q("mode") == "1")) // mode 0: ongoing, 1: archived
+                    && (c.Q("tags.TreatmentId") == null || (J.P(m, "tags") as JsonArray)?.Any(t => J.Same(J.S(t, "value"), c.Q("tags.TreatmentId"))) == true))),
             });
             Get(Med + "/{id}", c => (object)c.A.Find("medicines", c.R("id")) ?? Results.NotFound());
             Post(Med, c => string.IsNullOrWhiteSpace(J.S(c.Body, "name")) ? Results.BadRequest("name is required") : c.A.Add("medicines", c.Body, c.Q("accountId")));
-            Put(Med + "/{id}", c => c.A.Update("medicines", c.R("id"), c.Body));
+            Put(Med + "/{id}", c =>
+            {
+                // Archiving sends only the id and isArchived: what the app leaves out (null, an empty account) stays as stored.
+                var changes = c.Body?.DeepClone() as JsonObject ?? new JsonObject();
+                foreach (var p in changes.Where(p => p.Value == null || p.Value.ToString() == Guid.Empty.ToString()).ToList()) changes.Remove(p.Key);
+                return c.A.Update("medicines", c.R("id"), changes);
+            });
             Delete(Med + "/{id}", c => c.A.Remove("medicines", c.R("id")));
             Get(Med + "/{id}/intakes", c => new { intakes = J.P(c.A.Doc("intakes"), c.R("id"))?.DeepClone() ?? new JsonArray() });
             Post(Med + "/{id}/intakes", c =>

@@ -34,7 +34,8 @@ namespace Backend
             var id = J.S(o, "id");
             if (string.IsNullOrEmpty(id) || (Guid.TryParse(id, out var g) && g == Guid.Empty))
                 J.Set(o, "id", Guid.NewGuid().ToString());
-            if (accountId != null && string.IsNullOrEmpty(J.S(o, "accountId")))
+            // The app's models send an empty Guid when they leave the account to the address's accountId.
+            if (accountId != null && (string.IsNullOrEmpty(J.S(o, "accountId")) || J.S(o, "accountId") == Guid.Empty.ToString()))
                 J.Set(o, "accountId", accountId);
             if (J.P(o, "createdOn") == null)
                 J.Set(o, "createdOn", DateTime.UtcNow);

@@ -7,8 +7,8 @@ namespace Fendavo.Mobile.Components
 
         public MedicinePlatformSelector()
         {
-            _platformIOS = new DataTemplate(typeof(MedicineiOSPlatformTemplate));
-            _platformAndorid = new DataTemplate(typeof(MedicineAndroidPlatformTemplate));
+            _platformIOS = new MedicineiOSPlatformTemplate();
+            _platformAndorid = new MedicineAndroidPlatformTemplate();
         }
 
         protected override DataTemplate OnSelectTemplate(object item, BindableObject container)

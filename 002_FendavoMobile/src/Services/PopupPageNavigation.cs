@@ -25,12 +25,12 @@ namespace Fendavo.Mobile.Services
         public Task GoBackAsync() => GoBackAsync(null);
 
         /// <summary>
-        /// Closes the top popup; the page under it gets the parameters. Does nothing when no popup is open.
+        /// Closes the top popup, or with none open goes back a page (as callers that close their popup
+        /// first expect); the page under it gets the parameters.
         /// </summary>
         public async Task GoBackAsync(INavigationParameters parameters)
         {
-            if (MopupService.Instance.PopupStack.Count > 0)
-                await _navigationService.GoBackAsync(parameters ?? new NavigationParameters());
+            await _navigationService.GoBackAsync(parameters ?? new NavigationParameters());
         }
 
         public Task GoBackToRootAsync() => GoBackToRootAsync(null);

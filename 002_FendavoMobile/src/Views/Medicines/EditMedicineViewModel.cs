@@ -1009,8 +1009,8 @@ public class EditMedicineViewModel : ViewModelBase, INotifyPropertyChanged
             DateTime.TryParse(medicine.EndDate.ToString(), out DateTime enddate);
             medicine.EndDate = enddate;
             // Edits go into the instance passed in, which is ModelItem when called from the
-            // commands. MedicineFrequency receives the 0-based picker index here.
-            medicine.MedicineFrequency = MedicineFrequencySelected;
+            // commands. MedicineFrequency is the picker index + 1, as Save sends it.
+            medicine.MedicineFrequency = MedicineFrequencySelected + 1;
             medicine.Name = Name;
             medicine.UnitOfMeasurement = medicine.UnitOfMeasurement;
             medicine.Dosage = medicine.Dosage;
@@ -1042,7 +1042,7 @@ public class EditMedicineViewModel : ViewModelBase, INotifyPropertyChanged
             }
 
             medicine.EndDate = this.EndDate;
-            medicine.MedicineFrequency = MedicineFrequencySelected;
+            medicine.MedicineFrequency = MedicineFrequencySelected + 1;
             medicine.Name = Name;
             medicine.UnitOfMeasurement = medicine.UnitOfMeasurement;
             medicine.Dosage = medicine.Dosage;

@@ -19,6 +19,8 @@ namespace Fendavo.Mobile.Views.Medicines {
 
         public SetMedicineReminder() {
             InitializeComponent();
+            // A time row: the alarm icon, "remind me at", the time picker and the trash icon.
+            remindersList.ItemTemplate = new DataTemplate(new bat().LoadDataTemplate);
         }
 
         private sealed partial class bat {

@@ -60,6 +60,7 @@ internal sealed class PageNavigationService : INavigationService
 
     public Task<INavigationResult> NavigateAsync(string name, INavigationParameters parameters)
     {
+        ArgumentNullException.ThrowIfNull(name); // as Prism's uri parsing does, before any navigation
         parameters ??= new NavigationParameters();
         return Run(name, () => Navigate(name ?? string.Empty, parameters));
     }

@@ -751,6 +751,7 @@ namespace Fendavo.Mobile.Views.IVF.Medications
                             // list is read again for the next entry.
                             Phase = new ObservableCollection<Fendavo.Mobile.Services.IVFServices.Stage>(Phase);
                             MedicineName = string.Empty;
+                            MedicineId = string.Empty;
                             // Setting the item to an empty string also sets SelectedMedicineObject
                             // to null through the "as" cast. StoreMedicine reads its Id, so a
                             // stage must be picked again before the next save.

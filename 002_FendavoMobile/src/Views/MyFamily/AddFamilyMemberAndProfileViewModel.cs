@@ -199,10 +199,6 @@ namespace Fendavo.Mobile.Views.MyFamily
                             if (RESULT != null && RESULT.id != null)
                             {
                                 await popupNavigation.GoBackAsync(new NavigationParameters { { "Next", true }, { "PersonModel", oData } });
-                                // The first pop hands "Next" and "PersonModel" back to the page
-                                // beneath; this second pop is a separate step that closes the Add
-                                // Family Member popup.
-                                await popupNavigation.GoBackAsync();//This will close the Add Family Member Popup
                             }
                             else if (RESULT != null && RESULT.status != null)
                             {

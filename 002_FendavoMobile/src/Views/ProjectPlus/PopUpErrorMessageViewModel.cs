@@ -69,7 +69,6 @@ namespace Fendavo.Mobile.Views.ProjectPlus
             new Command(async () =>
             {
                 AppCenterHelper.AddTrackEvent("OK pressed Error Message Popup");
-                _pageDialogService.GoBackAsync();
                 // The page returned to receives "goBack" set to "Ok", so it can tell the popup was
                 // closed with the OK button.
                 await _navigationService.GoBackAsync(new NavigationParameters { { "goBack", "Ok" } });

@@ -7,6 +7,13 @@ namespace Backend
     {
         Account ById(string id) => accounts.Values.FirstOrDefault(a => J.Same(a.Id, id));
 
+        /// <summary>An account's own vital-sign records of a growth kind (Weight, Height, HeadCircumference), oldest first.</summary>
+        static List<JsonObject> Growth(Account a, string type) =>
+            a.Of("vitalrecords", a.Id).Where(r => J.Same(J.S(r, "code"), type)).OrderBy(r => J.Date(r, "datetime")).ToList();
+
+        /// <summary>A field ("value", "unit") of a vital-sign record's first quantity.</summary>
+        static string Quantity(JsonObject record, string field) => J.S((J.P(record, "quantity") as JsonArray)?.FirstOrDefault(), field);
+
         /// <summary>Keeps the non-null values of a request in a per-profile document.</summary>
         static JsonObject Save(JsonObject doc, JsonNode request, params string[] skip)
         {
@@ -43,7 +50,12 @@ namespace Backend
             {
                 var friend = c.A.List("friends").Any(f => J.Same(J.S(f, "id"), c.Q("id"))) ? ById(c.Q("id")) : null;
                 if (friend == null) return Results.NotFound();
-                return new { nickname = J.S(friend.Profile, "NickName"), fullName = J.S(friend.Profile, "FullName"), avatarUri = J.S(friend.Profile, "PhotoUri"), growthBook = false, healthParameters = Array.Empty<object>() };
+                var latest = new[] { "Weight", "Height" }.Select(t => (t, r: Growth(friend, t).LastOrDefault())).Where(x => x.r != null).ToList();
+                return new
+                {
+                    nickname = J.S(friend.Profile, "NickName"), fullName = J.S(friend.Profile, "FullName"), avatarUri = J.S(friend.Profile, "PhotoUri"), growthBook = latest.Any(),
+                    healthParameters = latest.Select(x => new { name = x.t, iconUrl = (string)null, value = $"{Quantity(x.r, "value")} {Quantity(x.r, "unit")}", dateOfRecord = J.Date(x.r, "datetime") }).ToList(),
+                };
             });
             Get(A + "Accounts/GetProxy", c =>
             {
@@ -98,9 +110,25 @@ namespace Backend
                 Save(c.A.Doc("growthbook:" + Apid(c)), new JsonObject { ["isGrowthWHO"] = who, [who ? "lastCheckedDateWho" : "lastCheckedDateCdc"] = DateTime.UtcNow });
                 return new { };
             });
-            Get(A + "GrowthBook/GetFriendGrowthBook", c => c.A.List("friends").Any(f => J.Same(J.S(f, "id"), c.Q("friendId")))
-                ? new { healthParameterReadingGroups = Array.Empty<object>(), healthParameterReadings = Array.Empty<object>(), healthParameterReadingRecords = Array.Empty<object>() }
-                : Results.NotFound());
+            Get(A + "GrowthBook/GetFriendGrowthBook", c =>
+            {
+                if (!c.A.List("friends").Any(f => J.Same(J.S(f, "id"), c.Q("friendId"))) || ById(c.Q("friendId")) is not Account friend) return Results.NotFound();
+                // One group with one reading of the asked kind, its records aged in months from the friend's date of birth.
+                var reading = Guid.NewGuid();
+                var born = J.Date(friend.Profile, "DateOfBirth") ?? DateTime.UtcNow;
+                var records = Growth(friend, c.Q("parameterType")).Select(r => new
+                {
+                    id = J.S(r, "id"), healthParameterReadingId = reading, recordNumber = J.S(r, "id"), groupNumber = 1, value = double.TryParse(Quantity(r, "value"), System.Globalization.CultureInfo.InvariantCulture, out var v) ? v : (double?)null,
+                    age = Math.Round(((J.Date(r, "datetime") ?? DateTime.UtcNow) - born).TotalDays / 30.4375, 1).ToString(System.Globalization.CultureInfo.InvariantCulture),
+                    dateOfRecord = J.Date(r, "datetime"), unitOfMeasurement = Quantity(r, "unit"),
+                }).ToList();
+                return new
+                {
+                    healthParameterReadingGroups = records.Any() ? new[] { new { groupNumber = 1 } } : Array.Empty<object>(),
+                    healthParameterReadings = records.Any() ? new[] { new { id = reading, groupNumber = 1, name = c.Q("parameterType") } } : Array.Empty<object>(),
+                    healthParameterReadingRecords = records,
+                };
+            });
             Get(A + "HealthConditions/GetHealthConditions", c => new { items = c.A.Of("conditions", c.Acc).Select(m => Condition(J.S(m, "name"), m)).ToList() });
 
             Get(A + "SharingMedicalData/GetMedicinesGroups", c => new

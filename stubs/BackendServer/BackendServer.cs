@@ -71,6 +71,18 @@ namespace Backend
             lock (a) J.Set(a.Profile, "DateOfBirth", birthDate);
         }
 
+        /// <summary>Makes two accounts (ids or emails, each signed in once) friends, as the friends web page does once an invitation is accepted.</summary>
+        public void Befriend(string accountA, string accountB)
+        {
+            var (a, b) = (Known(accountA), Known(accountB));
+            foreach (var (self, other) in new[] { (a, b), (b, a) })
+                lock (self) self.Add("friends", new JsonObject
+                {
+                    ["id"] = other.Id, ["firstName"] = J.S(other.Profile, "FirstName"), ["lastName"] = J.S(other.Profile, "LastName"),
+                    ["avatarUri"] = J.S(other.Profile, "PhotoUri"), ["circleName"] = null,
+                });
+        }
+
         /// <summary>What the server holds for an account (id or email): its profile, lists and documents.</summary>
         public Account AccountOf(string account) => Known(account);
 

@@ -91,7 +91,7 @@ namespace PhoneHost
             switch (element)
             {
                 case ListView list:
-                    return ((ITemplatedItemsView<Cell>)list).TemplatedItems.Cast<Element>().ToList();
+                    return ((ITemplatedItemsView<Cell>)list).TemplatedItems.Cast<Element>().Prepend(((IListViewController)list).HeaderElement).Where(e => e != null).ToList();
                 case ViewCell cell:
                     return cell.View == null ? Array.Empty<Element>() : new[] { cell.View };
                 case ItemsView items:

@@ -34,6 +34,36 @@ namespace Fendavo.Tests
         private T Vm<T>() => (T)PhoneHost.Screen.Top(app.Phone.Window).BindingContext;
 
         [Fact]
+        public void J37_AFriendsProfileAndGrowthBookShowTheFriendsWeight()
+        {
+            Home();
+            // The friend signs in elsewhere and saves a weight on the vital-sign page (with the token its app gives the page).
+            var friend = Guid.NewGuid();
+            var token = "e30." + Convert.ToBase64String(System.Text.Encoding.UTF8.GetBytes($"{{\"oid\":\"{friend}\",\"emails\":[\"fiona@example.org\"],\"name\":\"Fiona Friend\"}}")).TrimEnd('=').Replace('+', '-').Replace('/', '_') + ".";
+            using (var http = new HttpClient())
+            {
+                var request = new HttpRequestMessage(HttpMethod.Post, app.Server.BaseUrl + "observation/observations/weight/records?accountId=" + friend)
+                {
+                    Content = new StringContent("{\"observationRecords\":[{\"effectiveDateTime\":\"2024-05-01T08:00:00Z\",\"components\":[{\"observationCode\":\"weight\",\"quantities\":[{\"value\":64.2,\"unit\":\"kg\"}]}]}]}", System.Text.Encoding.UTF8, "application/json"),
+                };
+                request.Headers.Authorization = new System.Net.Http.Headers.AuthenticationHeaderValue("Bearer", token);
+                Assert.True(http.Send(request).IsSuccessStatusCode);
+            }
+            app.Server.Befriend(Email, friend.ToString());
+
+            // The friends page's "goProfile" link opens the friend's profile.
+            var screen = app.Do(_ => Vm<DashboardViewModel>().bottomNavigationBarViewModel.FriendsCommand.Execute(null));
+            Sees(screen, "[FriendsAndCircleWebPage]");
+            screen = app.Web(app.Server.BaseUrl + "web/friends/#/goProfile?id=" + friend);
+            Sees(screen, "[FriendProfile]", "Fiona Friend", "Weight", "64.2 kg", "1 May", "2024");
+
+            Sees(app.Tap("GrowthBook"), "[FriendGrowthBook]");
+            var record = Assert.Single(((Fendavo.Mobile.Views.Growthbook.FriendGrowthBookViewModel)app.Top.BindingContext).GrowthBookDetails.HealthParameterReadingRecords);
+            Assert.Equal(64.2, record.Value);
+            Assert.Equal("kg", record.UnitOfMeasurement);
+        }
+
+        [Fact]
         public void J38_TheBottomBarOpensTheFeedsAndEmojiBlastPages()
         {
             Home();

@@ -37,14 +37,14 @@ public partial class CustomFrameTile : Frame, INotifyPropertyChanged
     typeof(string),  // The type of the bindable property
     typeof(CustomFrameTile),  // The owner type of the property
     string.Empty,  // Default value
-    BindingMode.TwoWay);
+    BindingMode.OneWay);
 
     public static readonly BindableProperty YearProperty = BindableProperty.Create(
         nameof(Year),
         typeof(string),
         typeof(CustomFrameTile),
         string.Empty,
-        BindingMode.TwoWay);
+        BindingMode.OneWay);
 
     public CustomFrameTile()
     {

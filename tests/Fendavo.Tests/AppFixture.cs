@@ -1,4 +1,5 @@
 using Backend;
+using Microsoft.Extensions.DependencyInjection;
 using Fendavo.Mobile;
 using Microsoft.Identity.Client;
 using PhoneHost;
@@ -52,6 +53,19 @@ namespace Fendavo.Tests
         public static void SignsIn(string email, bool newUser = false) =>
             InteractiveSignIn.Next = () => new SignInAccount { Email = email, Name = email.Split('@')[0], Gender = "Female", IsNewUser = newUser };
 
+        /// <summary>Navigates as the app's own navigation service does.</summary>
+        public string Go(string uri, Prism.Navigation.INavigationParameters parameters = null) =>
+            Do(_ => Phone.MauiApp.Services.GetRequiredService<Prism.Navigation.INavigationService>().NavigateAsync(uri, parameters));
+
+        /// <summary>The view model of the page on top (on the phone's UI thread, as Do runs).</summary>
+        public T Vm<T>() => (T)PhoneHost.Screen.Top(Phone.Window).BindingContext;
+
+        public static void Sees(string screen, params string[] texts)
+        {
+            foreach (var text in texts)
+                Assert.True(screen.Contains(text), $"'{text}' not on the screen:\n{screen}");
+        }
+
         /// <summary>From the first start: English, then the user signs in and lands on the dashboard.</summary>
         public string ToDashboard(string email, bool newUser = false)
         {
@@ -65,5 +79,12 @@ namespace Fendavo.Tests
         {
             Phone.Dispose();
         }
+    }
+
+    /// <summary>Runs a class's tests in the order of their names (for tests that go on from what the one before left).</summary>
+    public class NameOrder : Xunit.Sdk.ITestCaseOrderer
+    {
+        public IEnumerable<TTestCase> OrderTestCases<TTestCase>(IEnumerable<TTestCase> testCases) where TTestCase : Xunit.Abstractions.ITestCase
+            => testCases.OrderBy(t => t.TestMethod.Method.Name, StringComparer.Ordinal);
     }
 }

@@ -29,14 +29,7 @@ namespace Fendavo.Tests
             return app.Screen();
         }
 
-        private static void Sees(string screen, params string[] texts)
-        {
-            foreach (var text in texts)
-                Assert.True(screen.Contains(text), $"'{text}' not on the screen:\n{screen}");
-        }
 
-        /// <summary>The view model of the page on top (on the phone's UI thread).</summary>
-        private T Vm<T>() => (T)PhoneHost.Screen.Top(app.Phone.Window).BindingContext;
 
         /// <summary>Runs an action of the app to its end, then settles and shows the screen.</summary>
         private string Await(Func<Task> work)
@@ -49,53 +42,53 @@ namespace Fendavo.Tests
         [Fact]
         public void J36_TheManagerAddsAFamilyProfile()
         {
-            Sees(Home(), "[Dashboard]");
-            Sees(Await(() => Vm<DashboardViewModel>().NavigateToFamilyPage()), "[MyFamily]");
+            AppFixture.Sees(Home(), "[Dashboard]");
+            AppFixture.Sees(Await(() => app.Vm<DashboardViewModel>().NavigateToFamilyPage()), "[MyFamily]");
 
-            Sees(app.Do(_ => Vm<MyFamilyViewModel>().AddCommand.Execute(null)), "[AddFamilyMemberAndProfile]");
+            AppFixture.Sees(app.Do(_ => app.Vm<MyFamilyViewModel>().AddCommand.Execute(null)), "[AddFamilyMemberAndProfile]");
             // Without a name the popup stays open, marks the name and sends nothing.
-            Sees(app.Do(_ => Vm<AddFamilyMemberAndProfileViewModel>().NextCommand.Execute(null)), "[AddFamilyMemberAndProfile]");
-            Assert.True(app.Phone.Run(() => Task.FromResult(Vm<AddFamilyMemberAndProfileViewModel>().IsNameHasError)));
+            AppFixture.Sees(app.Do(_ => app.Vm<AddFamilyMemberAndProfileViewModel>().NextCommand.Execute(null)), "[AddFamilyMemberAndProfile]");
+            Assert.True(app.Phone.Run(() => Task.FromResult(app.Vm<AddFamilyMemberAndProfileViewModel>().IsNameHasError)));
             Assert.Empty(app.Server.AccountOf(Email).List("family").Where(m => (string)m["relation"] == "FamilyMember"));
             app.Do(_ =>
             {
-                var add = Vm<AddFamilyMemberAndProfileViewModel>();
+                var add = app.Vm<AddFamilyMemberAndProfileViewModel>();
                 add.FullName = "Noah";
                 add.DateOfBirth = new DateTime(2015, 3, 1);
                 add.GenderText = "Male";
             });
-            var screen = app.Do(_ => Vm<AddFamilyMemberAndProfileViewModel>().NextCommand.Execute(null));
+            var screen = app.Do(_ => app.Vm<AddFamilyMemberAndProfileViewModel>().NextCommand.Execute(null));
             Assert.Contains(app.Server.AccountOf(Email).List("family"), m => (string)m["firstName"] == "Noah" && (string)m["invitationStatus"] == "NoEmail");
-            Sees(screen, "[MyFamily]", "Noah");
+            AppFixture.Sees(screen, "[MyFamily]", "Noah");
         }
 
         [Fact]
         public void J36_TheManagerOpensAProfilesDetailsAndRemovesIt()
         {
-            Sees(Home(), "[Dashboard]");
-            Sees(Await(() => Vm<DashboardViewModel>().NavigateToFamilyPage()), "[MyFamily]");
-            app.Do(_ => Vm<MyFamilyViewModel>().AddCommand.Execute(null));
+            AppFixture.Sees(Home(), "[Dashboard]");
+            AppFixture.Sees(Await(() => app.Vm<DashboardViewModel>().NavigateToFamilyPage()), "[MyFamily]");
+            app.Do(_ => app.Vm<MyFamilyViewModel>().AddCommand.Execute(null));
             app.Do(_ =>
             {
-                var add = Vm<AddFamilyMemberAndProfileViewModel>();
+                var add = app.Vm<AddFamilyMemberAndProfileViewModel>();
                 add.FullName = "Lena";
                 add.DateOfBirth = new DateTime(2018, 7, 9);
                 add.GenderText = "Female";
             });
-            Sees(app.Do(_ => Vm<AddFamilyMemberAndProfileViewModel>().NextCommand.Execute(null)), "[MyFamily]", "Lena");
+            AppFixture.Sees(app.Do(_ => app.Vm<AddFamilyMemberAndProfileViewModel>().NextCommand.Execute(null)), "[MyFamily]", "Lena");
 
             var screen = app.Do(_ =>
             {
-                var family = Vm<MyFamilyViewModel>();
+                var family = app.Vm<MyFamilyViewModel>();
                 family.SelectedItemProfile = family.FamilyProfilesList.First(p => p.FullName.Trim() == "Lena");
                 family.ProfileAccountCommand.Execute(null);
             });
-            Sees(screen, "[MemberAccessDetails]", "Lena");
-            Sees(app.Do(_ => Vm<Fendavo.Mobile.Views.MyFamily.MemberDetails.MemberAccessDetailsViewModel>().RemoveCommand.Execute(null)), "[RemoveFamilyConfirmationPopup]");
-            app.Do(_ => Vm<Fendavo.Mobile.Views.MyFamily.RemoveLeaveFamilyMember.RemoveFamilyConfirmationPopupViewModel>().RemoveCommand.Execute(null));
+            AppFixture.Sees(screen, "[MemberAccessDetails]", "Lena");
+            AppFixture.Sees(app.Do(_ => app.Vm<Fendavo.Mobile.Views.MyFamily.MemberDetails.MemberAccessDetailsViewModel>().RemoveCommand.Execute(null)), "[RemoveFamilyConfirmationPopup]");
+            app.Do(_ => app.Vm<Fendavo.Mobile.Views.MyFamily.RemoveLeaveFamilyMember.RemoveFamilyConfirmationPopupViewModel>().RemoveCommand.Execute(null));
             app.Phone.Settle();
             screen = app.Screen();
-            Sees(screen, "[MyFamily]");
+            AppFixture.Sees(screen, "[MyFamily]");
             Assert.DoesNotContain("Lena", screen);
             Assert.DoesNotContain(app.Server.AccountOf(Email).List("family"), m => (string)m["firstName"] == "Lena");
         }
@@ -103,30 +96,30 @@ namespace Fendavo.Tests
         [Fact]
         public void J40_AShortcutOpensItsPage()
         {
-            Sees(Home(), "[Dashboard]");
-            var screen = app.Do(_ => Vm<DashboardViewModel>().ShortCutCommand.Execute(null));
-            Sees(screen, "[ShortCutsLandingPagePopUp]", "Medicines");
-            Sees(app.Tap("Medicines"), "[MedicinesList]");
+            AppFixture.Sees(Home(), "[Dashboard]");
+            var screen = app.Do(_ => app.Vm<DashboardViewModel>().ShortCutCommand.Execute(null));
+            AppFixture.Sees(screen, "[ShortCutsLandingPagePopUp]", "Medicines");
+            AppFixture.Sees(app.Tap("Medicines"), "[MedicinesList]");
         }
 
         [Fact]
         public void J40_ShortcutsAreEditedAndSavedOnlyWithSix()
         {
-            Sees(Home(), "[Dashboard]");
-            app.Do(_ => Vm<DashboardViewModel>().ShortCutCommand.Execute(null));
-            Sees(app.Do(_ => Vm<ShortCutsLandingPagePopUpViewModel>().OpenEditPageCommand.Execute(null)), "[EditShortcuts]");
-            Assert.Equal("(6/6)", app.Phone.Run(() => Task.FromResult(Vm<EditShortcutsViewModel>().Shortcutscount)));
-            var medicines = app.Phone.Run(() => Task.FromResult(Vm<EditShortcutsViewModel>().UserFavouriteShorcuts.First(s => s.Name == "Medicines")));
-            app.Do(_ => Vm<EditShortcutsViewModel>().RemoveShortcutsCommand.Execute(medicines));
-            Assert.Equal("(5/6)", app.Phone.Run(() => Task.FromResult(Vm<EditShortcutsViewModel>().Shortcutscount)));
-            var screen = app.Do(_ => Vm<EditShortcutsViewModel>().SaveShortcutsCommand.Execute(null));
-            Sees(screen, "[PopUpErrorMessage]");
+            AppFixture.Sees(Home(), "[Dashboard]");
+            app.Do(_ => app.Vm<DashboardViewModel>().ShortCutCommand.Execute(null));
+            AppFixture.Sees(app.Do(_ => app.Vm<ShortCutsLandingPagePopUpViewModel>().OpenEditPageCommand.Execute(null)), "[EditShortcuts]");
+            Assert.Equal("(6/6)", app.Phone.Run(() => Task.FromResult(app.Vm<EditShortcutsViewModel>().Shortcutscount)));
+            var medicines = app.Phone.Run(() => Task.FromResult(app.Vm<EditShortcutsViewModel>().UserFavouriteShorcuts.First(s => s.Name == "Medicines")));
+            app.Do(_ => app.Vm<EditShortcutsViewModel>().RemoveShortcutsCommand.Execute(medicines));
+            Assert.Equal("(5/6)", app.Phone.Run(() => Task.FromResult(app.Vm<EditShortcutsViewModel>().Shortcutscount)));
+            var screen = app.Do(_ => app.Vm<EditShortcutsViewModel>().SaveShortcutsCommand.Execute(null));
+            AppFixture.Sees(screen, "[PopUpErrorMessage]");
             screen = app.Tap("Ok");
-            Sees(screen, "[EditShortcuts]");
+            AppFixture.Sees(screen, "[EditShortcuts]");
             Assert.DoesNotContain("[PopUpErrorMessage]", screen);
 
-            app.Do(_ => Vm<EditShortcutsViewModel>().AddShorcutsCommand.Execute(medicines));
-            Sees(app.Do(_ => Vm<EditShortcutsViewModel>().SaveShortcutsCommand.Execute(null)), "[Dashboard]");
+            app.Do(_ => app.Vm<EditShortcutsViewModel>().AddShorcutsCommand.Execute(medicines));
+            AppFixture.Sees(app.Do(_ => app.Vm<EditShortcutsViewModel>().SaveShortcutsCommand.Execute(null)), "[Dashboard]");
             var saved = app.Phone.Run(async () => (await new IO.Swagger.Api.ShortcutsApi().GetUserShortcutsAsyncWithHttpInfo(Guid.Parse(CacheStorageHelper.SelectedProfileId()))).Data);
             Assert.Equal(6, saved.Shortcuts.Count(s => s.IsSelected == true));
         }

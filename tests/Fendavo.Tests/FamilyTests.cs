@@ -22,7 +22,7 @@ namespace Fendavo.Tests
         private string Home()
         {
             if (!app.Screen().Contains("[LanguageSelection]"))
-                return Go("/NavigationPage/Dashboard");
+                return app.Go("/NavigationPage/Dashboard");
             foreach (var feature in new[] { "Switch_Profiles_Management", "Friends", "QRCodeScanner", "Medical_Records" })
                 app.Server.Grant(Email, feature);
             return app.ToDashboard(Email);
@@ -33,28 +33,19 @@ namespace Fendavo.Tests
             (await ServiceManager.Instance.PersonService.CreateFamilyMemberInMyFamilyV2(CacheStorageHelper.SignedInInAccountId(),
                 new PersonModel { firstName = name, email = email, dateOfBirth = new DateTime(2012, 5, 1), relation = "FamilyMember", gender = "Female" })).id);
 
-        private string Go(string uri, INavigationParameters parameters = null) =>
-            app.Do(_ => app.Phone.MauiApp.Services.GetRequiredService<INavigationService>().NavigateAsync(uri, parameters));
 
-        private static void Sees(string screen, params string[] texts)
-        {
-            foreach (var text in texts)
-                Assert.True(screen.Contains(text), $"'{text}' not on the screen:\n{screen}");
-        }
 
-        /// <summary>The view model of the page on top (on the phone's UI thread, as app.Do runs).</summary>
-        private T Vm<T>() => (T)PhoneHost.Screen.Top(app.Phone.Window).BindingContext;
 
         [Fact]
         public void J35_TheFamilyNetworkSwitchesToAFamilyProfile()
         {
             Home();
             var mia = Member("Mia", "");
-            var screen = app.Do(_ => Vm<DashboardViewModel>().SwitchAccountsCommand.Execute(null));
-            Sees(screen, "[MyFamilyPage]", "web/mynetwork/?url=api.service.example&personId=", "&family=true");
+            var screen = app.Do(_ => app.Vm<DashboardViewModel>().SwitchAccountsCommand.Execute(null));
+            AppFixture.Sees(screen, "[MyFamilyPage]", "web/mynetwork/?url=api.service.example&personId=", "&family=true");
 
             screen = app.Web(app.Server.BaseUrl + "web/mynetwork/#/SwitchTo?" + mia);
-            Sees(screen, "[Dashboard]", "accountId=" + mia);
+            AppFixture.Sees(screen, "[Dashboard]", "accountId=" + mia);
             Assert.Equal(mia, Preferences.Get("CurrentAccountId", ""));
             Assert.Contains("Switch_Profiles_Management", Preferences.Get("FendavoUserPermissions", ""));
         }
@@ -69,17 +60,17 @@ namespace Fendavo.Tests
         public void J38_AWebFeaturePageOpensItsAddressAndFollowsItsMarker(string page, string address, string marker, string then)
         {
             Home();
-            var screen = Go(page);
-            Sees(screen, $"[{page}]", app.Server.BaseUrl + address);
+            var screen = app.Go(page);
+            AppFixture.Sees(screen, $"[{page}]", app.Server.BaseUrl + address);
             screen = app.Web(app.Server.BaseUrl + "web/page/#/" + marker);
-            Sees(screen, then);
+            AppFixture.Sees(screen, then);
         }
 
         [Fact]
         public void J38_AnExternalLinkOpensTheAddressItIsGiven()
         {
             Home();
-            Sees(Go("ExternalLinkPage", new NavigationParameters { { "ExternalLink", "https://clinic.example/news" } }), "[WebView https://clinic.example/news]");
+            AppFixture.Sees(app.Go("ExternalLinkPage", new NavigationParameters { { "ExternalLink", "https://clinic.example/news" } }), "[WebView https://clinic.example/news]");
         }
 
         /// <summary>A picture of a QR code holding this text, as a PNG file.</summary>
@@ -102,8 +93,8 @@ namespace Fendavo.Tests
         public void J39_AScannedClinicCodeOpensTheClinicPage()
         {
             Home();
-            var screen = app.Do(_ => Vm<DashboardViewModel>().QRConnect());
-            Sees(screen, "[QRScannerPage]");
+            var screen = app.Do(_ => app.Vm<DashboardViewModel>().QRConnect());
+            AppFixture.Sees(screen, "[QRScannerPage]");
 
             ShowToCamera(QrPicture("https://www.fendavo.example/"));
             Assert.Contains(app.Phone.Dialogs, d => d.ToString().Contains("Wrong QR"));
@@ -111,8 +102,8 @@ namespace Fendavo.Tests
 
             const string clinic = "https://halzaprod.example/clinic?id=42&desk=3";
             screen = ShowToCamera(QrPicture(clinic));
-            Sees(screen, "[QRMessgaePage]", "web/clinicqr/?tokenId=", "&parameters=" + System.Net.WebUtility.UrlEncode(clinic));
-            Sees(app.Web(app.Server.BaseUrl + "web/clinicqr/#/goToHome"), "[Dashboard]");
+            AppFixture.Sees(screen, "[QRMessgaePage]", "web/clinicqr/?tokenId=", "&parameters=" + System.Net.WebUtility.UrlEncode(clinic));
+            AppFixture.Sees(app.Web(app.Server.BaseUrl + "web/clinicqr/#/goToHome"), "[Dashboard]");
         }
 
     }

@@ -16,22 +16,13 @@ namespace Fendavo.Tests
         private string Home()
         {
             if (!app.Screen().Contains("[LanguageSelection]"))
-                return Go("/NavigationPage/Dashboard");
+                return app.Go("/NavigationPage/Dashboard");
             app.Server.Grant(Email, "Friends");
             return app.ToDashboard(Email);
         }
 
-        private string Go(string uri, INavigationParameters parameters = null) =>
-            app.Do(_ => app.Phone.MauiApp.Services.GetRequiredService<INavigationService>().NavigateAsync(uri, parameters));
 
-        private static void Sees(string screen, params string[] texts)
-        {
-            foreach (var text in texts)
-                Assert.True(screen.Contains(text), $"'{text}' not on the screen:\n{screen}");
-        }
 
-        /// <summary>The view model of the page on top (on the phone's UI thread, as app.Do runs).</summary>
-        private T Vm<T>() => (T)PhoneHost.Screen.Top(app.Phone.Window).BindingContext;
 
         [Fact]
         public void J37_AFriendsProfileAndGrowthBookShowTheFriendsWeight()
@@ -52,12 +43,12 @@ namespace Fendavo.Tests
             app.Server.Befriend(Email, friend.ToString());
 
             // The friends page's "goProfile" link opens the friend's profile.
-            var screen = app.Do(_ => Vm<DashboardViewModel>().bottomNavigationBarViewModel.FriendsCommand.Execute(null));
-            Sees(screen, "[FriendsAndCircleWebPage]");
+            var screen = app.Do(_ => app.Vm<DashboardViewModel>().bottomNavigationBarViewModel.FriendsCommand.Execute(null));
+            AppFixture.Sees(screen, "[FriendsAndCircleWebPage]");
             screen = app.Web(app.Server.BaseUrl + "web/friends/#/goProfile?id=" + friend);
-            Sees(screen, "[FriendProfile]", "Fiona Friend", "Weight", "64.2 kg", "1 May", "2024");
+            AppFixture.Sees(screen, "[FriendProfile]", "Fiona Friend", "Weight", "64.2 kg", "1 May", "2024");
 
-            Sees(app.Tap("GrowthBook"), "[FriendGrowthBook]");
+            AppFixture.Sees(app.Tap("GrowthBook"), "[FriendGrowthBook]");
             var record = Assert.Single(((Fendavo.Mobile.Views.Growthbook.FriendGrowthBookViewModel)app.Top.BindingContext).GrowthBookDetails.HealthParameterReadingRecords);
             Assert.Equal(64.2, record.Value);
             Assert.Equal("kg", record.UnitOfMeasurement);
@@ -67,25 +58,25 @@ namespace Fendavo.Tests
         public void J38_TheBottomBarOpensTheFeedsAndEmojiBlastPages()
         {
             Home();
-            var screen = app.Do(_ => Vm<DashboardViewModel>().bottomNavigationBarViewModel.FeedCommand.Execute(null));
-            Sees(screen, "[FeedsWebView]", app.Server.BaseUrl + "web/feed/#?tokenId=", "&accountId=");
-            Sees(app.Web(app.Server.BaseUrl + "web/feed/#/goToNewPage?genericUrl=https://news.example/feed/post/7"), "[FeedsWebView]", "[WebView https://news.example/feed/post/7]");
+            var screen = app.Do(_ => app.Vm<DashboardViewModel>().bottomNavigationBarViewModel.FeedCommand.Execute(null));
+            AppFixture.Sees(screen, "[FeedsWebView]", app.Server.BaseUrl + "web/feed/#?tokenId=", "&accountId=");
+            AppFixture.Sees(app.Web(app.Server.BaseUrl + "web/feed/#/goToNewPage?genericUrl=https://news.example/feed/post/7"), "[FeedsWebView]", "[WebView https://news.example/feed/post/7]");
 
             Home();
-            screen = app.Do(_ => Vm<DashboardViewModel>().bottomNavigationBarViewModel.ChatCommand.Execute(null));
-            Sees(screen, "[EBPage]", app.Server.BaseUrl + "web/emojiblast/#?tokenId=", "&accountId=");
-            Sees(app.Web(app.Server.BaseUrl + "web/emojiblast/#/goToNewPage?genericUrl=https://blast.example/post/9"), "[EBPage]", "[WebView https://blast.example/post/9]");
+            screen = app.Do(_ => app.Vm<DashboardViewModel>().bottomNavigationBarViewModel.ChatCommand.Execute(null));
+            AppFixture.Sees(screen, "[EBPage]", app.Server.BaseUrl + "web/emojiblast/#?tokenId=", "&accountId=");
+            AppFixture.Sees(app.Web(app.Server.BaseUrl + "web/emojiblast/#/goToNewPage?genericUrl=https://blast.example/post/9"), "[EBPage]", "[WebView https://blast.example/post/9]");
         }
 
         [Fact]
         public void J38_TheWalletOpensItsListAndGoesBackOrToTheWalletApp()
         {
             Home();
-            var screen = Go("WalletPage");
-            Sees(screen, "[WalletPage]", app.Server.BaseUrl + "web/walletmanagement/walletList/?lang=", "&tokenId=", "&accountId=");
+            var screen = app.Go("WalletPage");
+            AppFixture.Sees(screen, "[WalletPage]", app.Server.BaseUrl + "web/walletmanagement/walletList/?lang=", "&tokenId=", "&accountId=");
             app.Web(app.Server.BaseUrl + "web/walletmanagement/#/home");
             Assert.Contains(app.Phone.Opened, o => o.StartsWith("io.metamask:///?tokenId=") && o.Contains("&url=walletmanagement"));
-            Sees(app.Web(app.Server.BaseUrl + "web/walletmanagement/#/goBack"), "[Dashboard]");
+            AppFixture.Sees(app.Web(app.Server.BaseUrl + "web/walletmanagement/#/goBack"), "[Dashboard]");
         }
     }
 }

@@ -12,7 +12,7 @@ namespace Fendavo.Tests
     /// vaccination pages. One phone: the tests run in name order (Step1…), each going on from what the one before left
     /// on the server; a free account sees the gate, the account granted Medical_Records and Vaccination uses the hub.
     /// </summary>
-    [TestCaseOrderer("Fendavo.Tests.MedicalRecordsTestOrder", "Fendavo.Tests")]
+    [TestCaseOrderer("Fendavo.Tests.NameOrder", "Fendavo.Tests")]
     public class MedicalRecordsTests : IClassFixture<AppFixture>
     {
         private const string Free = "fred.records@example.org";
@@ -381,12 +381,5 @@ namespace Fendavo.Tests
             page.AddText(text, 12, new UglyToad.PdfPig.Core.PdfPoint(50, 700), builder.AddStandard14Font(UglyToad.PdfPig.Fonts.Standard14Fonts.Standard14Font.Helvetica));
             return builder.Build();
         }
-    }
-
-    /// <summary>Runs a class's tests in the order of their names.</summary>
-    public class MedicalRecordsTestOrder : ITestCaseOrderer
-    {
-        public IEnumerable<TTestCase> OrderTestCases<TTestCase>(IEnumerable<TTestCase> testCases) where TTestCase : ITestCase
-            => testCases.OrderBy(t => t.TestMethod.Method.Name, StringComparer.Ordinal);
     }
 }

@@ -7,7 +7,7 @@ namespace Fendavo.Tests
 {
     /// <summary>J41–J45: the IVF journey and the pregnancy hub, trackers and contraction timer (paid features).
     /// One phone, one account: the tests run in name order, J41 buying the features the others use.</summary>
-    [TestCaseOrderer("Fendavo.Tests.PregnancyTestOrder", "Fendavo.Tests")]
+    [TestCaseOrderer("Fendavo.Tests.NameOrder", "Fendavo.Tests")]
     public class PregnancyTests : IClassFixture<AppFixture>
     {
         private const string Email = "mara.ivf@example.org";
@@ -257,12 +257,5 @@ namespace Fendavo.Tests
             Assert.Empty(app.Phone.Dialogs);
             Assert.Equal(medicines, Backend.List("medicines").Count);
         }
-    }
-
-    /// <summary>Runs a class's tests in the order of their names.</summary>
-    public class PregnancyTestOrder : ITestCaseOrderer
-    {
-        public IEnumerable<TTestCase> OrderTestCases<TTestCase>(IEnumerable<TTestCase> testCases) where TTestCase : ITestCase
-            => testCases.OrderBy(t => t.TestMethod.Method.Name, StringComparer.Ordinal);
     }
 }

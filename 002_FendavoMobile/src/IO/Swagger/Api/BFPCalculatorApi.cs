@@ -1,5 +1,4 @@
 using System;
-using System.Runtime.CompilerServices;
 using System.Threading.Tasks;
 using IO.Swagger.Client;
 using IO.Swagger.Model;
@@ -10,7 +9,7 @@ namespace IO.Swagger.Api
     /// <summary>
     /// Represents a collection of functions to interact with the API endpoints
     /// </summary>
-    public partial class BFPCalculatorApi : IBFPCalculatorApi
+    public partial class BFPCalculatorApi : ApiAccessor, IBFPCalculatorApi
     {
         /// <summary>
         /// Initializes a new instance of the <see cref="BFPCalculatorApi"/> class.
@@ -25,29 +24,9 @@ namespace IO.Swagger.Api
         /// using Configuration object (Configuration.Default when null).
         /// </summary>
         /// <param name="configuration">An instance of Configuration</param>
-        public BFPCalculatorApi(Configuration configuration = null)
+        public BFPCalculatorApi(Configuration configuration = null) : base(configuration)
         {
-            this.Configuration = configuration ?? Configuration.Default;
-            ExceptionFactory = Configuration.DefaultExceptionFactory;
         }
-
-        /// <summary>
-        /// Gets or sets the configuration object
-        /// </summary>
-        public Configuration Configuration { get; set; }
-
-        /// <summary>
-        /// Provides a factory method hook for the creation of exceptions.
-        /// </summary>
-        public ExceptionFactory ExceptionFactory { get; set; }
-
-        /// <summary>
-        /// Gets the base path of the API client.
-        /// </summary>
-        public String GetBasePath() => Configuration.BasePath;
-
-        private Task<ApiResponse<T>> CallAsync<T>(Method method, string path, object query = null, object body = null, System.IO.Stream file = null, [CallerMemberName] string caller = null) =>
-            Configuration.ApiClient.CallApiAsync<T>(method, path, query, body, file, ExceptionFactory, caller.Replace("AsyncWithHttpInfo", ""));
 
         public FendavoMobApiServicesFeaturesBFPCalculatorGetRequiredFieldsResponse GetRequiredFields(string aPId = null) => GetRequiredFieldsWithHttpInfo(aPId).Data;
         public ApiResponse<FendavoMobApiServicesFeaturesBFPCalculatorGetRequiredFieldsResponse> GetRequiredFieldsWithHttpInfo(string aPId = null) => GetRequiredFieldsAsyncWithHttpInfo(aPId).GetAwaiter().GetResult();

@@ -83,6 +83,23 @@ namespace Backend
                 });
         }
 
+        /// <summary>The invited account (id or email, signed in once) accepts a manager's family invitation, as the link in the
+        /// invitation email does (invited first if the manager had not): its entry in the manager's family becomes that account,
+        /// and it sees the manager's family.</summary>
+        public void JoinFamily(string manager, string member)
+        {
+            var (m, a) = (Known(manager), Known(member));
+            lock (m)
+            {
+                var entry = m.List("family").FirstOrDefault(x => J.Same(J.S(x, "email"), a.Email)) ?? m.Add("family", new JsonObject
+                {
+                    ["email"] = a.Email, ["firstName"] = J.S(a.Profile, "FirstName"), ["relation"] = "FamilyMember", ["isActive"] = true,
+                });
+                J.Merge(entry, new JsonObject { ["id"] = a.Id, ["accountId"] = a.Id, ["b2CId"] = a.Id, ["invitationStatus"] = "Accepted" });
+            }
+            lock (a) J.Set(a.Doc("family"), "manager", m.Id);
+        }
+
         /// <summary>What the server holds for an account (id or email): its profile, lists and documents.</summary>
         public Account AccountOf(string account) => Known(account);
 

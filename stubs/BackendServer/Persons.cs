@@ -27,14 +27,18 @@ namespace Backend
             Age = Age(p), PhotoUri = J.S(p, "PhotoUri"), Gender = J.S(p, "Gender"), dateOfBirth = J.Date(p, "DateOfBirth"),
         };
 
-        /// <summary>The family: the manager (the signed-in account) and the members it added, in the PersonModel shape.</summary>
-        static object Family(Call c, Func<JsonObject, bool> which = null)
+        /// <summary>The account whose family the caller is in: the manager whose invitation it accepted, else itself.</summary>
+        Account Household(Call c) => J.S(c.A.Doc("family"), "manager") is string manager ? Known(manager) : c.A;
+
+        /// <summary>The family: its manager (the signed-in account, or the one whose family it joined) and the members added, in the PersonModel shape.</summary>
+        object Family(Call c, Func<JsonObject, bool> which = null)
         {
-            var me = (JsonObject)c.A.Profile.DeepClone();
-            J.Set(me, "id", c.A.Id);
+            var household = Household(c);
+            var me = (JsonObject)household.Profile.DeepClone();
+            J.Set(me, "id", household.Id);
             J.Set(me, "relation", "FamilyManager");
             J.Set(me, "age", Age(me));
-            var all = new[] { me }.Concat(c.A.List("family").Select(m => { J.Set(m, "age", Age(m)); return m; }));
+            var all = new[] { me }.Concat(household.List("family").Select(m => { J.Set(m, "age", Age(m)); return m; }));
             return new { persons = J.Array(all.Where(which ?? (_ => true))) };
         }
 
@@ -112,21 +116,29 @@ namespace Backend
             Get(P + "/family/{mgr}/getprivacyaccess/{id}", c => Family(c, m => J.Same(J.S(m, "id"), c.R("id"))));
             Func<Call, object> addMember = c =>
             {
-                var member = c.A.Add("family", c.Body);
+                var member = Household(c).Add("family", c.Body);
                 J.Set(member, "accountId", J.S(member, "id"));
                 J.Set(member, "isActive", true);
                 J.Set(member, "relation", J.S(member, "relation") ?? "Member");
                 J.Set(member, "invitationStatus", string.IsNullOrEmpty(J.S(member, "email")) ? "NoEmail" : "Pending");
+                // An invitation by email gives the invited person a sign-in identity.
+                if (!string.IsNullOrEmpty(J.S(member, "email"))) J.Set(member, "b2CId", Guid.NewGuid().ToString());
                 return new { id = J.S(member, "id"), status = J.S(member, "invitationStatus") };
             };
             Post(P + "/groups/members/myFamily", addMember);
             Post(P + "/family/{id}/addmember", addMember);
-            Post(P + "/family/{mgr}/switchaccess/{member}", c => c.A.Update("family", c.R("member"), new JsonObject { ["accessStatus"] = c.Q("status") }));
-            Post(P + "/family/{member}/resendfamilyinvitation/{email}", c => c.A.Find("family", c.R("member")) != null && Sent(c, "family", c.R("email")) == null);
-            Post(P + "/family/{member}/addEmailAddress/{email}", c =>
-                c.A.Update("family", c.R("member"), new JsonObject { ["email"] = c.R("email"), ["invitationStatus"] = "Pending" }));
-            Delete(P + "/family/removemember/{member}", c => c.A.Remove("family", c.R("member")));
-            Post(P + "/family/updgradeMemberToManager/{member}", c => c.A.Update("family", c.R("member"), new JsonObject { ["relation"] = "FamilyManager" }));
+            Post(P + "/family/{mgr}/switchaccess/{member}", c => Household(c).Update("family", c.R("member"), new JsonObject { ["accessStatus"] = c.Q("status") }));
+            Post(P + "/family/{member}/resendfamilyinvitation/{email}", c => Household(c).Find("family", c.R("member")) != null && Sent(c, "family", c.R("email")) == null);
+            Post(P + "/family/{member}/addEmailAddress/{email}", c => Household(c).Update("family", c.R("member"),
+                new JsonObject { ["email"] = c.R("email"), ["invitationStatus"] = "Pending", ["b2CId"] = Guid.NewGuid().ToString() }));
+            Delete(P + "/family/removemember/{member}", c =>
+            {
+                var removed = Household(c).Remove("family", c.R("member"));
+                // A member who had joined with an account (removed, or leaving) is back in a family of its own.
+                accounts.Values.FirstOrDefault(a => J.Same(a.Id, c.R("member")))?.Doc("family").Remove("manager");
+                return removed;
+            });
+            Post(P + "/family/updgradeMemberToManager/{member}", c => Household(c).Update("family", c.R("member"), new JsonObject { ["relation"] = "FamilyManager" }));
         }
 
         /// <summary>Records an email the server would send (kept so a test can see it).</summary>

@@ -40,7 +40,14 @@ while ((line = Console.ReadLine()) != null)
                 var account = argument.Split(' ');
                 InteractiveSignIn.Next = () => new SignInAccount { Email = account[0], Name = account[0].Split('@')[0], IsNewUser = account.Contains("new"), Gender = account.Skip(1).FirstOrDefault(w => w != "new") };
                 continue;
-            default: Console.WriteLine("commands: show, tap <text>, type <placeholder_or_name> <text>, pick <item>, back, answer <button>, web <url>, file <path>, camera <picture>, account <email> [new] [gender], quit"); continue;
+            case "server":
+                // What happens on the backend outside the app (a purchase, an accepted invitation); only the stand-in in this process.
+                var order = argument.Split(' ');
+                if (order[0] == "grant") backend.Grant(order[1], order[2]);
+                else if (order[0] == "join") backend.JoinFamily(order[1], order[2]);
+                else if (order[0] == "befriend") backend.Befriend(order[1], order[2]);
+                continue;
+            default: Console.WriteLine("commands: show, tap <text>, type <placeholder_or_name> <text>, pick <item>, back, answer <button>, web <url>, file <path>, camera <picture>, account <email> [new] [gender], server grant|join|befriend <account> <feature_or_account>, quit"); continue;
         }
     }
     catch (Exception ex)

@@ -56,6 +56,7 @@ namespace PhoneHost
         {
             Label label => Quote(TextOf(label)),
             Button button => $"[Button '{(string.IsNullOrEmpty(button.Text) ? (button.ImageSource as FileImageSource)?.File : button.Text)}'{(button.IsEnabled ? "" : " disabled")}]",
+            ImageButton image => $"[Button '{(image.Source as FileImageSource)?.File}']",
             Entry entry => $"[Entry '{entry.Text}' placeholder '{entry.Placeholder}']",
             Editor editor => $"[Editor '{editor.Text}' placeholder '{editor.Placeholder}']",
             SearchBar search => $"[Search '{search.Text}' placeholder '{search.Placeholder}']",
@@ -83,7 +84,10 @@ namespace PhoneHost
             ? string.Concat(label.FormattedText.Spans.Select(s => s.Text))
             : label.Text;
 
-        private static bool HasTap(View view) => view.GestureRecognizers.OfType<TapGestureRecognizer>().Any();
+        // One tap: what a double tap does is not reached by `tap`.
+        private static bool HasTap(View view) => Taps(view).Any();
+
+        private static IEnumerable<TapGestureRecognizer> Taps(View view) => view.GestureRecognizers.OfType<TapGestureRecognizer>().Where(t => t.NumberOfTapsRequired == 1);
 
         /// <summary>What a view shows inside it, with the items of lists made into views as a phone would.</summary>
         public static IEnumerable<Element> Children(Element element)
@@ -143,9 +147,11 @@ namespace PhoneHost
             Label label => string.Equals(TextOf(label)?.Trim(), text, StringComparison.OrdinalIgnoreCase),
             Button button => string.Equals(button.Text?.Trim(), text, StringComparison.OrdinalIgnoreCase)
                 || string.Equals((button.ImageSource as FileImageSource)?.File, text, StringComparison.OrdinalIgnoreCase),
-            // A read-only entry (a drop-down's box) is tapped by the text it shows.
-            Entry { IsReadOnly: true } entry => string.Equals(entry.Text?.Trim(), text, StringComparison.OrdinalIgnoreCase),
+            // A read-only entry (a drop-down's box) is tapped by the text it shows, or by its input layout's hint.
+            Entry { IsReadOnly: true } entry => string.Equals(entry.Text?.Trim(), text, StringComparison.OrdinalIgnoreCase)
+                || string.Equals(Hint(entry), text, StringComparison.OrdinalIgnoreCase),
             Image image => string.Equals((image.Source as FileImageSource)?.File, text, StringComparison.OrdinalIgnoreCase),
+            ImageButton image => string.Equals((image.Source as FileImageSource)?.File, text, StringComparison.OrdinalIgnoreCase),
             _ => false,
         };
 
@@ -159,7 +165,9 @@ namespace PhoneHost
                 ((IMenuItemController)toolbar).Activate();
                 return;
             }
-            var target = All(page).FirstOrDefault(e => Shows(e, text) || e.StyleId == text || e.AutomationId == text)
+            var matches = All(page).Where(e => Shows(e, text) || e.StyleId == text || e.AutomationId == text).ToList();
+            // a drop-down's box before its input layout's hint label
+            var target = matches.OfType<Entry>().FirstOrDefault() ?? matches.FirstOrDefault()
                 ?? throw new InvalidOperationException($"Nothing on the screen shows '{text}'.");
             if (target is Button button)
             {
@@ -178,7 +186,7 @@ namespace PhoneHost
                     case CheckBox check: check.IsChecked = !check.IsChecked; return;
                     case Switch toggle: toggle.IsToggled = !toggle.IsToggled; return;
                     case View view when HasTap(view):
-                        foreach (var tap in view.GestureRecognizers.OfType<TapGestureRecognizer>().ToList())
+                        foreach (var tap in Taps(view).ToList())
                             typeof(TapGestureRecognizer).GetMethod("SendTapped", BindingFlags.Instance | BindingFlags.NonPublic)!
                                 .Invoke(tap, new object[] { view, null });
                         return;
@@ -213,8 +221,8 @@ namespace PhoneHost
         {
             var input = All(Top(window)).OfType<InputView>().FirstOrDefault(v =>
                     string.Equals(v.Placeholder, placeholderOrName, StringComparison.OrdinalIgnoreCase) || v.StyleId == placeholderOrName || v.AutomationId == placeholderOrName
-                    // an entry inside an input layout is named by the layout's floating hint
-                    || string.Equals(v.Parent?.GetType().GetProperty("Hint")?.GetValue(v.Parent) as string, placeholderOrName, StringComparison.OrdinalIgnoreCase))
+                    // an entry inside an input layout (or in a drop-down inside one) is named by the layout's floating hint
+                    || string.Equals(Hint(v), placeholderOrName, StringComparison.OrdinalIgnoreCase))
                 ?? throw new InvalidOperationException($"No entry '{placeholderOrName}' on the screen.");
             input.Text = text;
             switch (input)
@@ -224,11 +232,24 @@ namespace PhoneHost
             }
         }
 
-        /// <summary>Picks the item with this text in a picker or list on the screen.</summary>
+        private static string Hint(Element input)
+        {
+            for (var e = input.Parent; e != null; e = e.Parent)
+                if (e.GetType().GetProperty("Hint")?.GetValue(e) is string hint)
+                    return hint;
+            return null;
+        }
+
+        /// <summary>Picks the item with this text in a picker or list on the screen (a date such as 2010-02-03: on the first date picker).</summary>
         public static void Pick(Window window, string text)
         {
             foreach (var element in All(Top(window)))
             {
+                if (element is DatePicker date && DateTime.TryParseExact(text, "yyyy-MM-dd", null, System.Globalization.DateTimeStyles.None, out var day))
+                {
+                    date.Date = day;
+                    return;
+                }
                 if (element is Picker picker)
                 {
                     var index = picker.GetItemsAsArray().ToList().FindIndex(i => string.Equals(i?.ToString(), text, StringComparison.OrdinalIgnoreCase));

@@ -53,6 +53,22 @@ namespace Fendavo.Tests
         public static void SignsIn(string email, bool newUser = false) =>
             InteractiveSignIn.Next = () => new SignInAccount { Email = email, Name = email.Split('@')[0], Gender = "Female", IsNewUser = newUser };
 
+        /// <summary>Another user, signed in on another phone, sends one request with its token (its own profile unless
+        /// given; "{id}" in the path stands for its account id); the account's id.</summary>
+        public string Elsewhere(string email, string name, string path = "persons/persons/me", string json = null)
+        {
+            var id = Server.AccountOf(email).Id ?? Guid.NewGuid().ToString();
+            var token = "e30." + Convert.ToBase64String(System.Text.Encoding.UTF8.GetBytes($"{{\"oid\":\"{id}\",\"emails\":[\"{email}\"],\"name\":\"{name}\"}}")).TrimEnd('=').Replace('+', '-').Replace('/', '_') + ".";
+            using var http = new HttpClient();
+            var request = new HttpRequestMessage(json == null ? HttpMethod.Get : HttpMethod.Post, Server.BaseUrl + path.Replace("{id}", id))
+            {
+                Content = json == null ? null : new StringContent(json, System.Text.Encoding.UTF8, "application/json"),
+            };
+            request.Headers.Authorization = new System.Net.Http.Headers.AuthenticationHeaderValue("Bearer", token);
+            Assert.True(http.Send(request).IsSuccessStatusCode);
+            return id;
+        }
+
         /// <summary>Navigates as the app's own navigation service does.</summary>
         public string Go(string uri, Prism.Navigation.INavigationParameters parameters = null) =>
             Do(_ => Phone.MauiApp.Services.GetRequiredService<Prism.Navigation.INavigationService>().NavigateAsync(uri, parameters));

@@ -1,6 +1,9 @@
 using Fendavo.Mobile.Helper;
 using Fendavo.Mobile.Views.Dashboard;
 using Fendavo.Mobile.Views.MyFamily;
+using Fendavo.Mobile.Views.MyFamily.MemberDetails;
+using Fendavo.Mobile.Views.MyFamily.RemoveLeaveFamilyMember;
+using Fendavo.Mobile.Views.MyFamily.ResendInvite;
 using Fendavo.Mobile.Views.ProjectPlus;
 using Microsoft.Extensions.DependencyInjection;
 using Prism.Navigation;
@@ -62,35 +65,85 @@ namespace Fendavo.Tests
             AppFixture.Sees(screen, "[MyFamily]", "Noah");
         }
 
+        /// <summary>The manager adds a profile (no email) on the family page's add popup, as the user does.</summary>
+        private string AddProfile(string name, string birthDate)
+        {
+            app.Tap("paddfriend.png");
+            app.Pick(birthDate);
+            app.Type("Name*", name);
+            app.Tap("Gender");
+            app.Tap("Female");
+            return app.Tap("Next");
+        }
+
         [Fact]
         public void J36_TheManagerOpensAProfilesDetailsAndRemovesIt()
         {
             AppFixture.Sees(Home(), "[Dashboard]");
             AppFixture.Sees(Await(() => app.Vm<DashboardViewModel>().NavigateToFamilyPage()), "[MyFamily]");
-            app.Do(_ => app.Vm<MyFamilyViewModel>().AddCommand.Execute(null));
-            app.Do(_ =>
-            {
-                var add = app.Vm<AddFamilyMemberAndProfileViewModel>();
-                add.FullName = "Lena";
-                add.DateOfBirth = new DateTime(2018, 7, 9);
-                add.GenderText = "Female";
-            });
-            AppFixture.Sees(app.Do(_ => app.Vm<AddFamilyMemberAndProfileViewModel>().NextCommand.Execute(null)), "[MyFamily]", "Lena");
+            AppFixture.Sees(AddProfile("Lena", "2018-07-09"), "[MyFamily]", "Lena");
 
-            var screen = app.Do(_ =>
-            {
-                var family = app.Vm<MyFamilyViewModel>();
-                family.SelectedItemProfile = family.FamilyProfilesList.First(p => p.FullName.Trim() == "Lena");
-                family.ProfileAccountCommand.Execute(null);
-            });
-            AppFixture.Sees(screen, "[MemberAccessDetails]", "Lena");
-            AppFixture.Sees(app.Do(_ => app.Vm<Fendavo.Mobile.Views.MyFamily.MemberDetails.MemberAccessDetailsViewModel>().RemoveCommand.Execute(null)), "[RemoveFamilyConfirmationPopup]");
-            app.Do(_ => app.Vm<Fendavo.Mobile.Views.MyFamily.RemoveLeaveFamilyMember.RemoveFamilyConfirmationPopupViewModel>().RemoveCommand.Execute(null));
+            AppFixture.Sees(app.Tap("Lena"), "[MemberAccessDetails]", "Lena");
+            AppFixture.Sees(app.Tap("Remove"), "[RemoveFamilyConfirmationPopup]");
+            app.Do(_ => app.Vm<RemoveFamilyConfirmationPopupViewModel>().RemoveCommand.Execute(null));
             app.Phone.Settle();
-            screen = app.Screen();
+            var screen = app.Screen();
             AppFixture.Sees(screen, "[MyFamily]");
             Assert.DoesNotContain("Lena", screen);
             Assert.DoesNotContain(app.Server.AccountOf(Email).List("family"), m => (string)m["firstName"] == "Lena");
+        }
+
+        [Fact]
+        public void J36_AProfileGetsAnEmailIsInvitedAgainAndOnceAcceptedBecomesAManager()
+        {
+            AppFixture.Sees(Home(), "[Dashboard]");
+            AppFixture.Sees(Await(() => app.Vm<DashboardViewModel>().NavigateToFamilyPage()), "[MyFamily]");
+            AddProfile("Mia", "2010-02-03");
+
+            // A profile without an email: "Add" asks for one; a wrong address is refused on the popup.
+            AppFixture.Sees(app.Tap("Mia"), "[MemberAccessDetails]", "Upgradeaccount");
+            AppFixture.Sees(app.Tap("Add"), "[ResentConfirmEmailPage]");
+            app.Type("Email", "mia@example");
+            AppFixture.Sees(app.Tap("Confirm"), "[ResentConfirmEmailPage]", "ErrorMessageInvalidEmailAddress");
+            app.Type("Email", "mia@example.org");
+            AppFixture.Sees(app.Tap("Confirm"), "[MyFamily]", "Mia");
+            Assert.Contains(app.Server.AccountOf(Email).List("family"), m => (string)m["email"] == "mia@example.org" && (string)m["invitationStatus"] == "Pending");
+
+            // Now an invited member: "Add" sends the invitation again to the address shown.
+            app.Tap("Mia");
+            AppFixture.Sees(app.Tap("Add"), "[ResentConfirmEmailPage]", "mia@example.org");
+            AppFixture.Sees(app.Tap("Confirm"), "[MemberAccessDetails]");
+            Assert.Contains(app.Server.AccountOf(Email).List("emails"), m => (string)m["kind"] == "family" && (string)m["to"] == "mia@example.org");
+
+            // Mia accepts; the manager makes her a family manager.
+            app.Elsewhere("mia@example.org", "Mia");
+            app.Server.JoinFamily(Email, "mia@example.org");
+            Home();
+            Await(() => app.Vm<DashboardViewModel>().NavigateToFamilyPage());
+            AppFixture.Sees(app.Tap("Mia"), "[MemberAccessDetails]", "Upgradefamilymanager");
+            AppFixture.Sees(app.Tap("Change"), "[UpgradeMemberPopUp]");
+            AppFixture.Sees(app.Tap("Confirm"), "[MyFamily]");
+            Assert.Contains(app.Phone.Run(() => Task.FromResult(app.Vm<MyFamilyViewModel>().FamilyManagersList.ToList())), p => p.FullName.Trim() == "Mia");
+            Assert.Contains(app.Server.AccountOf(Email).List("family"), m => (string)m["email"] == "mia@example.org" && (string)m["relation"] == "FamilyManager");
+        }
+
+        [Fact]
+        public void J36_AMemberLeavesTheFamilyTheyJoined()
+        {
+            AppFixture.Sees(Home(), "[Dashboard]");
+            var hana = app.Elsewhere("hana@example.org", "Hana Manager");
+            app.Server.JoinFamily(hana, Email);
+            AppFixture.Sees(Await(() => app.Vm<DashboardViewModel>().NavigateToFamilyPage()), "[MyFamily]", "Hana");
+
+            // On their own details a member (not a manager) can only leave.
+            var screen = app.Tap("Members");
+            AppFixture.Sees(screen, "[MemberAccessDetails]", "Leavefamily");
+            Assert.DoesNotContain("Upgrade", screen);
+            AppFixture.Sees(app.Tap("Leave"), "[LeaveFamilyConfirmationPopup]");
+            screen = app.Tap("Leave");
+            AppFixture.Sees(screen, "[MyFamily]", "Members");
+            Assert.DoesNotContain("Hana", screen);
+            Assert.DoesNotContain(app.Server.AccountOf(hana).List("family"), m => (string)m["email"] == Email);
         }
 
         [Fact]

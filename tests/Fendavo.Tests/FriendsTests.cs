@@ -29,18 +29,9 @@ namespace Fendavo.Tests
         {
             Home();
             // The friend signs in elsewhere and saves a weight on the vital-sign page (with the token its app gives the page).
-            var friend = Guid.NewGuid();
-            var token = "e30." + Convert.ToBase64String(System.Text.Encoding.UTF8.GetBytes($"{{\"oid\":\"{friend}\",\"emails\":[\"fiona@example.org\"],\"name\":\"Fiona Friend\"}}")).TrimEnd('=').Replace('+', '-').Replace('/', '_') + ".";
-            using (var http = new HttpClient())
-            {
-                var request = new HttpRequestMessage(HttpMethod.Post, app.Server.BaseUrl + "observation/observations/weight/records?accountId=" + friend)
-                {
-                    Content = new StringContent("{\"observationRecords\":[{\"effectiveDateTime\":\"2024-05-01T08:00:00Z\",\"components\":[{\"observationCode\":\"weight\",\"quantities\":[{\"value\":64.2,\"unit\":\"kg\"}]}]}]}", System.Text.Encoding.UTF8, "application/json"),
-                };
-                request.Headers.Authorization = new System.Net.Http.Headers.AuthenticationHeaderValue("Bearer", token);
-                Assert.True(http.Send(request).IsSuccessStatusCode);
-            }
-            app.Server.Befriend(Email, friend.ToString());
+            var friend = app.Elsewhere("fiona@example.org", "Fiona Friend", "observation/observations/weight/records?accountId={id}",
+                "{\"observationRecords\":[{\"effectiveDateTime\":\"2024-05-01T08:00:00Z\",\"components\":[{\"observationCode\":\"weight\",\"quantities\":[{\"value\":64.2,\"unit\":\"kg\"}]}]}]}");
+            app.Server.Befriend(Email, friend);
 
             // The friends page's "goProfile" link opens the friend's profile.
             var screen = app.Do(_ => app.Vm<DashboardViewModel>().bottomNavigationBarViewModel.FriendsCommand.Execute(null));

@@ -165,6 +165,20 @@ namespace Fendavo.Tests
         }
 
         [Fact]
+        public void FreeAccountMeetsTheFamilyAndFriendsGates()
+        {
+            Home();
+            Assert.StartsWith("[FamilySubscriptionPage]", Show(app.Do(w => Dashboard(w).NavigateToFamilyPage())));
+
+            Home();
+            app.Do(w => Dashboard(w).bottomNavigationBarViewModel.FriendsCommand.Execute(null));
+            Assert.Contains(app.Phone.Dialogs, d => d.Message == "YouNeedToUpgradeYourSubscription");
+            app.Phone.Answer("Cancel");
+            app.Phone.Settle();
+            Assert.StartsWith("[Dashboard]", Show(app.Screen()));
+        }
+
+        [Fact]
         public void PaidTogglesRebuildTheCarouselThenLogoutClearsTheSession()
         {
             app.Server.Grant("pia@example.org", "IVF");

@@ -68,6 +68,7 @@ namespace PhoneHost
             WebView web => $"[WebView {(web.Source as UrlWebViewSource)?.Url}]",
             ActivityIndicator { IsRunning: true } => "[busy]",
             Image { Source: StreamImageSource } => "[picture]",
+            Image { Source: FontImageSource icon } => $"[icon '{IconName(icon)}']",
             _ when element.GetType().Namespace?.StartsWith("Microsoft.Maui") == false && element is View view
                 => $"<{element.GetType().Name}>{Pages(element)}{(HasTap(view) ? " (tap)" : "")}",
             View view when HasTap(view) => "(tap)",
@@ -153,7 +154,11 @@ namespace PhoneHost
             Image image => string.Equals((image.Source as FileImageSource)?.File, text, StringComparison.OrdinalIgnoreCase),
             ImageButton image => string.Equals((image.Source as FileImageSource)?.File, text, StringComparison.OrdinalIgnoreCase),
             _ => false,
-        };
+        } || element is Image { Source: FontImageSource icon } && IconName(icon) == text;
+
+        // A font icon is named by the app's resource key for its glyph (IconFeed, IconFriends...).
+        private static string IconName(FontImageSource icon) =>
+            Application.Current?.Resources.FirstOrDefault(r => r.Value is string glyph && glyph == icon.Glyph).Key ?? icon.Glyph;
 
         /// <summary>Taps what shows this text: a button, a toolbar item, or a label inside something tappable or a list item.</summary>
         public static void Tap(Window window, string text)

@@ -170,6 +170,10 @@ namespace Fendavo.Tests
             Home();
             Assert.StartsWith("[FamilySubscriptionPage]", Show(app.Do(w => Dashboard(w).NavigateToFamilyPage())));
 
+            // The scanner is not even in the menu.
+            Home();
+            Assert.DoesNotContain("Connectdevice", app.Tap("hamburgericonblack.png"));
+
             Home();
             app.Do(w => Dashboard(w).bottomNavigationBarViewModel.FriendsCommand.Execute(null));
             Assert.Contains(app.Phone.Dialogs, d => d.Message == "YouNeedToUpgradeYourSubscription");

@@ -150,7 +150,7 @@ namespace Fendavo.Tests
         public void J40_AShortcutOpensItsPage()
         {
             AppFixture.Sees(Home(), "[Dashboard]");
-            var screen = app.Do(_ => app.Vm<DashboardViewModel>().ShortCutCommand.Execute(null));
+            var screen = app.Tap("shortcuts.png");
             AppFixture.Sees(screen, "[ShortCutsLandingPagePopUp]", "Medicines");
             AppFixture.Sees(app.Tap("Medicines"), "[MedicinesList]");
         }
@@ -159,7 +159,7 @@ namespace Fendavo.Tests
         public void J40_ShortcutsAreEditedAndSavedOnlyWithSix()
         {
             AppFixture.Sees(Home(), "[Dashboard]");
-            app.Do(_ => app.Vm<DashboardViewModel>().ShortCutCommand.Execute(null));
+            app.Tap("shortcuts.png");
             AppFixture.Sees(app.Do(_ => app.Vm<ShortCutsLandingPagePopUpViewModel>().OpenEditPageCommand.Execute(null)), "[EditShortcuts]");
             Assert.Equal("(6/6)", app.Phone.Run(() => Task.FromResult(app.Vm<EditShortcutsViewModel>().Shortcutscount)));
             var medicines = app.Phone.Run(() => Task.FromResult(app.Vm<EditShortcutsViewModel>().UserFavouriteShorcuts.First(s => s.Name == "Medicines")));

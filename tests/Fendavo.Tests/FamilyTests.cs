@@ -41,7 +41,8 @@ namespace Fendavo.Tests
         {
             Home();
             var mia = Member("Mia", "");
-            var screen = app.Do(_ => app.Vm<DashboardViewModel>().SwitchAccountsCommand.Execute(null));
+            app.Tap("hamburgericonblack.png");
+            var screen = app.Tap("MyFendavoSwitchAccounts");
             AppFixture.Sees(screen, "[MyFamilyPage]", "web/mynetwork/?url=api.service.example&personId=", "&family=true");
 
             screen = app.Web(app.Server.BaseUrl + "web/mynetwork/#/SwitchTo?" + mia);
@@ -93,7 +94,8 @@ namespace Fendavo.Tests
         public void J39_AScannedClinicCodeOpensTheClinicPage()
         {
             Home();
-            var screen = app.Do(_ => app.Vm<DashboardViewModel>().QRConnect());
+            AppFixture.Sees(app.Tap("hamburgericonblack.png"), "Connectdevice");
+            var screen = app.Tap("Connectdevice");
             AppFixture.Sees(screen, "[QRScannerPage]");
 
             ShowToCamera(QrPicture("https://www.fendavo.example/"));

@@ -151,10 +151,11 @@ namespace PhoneHost
             // A read-only entry (a drop-down's box) is tapped by the text it shows, or by its input layout's hint.
             Entry { IsReadOnly: true } entry => string.Equals(entry.Text?.Trim(), text, StringComparison.OrdinalIgnoreCase)
                 || string.Equals(Hint(entry), text, StringComparison.OrdinalIgnoreCase),
-            Image image => string.Equals((image.Source as FileImageSource)?.File, text, StringComparison.OrdinalIgnoreCase),
+            Image image => string.Equals((image.Source as FileImageSource)?.File, text, StringComparison.OrdinalIgnoreCase)
+                || image.Source is FontImageSource icon && IconName(icon) == text,
             ImageButton image => string.Equals((image.Source as FileImageSource)?.File, text, StringComparison.OrdinalIgnoreCase),
             _ => false,
-        } || element is Image { Source: FontImageSource icon } && IconName(icon) == text;
+        };
 
         // A font icon is named by the app's resource key for its glyph (IconFeed, IconFriends...).
         private static string IconName(FontImageSource icon) =>

@@ -5,6 +5,8 @@ namespace Backend
 {
     public sealed partial class BackendServer
     {
+        static readonly string[] ServerOwned = { "Id", "AccountId", "B2CId", "IsActive", "IsBlocked", "Age" };
+
         static int Age(JsonNode person) => J.Date(person, "DateOfBirth") is DateTime d
             ? DateTime.UtcNow.Year - d.Year - (d.Date > DateTime.UtcNow.Date.AddYears(d.Year - DateTime.UtcNow.Year) ? 1 : 0) : 0;
 
@@ -68,9 +70,12 @@ namespace Backend
             {
                 var p = Person(c, c.R("id"));
                 if (p == null) return Results.NotFound();
-                var keep = J.S(p, "Id") ?? J.S(p, "id");
-                J.Merge(p, c.Body);
-                J.Set(p, p.ContainsKey("Id") ? "Id" : "id", keep);
+                // The server keeps what it owns (ids, active, blocked, the age from the date of birth) and names the person from the names it holds.
+                var changes = c.Body?.DeepClone() as JsonObject ?? new JsonObject();
+                foreach (var key in changes.Select(x => x.Key).Where(k => ServerOwned.Contains(k, StringComparer.OrdinalIgnoreCase)).ToList()) changes.Remove(key);
+                J.Merge(p, changes);
+                J.Set(p, "FullName", $"{J.S(p, "FirstName")} {J.S(p, "LastName")}".Trim());
+                J.Set(p, "Age", Age(p));
                 return null;
             });
             Put(P + "/persons/{id}/photo", c =>

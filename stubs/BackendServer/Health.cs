@@ -75,11 +75,6 @@ namespace Backend
                 return "Success";
             });
             Put("/observation/configuration/observationgroups", c => { J.Merge(c.A.Doc("observationconfig"), c.Body); return null; });
-            Get("/observation/observations/verificationrecords", c => new { observationRecords = Array.Empty<object>(), createdOn = DateTimeOffset.UtcNow });
-            Put("/observation/observations/verificationrecords", c => J.S(c.A.Add("ocrrecords", c.Body, c.Q("accountId")), "id"));
-            Get("/observation/observations/verificationindicator", c => new { recordNumber = (Guid?)null });
-            Get("/observation/observations/getcurrentuserobservationstate/{acc}", c => new { Change = c.A.Of("vitalrecords", c.R("acc")).Any(), StatusCode = 200 });
-            Get("/goals/GetGoal/{obs}", c => new { Change = false, StatusCode = 200 });
             Get("/vitalsignv2/ObservationRecords/V3", c =>
             {
                 var code = c.Q("vitalSignsCode");

@@ -118,15 +118,7 @@ namespace Backend
                 HasPaidSubscription = c.A.Granted.Count > 0,
                 ApplicationFeatures = Features(c.A).Select(f => new { No = J.S(f.Feature, "No"), Description = J.S(f.Feature, "Description"), IsEnabled = f.Enabled, DescriptionEnum = J.S(f.Feature, "DescriptionEnum") }),
             });
-            Get(S + "/cachedapplicationfeatures", c => new { cacheEmpty = false });
             Get(S + "/agreements", c => new { subscriptions = J.Array(c.A.Of("agreements", c.Q("accountId"))) });
-            Get(S + "/subscription/salescatalog", c => new { SubscriptionList = Array.Empty<object>() });
-            Get(S + "/subscriptions", c => new { UserActiveItems = Array.Empty<object>() });
-            Get(S + "/salescatalog", c => new { itemCategoryValues = new { value = Array.Empty<object>() } });
-            // A receipt is kept but grants nothing: the store's answer can't be checked here (a test grants instead).
-            Post(S + "/subscription/salescatalog/{type}/purchasereceipt", c => J.S(c.A.Add("receipts", c.Body), "id"));
-            Post(S + "/familymember/license", c => J.S(c.A.Add("licenses", c.Body), "id"));
-            Get(S + "/license", c => new { TotalLicense = "0", UnUsedLicense = "0", UsedLicense = "0", ChildUsedLicense = "0", ChildTotalLicense = "0" });
         }
     }
 }

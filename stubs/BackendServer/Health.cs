@@ -160,7 +160,10 @@ namespace Backend
             Get("/treatments/treatments/{id}", c => c.A.Find("treatments", c.R("id")) is JsonObject t ? new { treatments = new[] { t } } : Results.NotFound());
             Post("/treatments/treatments", c =>
             {
-                var plan = Seed["treatmentPlans"][0];
+                // The plan the request names; the app's own request names none, and there is one plan.
+                var named = J.S(c.Body, "treatmentPlanId");
+                var plan = named == null ? Seed["treatmentPlans"][0] : Seed["treatmentPlans"].AsArray().FirstOrDefault(p => J.Same(J.S(p, "id"), named));
+                if (plan == null) return Results.BadRequest("Unknown treatment plan");
                 var t = c.A.Add("treatments", new JsonObject
                 {
                     ["accountId"] = J.S(c.Body, "creatorAccountId"), ["creatorGender"] = J.S(c.Body, "creatorGender"), ["partnerGender"] = J.S(c.Body, "partnerGender"),

@@ -92,12 +92,12 @@ namespace Backend
             });
             Get(A + "Countries/GetAllCountries", c => new { items = Seed["countries"] }, anonymous: true);
 
-            // Dental notes are the profile's records kept in its "Dentist Notes" folder.
+            // Dental notes are the profile's records kept in its "Dentist Notes" folder, each naming the dentist who wrote it.
             Get(A + "Dental/GetDentalNotes", c => new
             {
                 dentalNotes = c.A.Of("records", c.Acc).Where(r => J.Same(J.S(r, "medicalCaseName"), "Dentist Notes")).OrderByDescending(r => J.Date(r, "dateOfRecord")).Select(r => new
                 {
-                    id = J.S(r, "id"), fileName = J.S(r, "fileName"), firstName = J.S(Person(c, c.Acc), "FirstName"), lastName = J.S(Person(c, c.Acc), "LastName"),
+                    id = J.S(r, "id"), fileName = J.S(r, "fileName"), firstName = J.S(r, "firstName"), lastName = J.S(r, "lastName"),
                     fileUri = J.S(r, "fileUri"), note = J.S(r, "note"), dateOfNote = J.Date(r, "dateOfRecord"), dateOfNoteStr = J.Date(r, "dateOfRecord")?.ToString("dd/MM/yyyy"),
                 }).ToList(),
             });

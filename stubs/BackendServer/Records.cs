@@ -19,7 +19,7 @@ namespace Backend
             c.A.Of("folders", accountId).FirstOrDefault(f => string.Equals(J.S(f, "name"), name, StringComparison.OrdinalIgnoreCase))
             ?? c.A.Add("folders", new JsonObject { ["name"] = name }, accountId);
 
-        /// <summary>Stores an uploaded record (multipart fields of AddMedicalCaseRecord) or replaces the file of one.</summary>
+        /// <summary>Stores an uploaded record (multipart fields of AddMedicalCaseRecord; a dentist's system adds its dentist's FirstName and LastName) or replaces the file of one.</summary>
         JsonObject SaveRecord(Call c, JsonObject record)
         {
             var accountId = c.F("AccountId") ?? J.S(record, "accountId") ?? c.A.Id;
@@ -31,7 +31,7 @@ namespace Backend
                 J.Set(record, "medicalCaseId", J.S(folder, "id"));
                 J.Set(record, "medicalCaseName", J.S(folder, "name"));
             }
-            foreach (var (field, name) in new[] { ("DisplayName", "displayName"), ("FileExtension", "fileExtension"), ("Note", "note"), ("DateOfRecord", "dateOfRecord") })
+            foreach (var (field, name) in new[] { ("DisplayName", "displayName"), ("FileExtension", "fileExtension"), ("Note", "note"), ("DateOfRecord", "dateOfRecord"), ("FirstName", "firstName"), ("LastName", "lastName") })
                 if (c.Form?.ContainsKey(field) == true) J.Set(record, name, c.Form[field].ToString());
             if (c.Form?.Files.FirstOrDefault() is IFormFile file)
             {

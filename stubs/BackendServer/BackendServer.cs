@@ -83,6 +83,21 @@ namespace Backend
                 });
         }
 
+        /// <summary>Makes a circle of an account's friends (ids or emails, each befriended first), as the friends-and-circles web page does:
+        /// the circles list and medicine sharing offer it, and the friends list names it as each member's circle.</summary>
+        public void MakeCircle(string account, string name, params string[] friendAccounts)
+        {
+            var a = Known(account);
+            var members = friendAccounts.Select(Known).ToList();
+            lock (a)
+            {
+                var friends = members.Select(m => a.List("friends").FirstOrDefault(f => J.Same(J.S(f, "id"), m.Id))
+                    ?? throw new ArgumentException($"{m.Email ?? m.Id} is not a friend of {account}")).ToList();
+                a.Add("circles", new JsonObject { ["name"] = name, ["members"] = J.Array(members.Select(m => JsonValue.Create(m.Id))) });
+                foreach (var friend in friends) J.Set(friend, "circleName", name);
+            }
+        }
+
         /// <summary>The invited account (id or email, signed in once) accepts a manager's family invitation, as the link in the
         /// invitation email does (invited first if the manager had not): its entry in the manager's family becomes that account,
         /// and it sees the manager's family.</summary>

@@ -165,9 +165,10 @@ namespace Fendavo.Tests
         {
             Home();
             // The circles the user made on the friends-and-circles web page.
+            app.Server.MakeCircle(Email, "Family");
+            app.Server.MakeCircle(Email, "Work");
             var account = app.Server.AccountOf(Email);
-            var family = account.Add("circles", new JsonObject { ["name"] = "Family" });
-            var work = account.Add("circles", new JsonObject { ["name"] = "Work" });
+            var (family, work) = (account.List("circles").First(c => (string)c["name"] == "Family"), account.List("circles").First(c => (string)c["name"] == "Work"));
             app.Tap("Medicine");
 
             var screen = app.Tap("ViewedOnlyBy");

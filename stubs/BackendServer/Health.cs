@@ -61,8 +61,7 @@ namespace Backend
 
         void MapHealth()
         {
-            // Observations and vital-sign records
-            Get("/observation/observationgroups", c => new { observationGroups = J.Array(c.A.Of("observationgroups", c.Q("accountId"))) });
+            // Vital-sign records: the vital-signs web pages (another product) post them, the app reads them.
             Post("/observation/observations/{obs}/records", c =>
             {
                 foreach (var record in (J.P(c.Body, "observationRecords") as JsonArray) ?? new JsonArray())
@@ -74,7 +73,6 @@ namespace Backend
                         }, c.Q("accountId"));
                 return "Success";
             });
-            Put("/observation/configuration/observationgroups", c => { J.Merge(c.A.Doc("observationconfig"), c.Body); return null; });
             Get("/vitalsignv2/ObservationRecords/V3", c =>
             {
                 var code = c.Q("vitalSignsCode");

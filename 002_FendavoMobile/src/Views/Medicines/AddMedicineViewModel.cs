@@ -609,7 +609,7 @@ public class AddMedicineViewModel : ViewModelBase, INotifyPropertyChanged
 				var medication = parameters["MedicineName"] as string;
 				if (medication != null)
 				{
-					NewMedicineName = medication;
+					Name = medication;
 				}
 			}
 

@@ -124,7 +124,10 @@ namespace Fendavo.Tests
             ToIvf();
             var screen = Show(app.Web(app.Server.BaseUrl + $"web/ivf/Appointments?treatmentPlanId={IvfPlan}"));
             Assert.Contains("[IVFMedications]", screen);
+            Assert.Contains("[Entry '' placeholder 'Title']", screen);
+            Assert.DoesNotContain("MedicineName", screen);
 
+            app.Tap("Medicine");
             foreach (var (name, phase) in new[] { ("Progesterone", "Stimulation"), ("Estradiol", "Preparation") })
             {
                 app.Type("MedicineName", name);
@@ -251,6 +254,7 @@ namespace Fendavo.Tests
             ToIvf();
             app.Web(app.Server.BaseUrl + $"web/ivf/Appointments?treatmentPlanId={IvfPlan}");
             var medicines = Backend.List("medicines").Count;
+            app.Tap("Medicine");
             app.Type("MedicineName", "Cetrotide");
             var screen = app.Tap("Save");
             Assert.Contains("[IVFMedications]", screen);

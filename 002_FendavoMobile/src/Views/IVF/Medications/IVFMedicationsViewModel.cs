@@ -1081,6 +1081,13 @@ namespace Fendavo.Mobile.Views.IVF.Medications
                     {
                         var intTabValue = (int)value;
                         SelectedTabViewIndex = intTabValue;
+                        // Tab 1 (the IVF page's Appointments marker) opens the appointment side
+                        // as a deep link does, so the tab chosen last stays 1.
+                        if (intTabValue == 1)
+                        {
+                            IsAppointmentTapped.Execute(null);
+                            IsDeeplinkAppointmentTap = true;
+                        }
                     }
                 }
 
@@ -1113,7 +1120,7 @@ namespace Fendavo.Mobile.Views.IVF.Medications
                 // and clears the frequency selection back to -1.
                 GetMedicineFrequency();
 
-                // Opening from a notification shows the appointment tab, otherwise the medicine tab
+                // Opening from a notification or the Appointments marker shows the appointment tab, otherwise the medicine tab
                 if (IsDeeplinkAppointmentTap is true)
                 {
                     SelectedTabViewIndex = 1;

@@ -352,7 +352,7 @@ namespace Fendavo.Tests
             app.Type("LastName", "");
             var screen = app.Tap("Save");
             Assert.Contains("[MyUserProfile]", screen);
-            Assert.True(((Fendavo.Mobile.Views.Accounts.MyUserProfileViewModel)app.Top.BindingContext).IsLastNameHasError);
+            Assert.Contains("\"LastNameRequired\"", screen);
             app.Type("LastName", "Byron");
             app.Type("InsurancePolicyExpiryDate", "someday");
             screen = app.Tap("Save");

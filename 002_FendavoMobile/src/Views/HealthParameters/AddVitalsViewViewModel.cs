@@ -44,6 +44,8 @@ namespace Fendavo.Mobile.Views.HealthParameters
         private bool _GoBackToDash;
 
         private string reloadURL = string.Empty;
+        // The add/edit page's host; FENDAVO_SERVER_URL, when set, serves it as <server>web/vitalsignsv2.
+        private static readonly string vitalSignsHost = System.Environment.GetEnvironmentVariable("FENDAVO_SERVER_URL") is string server ? server + "web/vitalsignsv2" : "https://vitalsignsv2.vitalsapp.example";
         private string _htmlWebViewUrl = string.Empty;
         public string action = string.Empty;
         public string VsRecordNumber = string.Empty;
@@ -116,11 +118,11 @@ namespace Fendavo.Mobile.Views.HealthParameters
             {
                 // With ObservationCode "weight" and the 24-hour setting, the query contains
                 // observationId=weight and timeFormat=24.
-                this.WebViewURL = $@"https://vitalsignsv2.vitalsapp.example/#/graph/add?observationId={ObservationCode}&accountId={this.CurrentAccountId}&token={User.AuthToken}&lang={CurrentCultureRequ}&timeFormat={time}";
+                this.WebViewURL = $@"{vitalSignsHost}/#/graph/add?observationId={ObservationCode}&accountId={this.CurrentAccountId}&token={User.AuthToken}&lang={CurrentCultureRequ}&timeFormat={time}";
             }
             else if (string.Equals(action, "Edit", StringComparison.OrdinalIgnoreCase)) 
             {
-                this.WebViewURL = $@"https://vitalsignsv2.vitalsapp.example/#/graph/edit/{VsRecordNumber}?observationId={ObservationCode}&accountId={this.CurrentAccountId}&token={User.AuthToken}&lang={CurrentCultureRequ}&timeFormat={time}";
+                this.WebViewURL = $@"{vitalSignsHost}/#/graph/edit/{VsRecordNumber}?observationId={ObservationCode}&accountId={this.CurrentAccountId}&token={User.AuthToken}&lang={CurrentCultureRequ}&timeFormat={time}";
             }
 
             // A passed reloadURL replaces the add/edit URL set above. Clearing to empty first

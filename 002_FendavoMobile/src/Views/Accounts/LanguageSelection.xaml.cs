@@ -13,7 +13,8 @@ public partial class LanguageSelection : CustomPageNew
     }
     protected override bool OnBackButtonPressed()
     {
-        // Back on this screen ends the whole Android process immediately.
+        // Back on this screen ends the app: on Android the whole process at once (the return
+        // below is then never reached), elsewhere the application is asked to quit.
 #if ANDROID
         Process.KillProcess(Process.MyPid());
 #else

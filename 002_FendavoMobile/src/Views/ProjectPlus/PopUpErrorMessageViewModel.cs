@@ -63,7 +63,7 @@ namespace Fendavo.Mobile.Views.ProjectPlus
         }
 
         /// <summary>
-        ///     Pressing OK on this popup closes it and navigates back.
+        ///     Pressing OK closes this popup (one step back) and the page under it stays.
         /// </summary>
         public ICommand OkCommandClicked =>
             new Command(async () =>

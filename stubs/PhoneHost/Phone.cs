@@ -132,6 +132,12 @@ namespace PhoneHost
                 {
                     if (e.Element is Window window && window.Handler == null)
                         Prepare(window, context);
+                    if (e.Element is NavigationPage navigation && navigation.Handler == null)
+                    {
+                        var navigationHandler = new PhoneNavigationHandler();
+                        navigationHandler.SetMauiContext(context);
+                        navigation.Handler = navigationHandler;
+                    }
                     if (e.Element is Page page)
                         page.IsPlatformEnabled = true;
                 };
@@ -245,6 +251,20 @@ namespace PhoneHost
     internal class PhoneWindowHandler : WindowHandler
     {
         protected override object CreatePlatformElement() => new();
+    }
+
+    /// <summary>The platform's navigation view: it shows each new stack at once and reports it shown, so that the
+    /// pages get their navigated events (OnNavigatedTo) after every push and pop.</summary>
+    internal class PhoneNavigationHandler : NavigationViewHandler
+    {
+        public PhoneNavigationHandler() : base(Mapper, new CommandMapper<IStackNavigationView, NavigationViewHandler>(CommandMapper)
+        {
+            [nameof(IStackNavigation.RequestNavigation)] = (_, view, request) => view.NavigationFinished(((NavigationRequest)request).NavigationStack),
+        })
+        {
+        }
+
+        protected override object CreatePlatformView() => new();
     }
 
     internal class PhoneDispatcherProvider : IDispatcherProvider

@@ -4,6 +4,7 @@ using System.Collections;
 using System.Reflection;
 using System.Runtime.CompilerServices;
 using System.Text;
+using System.Text.RegularExpressions;
 
 namespace PhoneHost
 {
@@ -65,7 +66,7 @@ namespace PhoneHost
             Picker picker => $"[Picker '{picker.Title}': {picker.SelectedItem}] items: {string.Join(" | ", picker.GetItemsAsArray())}",
             DatePicker date => $"[Date {date.Date:d}]",
             TimePicker time => $"[Time {time.Time}]",
-            WebView web => $"[WebView {(web.Source as UrlWebViewSource)?.Url}]",
+            WebView web => $"[WebView {(web.Source as UrlWebViewSource)?.Url ?? PlainText((web.Source as HtmlWebViewSource)?.Html)}]",
             ActivityIndicator { IsRunning: true } => "[busy]",
             Image { Source: StreamImageSource } => "[picture]",
             Image { Source: FontImageSource icon } => $"[icon '{IconName(icon)}']",
@@ -78,6 +79,10 @@ namespace PhoneHost
         // A document viewer's page count.
         private static string Pages(Element element) =>
             element.GetType().GetProperty("PageCount")?.GetValue(element) is int count ? $" pages: {count}" : "";
+
+        // A page given as HTML, by the text it shows.
+        private static string PlainText(string html) => html == null ? null
+            : Regex.Replace(Regex.Replace(html, "<(script|style)[^>]*>.*?</\\1>|<[^>]+>", " ", RegexOptions.Singleline), "\\s+", " ").Trim();
 
         private static string Quote(string text) => string.IsNullOrEmpty(text) ? null : $"\"{text}\"";
 

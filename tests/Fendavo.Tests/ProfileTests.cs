@@ -239,6 +239,7 @@ namespace Fendavo.Tests
             OpenProfile();
             var screen = app.Tap("Delete");
             Assert.Contains("[DeleteAccount]", screen);
+            Assert.Contains("[WebView Deleting your account removes your Fendavo account", screen);
             screen = app.Tap("Delete");
             var pending = app.Server.AccountOf(Email).PendingDeletion;
             Assert.NotNull(pending);

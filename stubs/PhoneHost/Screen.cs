@@ -35,7 +35,7 @@ namespace PhoneHost
                 return "(no page)";
             text.AppendLine($"[{page.GetType().Name}] {page.Title}".TrimEnd());
             foreach (var item in page.ToolbarItems)
-                text.AppendLine($"  [toolbar '{item.Text}']");
+                text.AppendLine($"  [toolbar '{(string.IsNullOrEmpty(item.Text) ? ImageName(item.IconImageSource) : item.Text)}']");
             Write(page, text, 1);
             return text.ToString();
         }
@@ -56,8 +56,8 @@ namespace PhoneHost
         private static string Describe(Element element) => element switch
         {
             Label label => Quote(TextOf(label)),
-            Button button => $"[Button '{(string.IsNullOrEmpty(button.Text) ? (button.ImageSource as FileImageSource)?.File : button.Text)}'{(button.IsEnabled ? "" : " disabled")}]",
-            ImageButton image => $"[Button '{(image.Source as FileImageSource)?.File}']",
+            Button button => $"[Button '{(string.IsNullOrEmpty(button.Text) ? ImageName(button.ImageSource) : button.Text)}'{(button.IsEnabled ? "" : " disabled")}]",
+            ImageButton image => $"[Button '{ImageName(image.Source)}']",
             Entry entry => $"[Entry '{entry.Text}' placeholder '{entry.Placeholder}']",
             Editor editor => $"[Editor '{editor.Text}' placeholder '{editor.Placeholder}']",
             SearchBar search => $"[Search '{search.Text}' placeholder '{search.Placeholder}']",
@@ -151,15 +151,24 @@ namespace PhoneHost
         private static bool Shows(Element element, string text) => element switch
         {
             Label label => string.Equals(TextOf(label)?.Trim(), text, StringComparison.OrdinalIgnoreCase),
-            Button button => string.Equals(button.Text?.Trim(), text, StringComparison.OrdinalIgnoreCase)
-                || string.Equals((button.ImageSource as FileImageSource)?.File, text, StringComparison.OrdinalIgnoreCase),
+            Button button => string.Equals(button.Text?.Trim(), text, StringComparison.OrdinalIgnoreCase) || ShowsImage(button.ImageSource, text),
             // A read-only entry (a drop-down's box) is tapped by the text it shows, or by its input layout's hint.
             Entry { IsReadOnly: true } entry => string.Equals(entry.Text?.Trim(), text, StringComparison.OrdinalIgnoreCase)
                 || string.Equals(Hint(entry), text, StringComparison.OrdinalIgnoreCase),
-            Image image => string.Equals((image.Source as FileImageSource)?.File, text, StringComparison.OrdinalIgnoreCase)
-                || image.Source is FontImageSource icon && IconName(icon) == text,
-            ImageButton image => string.Equals((image.Source as FileImageSource)?.File, text, StringComparison.OrdinalIgnoreCase),
+            Image image => ShowsImage(image.Source, text),
+            ImageButton image => ShowsImage(image.Source, text),
             _ => false,
+        };
+
+        // An image file by its name in any case, a font icon by its key in the key's own case.
+        private static bool ShowsImage(ImageSource source, string text) =>
+            source is FileImageSource file ? string.Equals(file.File, text, StringComparison.OrdinalIgnoreCase) : source is FontImageSource && ImageName(source) == text;
+
+        private static string ImageName(ImageSource source) => source switch
+        {
+            FileImageSource file => file.File,
+            FontImageSource icon => IconName(icon),
+            _ => null,
         };
 
         // A font icon is named by the app's resource key for its glyph (IconFeed, IconFriends...).
@@ -170,7 +179,7 @@ namespace PhoneHost
         public static void Tap(Window window, string text)
         {
             var page = Top(window);
-            var toolbar = page.ToolbarItems.FirstOrDefault(t => string.Equals(t.Text, text, StringComparison.OrdinalIgnoreCase) || t.AutomationId == text);
+            var toolbar = page.ToolbarItems.FirstOrDefault(t => string.Equals(t.Text, text, StringComparison.OrdinalIgnoreCase) || t.AutomationId == text || ShowsImage(t.IconImageSource, text));
             if (toolbar != null)
             {
                 ((IMenuItemController)toolbar).Activate();
@@ -188,6 +197,13 @@ namespace PhoneHost
             if (target is ImageButton imageButton)
             {
                 ((IButtonController)imageButton).SendClicked();
+                return;
+            }
+            // a label beside a switch in the same row of a grid flips that switch
+            if (target is Label { Parent: Grid row } label && !HasTap(label)
+                && row.Children.OfType<Switch>().SingleOrDefault(t => row.GetRow(t) == row.GetRow(label)) is { } rowSwitch)
+            {
+                rowSwitch.IsToggled = !rowSwitch.IsToggled;
                 return;
             }
             for (Element e = target; e != null && e != page; e = e.Parent)
@@ -234,6 +250,8 @@ namespace PhoneHost
                     string.Equals(v.Placeholder, placeholderOrName, StringComparison.OrdinalIgnoreCase) || v.StyleId == placeholderOrName || v.AutomationId == placeholderOrName
                     // an entry inside an input layout (or in a drop-down inside one) is named by the layout's floating hint
                     || string.Equals(Hint(v), placeholderOrName, StringComparison.OrdinalIgnoreCase))
+                // an entry with neither placeholder nor name, by the text it holds
+                ?? All(Top(window)).OfType<InputView>().FirstOrDefault(v => string.Equals(v.Text, placeholderOrName, StringComparison.OrdinalIgnoreCase))
                 ?? throw new InvalidOperationException($"No entry '{placeholderOrName}' on the screen.");
             input.Text = text;
             switch (input)
@@ -251,7 +269,8 @@ namespace PhoneHost
             return null;
         }
 
-        /// <summary>Picks the item with this text in a picker or list on the screen (a date such as 2010-02-03: on the first date picker).</summary>
+        /// <summary>Picks the item with this text in a picker or list on the screen (a date such as 2010-02-03: on the first
+        /// date picker; a time such as 08:30: on the first time picker).</summary>
         public static void Pick(Window window, string text)
         {
             foreach (var element in All(Top(window)))
@@ -259,6 +278,11 @@ namespace PhoneHost
                 if (element is DatePicker date && DateTime.TryParseExact(text, "yyyy-MM-dd", null, System.Globalization.DateTimeStyles.None, out var day))
                 {
                     date.Date = day;
+                    return;
+                }
+                if (element is TimePicker time && TimeSpan.TryParseExact(text, "h\\:mm", null, out var clock))
+                {
+                    time.Time = clock;
                     return;
                 }
                 if (element is Picker picker)

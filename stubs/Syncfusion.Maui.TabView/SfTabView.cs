@@ -74,7 +74,8 @@ public partial class SfTabView : ContentView
 
     View CreateHeader(SfTabItem item)
     {
-        var header = new Button();
+        // the header goes by its item's name too (x:Name), as its icon alone may show what it is
+        var header = new Button { StyleId = item.StyleId };
         header.SetBinding(Button.TextProperty, new Binding(nameof(SfTabItem.Header), source: item));
         header.SetBinding(Button.ImageSourceProperty, new Binding(nameof(SfTabItem.ImageSource), source: item));
         header.SetBinding(Button.TextColorProperty, new Binding(nameof(SfTabItem.TextColor), source: item));

@@ -1,9 +1,11 @@
 // Stand-in for the phone's platform services (MAUI Essentials), which plain net10.0 leaves unimplemented:
 // preferences kept in a file, app and device facts of an Android phone, app folders, network, and the
 // outside apps (browser, mail, launcher, share, dialer) that print what they would open. File and media
-// pickers answer with the paths the user gives (Phone.NextFiles); none given means cancelled.
+// pickers answer with the paths the user gives (Phone.NextFiles); none given means cancelled; a picked file opens
+// from its path.
 using System.Runtime.CompilerServices;
 using System.Text.Json;
+using HarmonyLib;
 using Microsoft.Maui.ApplicationModel.Communication;
 using Microsoft.Maui.ApplicationModel.DataTransfer;
 using Microsoft.Maui.Devices;
@@ -61,6 +63,27 @@ namespace PhoneHost
             var pickers = new Pickers(phone);
             FilePickerSetDefault(null, pickers);
             MediaPickerSetDefault(null, pickers);
+            PickedFiles.Install();
+        }
+    }
+
+    /// <summary>Opening a picked file (FileResult.OpenReadAsync): its platform part, FileBase.PlatformOpenReadAsync, throws on
+    /// plain net10.0 and is internal, so it is patched (Harmony) to open the file's FullPath as the phone's file system does.</summary>
+    internal static class PickedFiles
+    {
+        private static readonly Lazy<Harmony> patch = new(() =>
+        {
+            var harmony = new Harmony("PhoneHost.PickedFiles");
+            harmony.Patch(AccessTools.Method(typeof(FileBase), "PlatformOpenReadAsync"), prefix: new HarmonyMethod(typeof(PickedFiles), nameof(OpenRead)));
+            return harmony;
+        });
+
+        public static void Install() => _ = patch.Value;
+
+        private static bool OpenRead(FileBase __instance, ref Task<Stream> __result)
+        {
+            __result = Task.FromResult<Stream>(File.OpenRead(__instance.FullPath));
+            return false;
         }
     }
 

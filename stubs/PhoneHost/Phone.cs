@@ -301,6 +301,9 @@ namespace PhoneHost
 
     internal class PhoneTimer : IDispatcherTimer
     {
+        // Running timers are held here, as the platform holds its own: the app may keep no reference to one
+        // (Dispatcher.StartTimer), and a collected System.Threading.Timer stops.
+        private static readonly HashSet<PhoneTimer> running = new();
         private readonly Phone phone;
         private Timer timer;
 
@@ -320,12 +323,14 @@ namespace PhoneHost
                 if (!IsRepeating) Stop();
                 Tick?.Invoke(this, EventArgs.Empty);
             }), null, Interval, IsRepeating ? Interval : Timeout.InfiniteTimeSpan);
+            lock (running) running.Add(this);
         }
 
         public void Stop()
         {
             timer?.Dispose();
             timer = null;
+            lock (running) running.Remove(this);
         }
     }
 }

@@ -25,6 +25,7 @@ while ((line = Console.ReadLine()) != null)
         {
             case "": continue;
             case "show": break;
+            case "wait": Thread.Sleep(TimeSpan.FromSeconds(double.Parse(argument, System.Globalization.CultureInfo.InvariantCulture))); break;
             case "tap": phone.Run(() => { Screen.Tap(phone.Window, argument); return Task.CompletedTask; }); break;
             case "type":
                 var words = argument.Split(' ', 2);
@@ -40,14 +41,26 @@ while ((line = Console.ReadLine()) != null)
                 var account = argument.Split(' ');
                 InteractiveSignIn.Next = () => new SignInAccount { Email = account[0], Name = account[0].Split('@')[0], IsNewUser = account.Contains("new"), Gender = account.Skip(1).FirstOrDefault(w => w != "new") };
                 continue;
+            case "network":
+                phone.Run(() => { phone.Network.Set(argument == "off" ? Microsoft.Maui.Networking.NetworkAccess.None : Microsoft.Maui.Networking.NetworkAccess.Internet); return Task.CompletedTask; });
+                break;
             case "server":
-                // What happens on the backend outside the app (a purchase, an accepted invitation); only the stand-in in this process.
+                // What happens on the backend outside the app (a purchase, an accepted invitation, a release); only the stand-in in this process.
                 var order = argument.Split(' ');
                 if (order[0] == "grant") backend.Grant(order[1], order[2]);
                 else if (order[0] == "join") backend.JoinFamily(order[1], order[2]);
                 else if (order[0] == "befriend") backend.Befriend(order[1], order[2]);
+                else if (order[0] == "minversion") backend.SetMinimumVersion("Android", order[1]);
+                else if (order[0] == "block") backend.SetBlocked(order[1], true);
+                else if (order[0] == "born") backend.SetBirthDate(order[1], DateTime.ParseExact(order[2], "yyyy-MM-dd", null));
+                else if (order[0] == "blast")
+                {
+                    // another user's emoji blast, sent on the emoji blast web page, unread
+                    var to = backend.AccountOf(order[1]);
+                    lock (to) to.Add("emojiblasts", new System.Text.Json.Nodes.JsonObject { ["read"] = false }, to.Id);
+                }
                 continue;
-            default: Console.WriteLine("commands: show, tap <text>, type <placeholder_or_name> <text>, pick <item>, back, answer <button>, web <url>, file <path>, camera <picture>, account <email> [new] [gender], server grant|join|befriend <account> <feature_or_account>, quit"); continue;
+            default: Console.WriteLine("commands: show, tap <text>, type <placeholder_or_name> <text>, pick <item>, back, answer <button>, web <url>, file <path>, camera <picture>, account <email> [new] [gender], wait <seconds>, network off|on, server grant|join|befriend <account> <feature_or_account>, server minversion <version>, server block <account>, server born <account> <yyyy-mm-dd>, server blast <account>, quit"); continue;
         }
     }
     catch (Exception ex)

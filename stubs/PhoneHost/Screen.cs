@@ -71,14 +71,25 @@ namespace PhoneHost
             Image { Source: StreamImageSource } => "[picture]",
             Image { Source: FontImageSource icon } => $"[icon '{IconName(icon)}']",
             _ when element.GetType().Namespace?.StartsWith("Microsoft.Maui") == false && element is View view
-                => $"<{element.GetType().Name}>{Pages(element)}{(HasTap(view) ? " (tap)" : "")}",
+                => $"<{element.GetType().Name}>{Shown(element)}{(HasTap(view) ? " (tap)" : "")}",
             View view when HasTap(view) => "(tap)",
             _ => null,
         };
 
-        // A document viewer's page count.
-        private static string Pages(Element element) =>
-            element.GetType().GetProperty("PageCount")?.GetValue(element) is int count ? $" pages: {count}" : "";
+        // What a control draws: a chart's series points (x=y), a document viewer's page count.
+        private static string Shown(Element element) => element switch
+        {
+            Syncfusion.Maui.Charts.SfCartesianChart chart => string.Concat(chart.Series.Select(s => $" series '{s.Label}': {string.Join(" | ", Points(s))}")),
+            _ => element.GetType().GetProperty("PageCount")?.GetValue(element) is int count ? $" pages: {count}" : "",
+        };
+
+        // x=y of each item, by the series' binding paths (a series without them draws no point: "?").
+        private static IEnumerable<string> Points(Syncfusion.Maui.Charts.ChartSeries series) =>
+            (series.ItemsSource as IEnumerable)?.Cast<object>().Select(p => series.XBindingPath == null || series.YBindingPath == null ? "?"
+                : $"{Value(p, series.XBindingPath)}={Value(p, series.YBindingPath)}") ?? Enumerable.Empty<string>();
+
+        private static object Value(object item, string path) =>
+            path?.Split('.').Aggregate(item, (value, name) => value?.GetType().GetProperty(name)?.GetValue(value));
 
         // A page given as HTML, by the text it shows.
         private static string PlainText(string html) => html == null ? null

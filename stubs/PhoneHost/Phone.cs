@@ -132,6 +132,12 @@ namespace PhoneHost
                 {
                     if (e.Element is Window window && window.Handler == null)
                         Prepare(window, context);
+                    if (e.Element is NavigationPage navigation && navigation.Handler == null)
+                    {
+                        var navigationHandler = new PhoneNavigationHandler();
+                        navigationHandler.SetMauiContext(context);
+                        navigation.Handler = navigationHandler;
+                    }
                     if (e.Element is Page page)
                         page.IsPlatformEnabled = true;
                 };
@@ -247,6 +253,20 @@ namespace PhoneHost
         protected override object CreatePlatformElement() => new();
     }
 
+    /// <summary>The platform's navigation view: it shows each new stack at once and reports it shown, so that the
+    /// pages get their navigated events (OnNavigatedTo) after every push and pop.</summary>
+    internal class PhoneNavigationHandler : NavigationViewHandler
+    {
+        public PhoneNavigationHandler() : base(Mapper, new CommandMapper<IStackNavigationView, NavigationViewHandler>(CommandMapper)
+        {
+            [nameof(IStackNavigation.RequestNavigation)] = (_, view, request) => view.NavigationFinished(((NavigationRequest)request).NavigationStack),
+        })
+        {
+        }
+
+        protected override object CreatePlatformView() => new();
+    }
+
     internal class PhoneDispatcherProvider : IDispatcherProvider
     {
         private readonly IDispatcher dispatcher;
@@ -281,6 +301,9 @@ namespace PhoneHost
 
     internal class PhoneTimer : IDispatcherTimer
     {
+        // Running timers are held here, as the platform holds its own: the app may keep no reference to one
+        // (Dispatcher.StartTimer), and a collected System.Threading.Timer stops.
+        private static readonly HashSet<PhoneTimer> running = new();
         private readonly Phone phone;
         private Timer timer;
 
@@ -300,12 +323,14 @@ namespace PhoneHost
                 if (!IsRepeating) Stop();
                 Tick?.Invoke(this, EventArgs.Empty);
             }), null, Interval, IsRepeating ? Interval : Timeout.InfiniteTimeSpan);
+            lock (running) running.Add(this);
         }
 
         public void Stop()
         {
             timer?.Dispose();
             timer = null;
+            lock (running) running.Remove(this);
         }
     }
 }

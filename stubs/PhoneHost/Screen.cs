@@ -4,6 +4,7 @@ using System.Collections;
 using System.Reflection;
 using System.Runtime.CompilerServices;
 using System.Text;
+using System.Text.RegularExpressions;
 
 namespace PhoneHost
 {
@@ -34,7 +35,7 @@ namespace PhoneHost
                 return "(no page)";
             text.AppendLine($"[{page.GetType().Name}] {page.Title}".TrimEnd());
             foreach (var item in page.ToolbarItems)
-                text.AppendLine($"  [toolbar '{item.Text}']");
+                text.AppendLine($"  [toolbar '{(string.IsNullOrEmpty(item.Text) ? ImageName(item.IconImageSource) : item.Text)}']");
             Write(page, text, 1);
             return text.ToString();
         }
@@ -55,8 +56,8 @@ namespace PhoneHost
         private static string Describe(Element element) => element switch
         {
             Label label => Quote(TextOf(label)),
-            Button button => $"[Button '{(string.IsNullOrEmpty(button.Text) ? (button.ImageSource as FileImageSource)?.File : button.Text)}'{(button.IsEnabled ? "" : " disabled")}]",
-            ImageButton image => $"[Button '{(image.Source as FileImageSource)?.File}']",
+            Button button => $"[Button '{(string.IsNullOrEmpty(button.Text) ? ImageName(button.ImageSource) : button.Text)}'{(button.IsEnabled ? "" : " disabled")}]",
+            ImageButton image => $"[Button '{ImageName(image.Source)}']",
             Entry entry => $"[Entry '{entry.Text}' placeholder '{entry.Placeholder}']",
             Editor editor => $"[Editor '{editor.Text}' placeholder '{editor.Placeholder}']",
             SearchBar search => $"[Search '{search.Text}' placeholder '{search.Placeholder}']",
@@ -65,19 +66,34 @@ namespace PhoneHost
             Picker picker => $"[Picker '{picker.Title}': {picker.SelectedItem}] items: {string.Join(" | ", picker.GetItemsAsArray())}",
             DatePicker date => $"[Date {date.Date:d}]",
             TimePicker time => $"[Time {time.Time}]",
-            WebView web => $"[WebView {(web.Source as UrlWebViewSource)?.Url}]",
+            WebView web => $"[WebView {(web.Source as UrlWebViewSource)?.Url ?? PlainText((web.Source as HtmlWebViewSource)?.Html)}]",
             ActivityIndicator { IsRunning: true } => "[busy]",
             Image { Source: StreamImageSource } => "[picture]",
             Image { Source: FontImageSource icon } => $"[icon '{IconName(icon)}']",
             _ when element.GetType().Namespace?.StartsWith("Microsoft.Maui") == false && element is View view
-                => $"<{element.GetType().Name}>{Pages(element)}{(HasTap(view) ? " (tap)" : "")}",
+                => $"<{element.GetType().Name}>{Shown(element)}{(HasTap(view) ? " (tap)" : "")}",
             View view when HasTap(view) => "(tap)",
             _ => null,
         };
 
-        // A document viewer's page count.
-        private static string Pages(Element element) =>
-            element.GetType().GetProperty("PageCount")?.GetValue(element) is int count ? $" pages: {count}" : "";
+        // What a control draws: a chart's series points (x=y), a document viewer's page count.
+        private static string Shown(Element element) => element switch
+        {
+            Syncfusion.Maui.Charts.SfCartesianChart chart => string.Concat(chart.Series.Select(s => $" series '{s.Label}': {string.Join(" | ", Points(s))}")),
+            _ => element.GetType().GetProperty("PageCount")?.GetValue(element) is int count ? $" pages: {count}" : "",
+        };
+
+        // x=y of each item, by the series' binding paths (a series without them draws no point: "?").
+        private static IEnumerable<string> Points(Syncfusion.Maui.Charts.ChartSeries series) =>
+            (series.ItemsSource as IEnumerable)?.Cast<object>().Select(p => series.XBindingPath == null || series.YBindingPath == null ? "?"
+                : $"{Value(p, series.XBindingPath)}={Value(p, series.YBindingPath)}") ?? Enumerable.Empty<string>();
+
+        private static object Value(object item, string path) =>
+            path?.Split('.').Aggregate(item, (value, name) => value?.GetType().GetProperty(name)?.GetValue(value));
+
+        // A page given as HTML, by the text it shows.
+        private static string PlainText(string html) => html == null ? null
+            : Regex.Replace(Regex.Replace(html, "<(script|style)[^>]*>.*?</\\1>|<[^>]+>", " ", RegexOptions.Singleline), "\\s+", " ").Trim();
 
         private static string Quote(string text) => string.IsNullOrEmpty(text) ? null : $"\"{text}\"";
 
@@ -146,15 +162,24 @@ namespace PhoneHost
         private static bool Shows(Element element, string text) => element switch
         {
             Label label => string.Equals(TextOf(label)?.Trim(), text, StringComparison.OrdinalIgnoreCase),
-            Button button => string.Equals(button.Text?.Trim(), text, StringComparison.OrdinalIgnoreCase)
-                || string.Equals((button.ImageSource as FileImageSource)?.File, text, StringComparison.OrdinalIgnoreCase),
+            Button button => string.Equals(button.Text?.Trim(), text, StringComparison.OrdinalIgnoreCase) || ShowsImage(button.ImageSource, text),
             // A read-only entry (a drop-down's box) is tapped by the text it shows, or by its input layout's hint.
             Entry { IsReadOnly: true } entry => string.Equals(entry.Text?.Trim(), text, StringComparison.OrdinalIgnoreCase)
                 || string.Equals(Hint(entry), text, StringComparison.OrdinalIgnoreCase),
-            Image image => string.Equals((image.Source as FileImageSource)?.File, text, StringComparison.OrdinalIgnoreCase)
-                || image.Source is FontImageSource icon && IconName(icon) == text,
-            ImageButton image => string.Equals((image.Source as FileImageSource)?.File, text, StringComparison.OrdinalIgnoreCase),
+            Image image => ShowsImage(image.Source, text),
+            ImageButton image => ShowsImage(image.Source, text),
             _ => false,
+        };
+
+        // An image file by its name in any case, a font icon by its key in the key's own case.
+        private static bool ShowsImage(ImageSource source, string text) =>
+            source is FileImageSource file ? string.Equals(file.File, text, StringComparison.OrdinalIgnoreCase) : source is FontImageSource && ImageName(source) == text;
+
+        private static string ImageName(ImageSource source) => source switch
+        {
+            FileImageSource file => file.File,
+            FontImageSource icon => IconName(icon),
+            _ => null,
         };
 
         // A font icon is named by the app's resource key for its glyph (IconFeed, IconFriends...).
@@ -165,7 +190,7 @@ namespace PhoneHost
         public static void Tap(Window window, string text)
         {
             var page = Top(window);
-            var toolbar = page.ToolbarItems.FirstOrDefault(t => string.Equals(t.Text, text, StringComparison.OrdinalIgnoreCase) || t.AutomationId == text);
+            var toolbar = page.ToolbarItems.FirstOrDefault(t => string.Equals(t.Text, text, StringComparison.OrdinalIgnoreCase) || t.AutomationId == text || ShowsImage(t.IconImageSource, text));
             if (toolbar != null)
             {
                 ((IMenuItemController)toolbar).Activate();
@@ -183,6 +208,13 @@ namespace PhoneHost
             if (target is ImageButton imageButton)
             {
                 ((IButtonController)imageButton).SendClicked();
+                return;
+            }
+            // a label beside a switch in the same row of a grid flips that switch
+            if (target is Label { Parent: Grid row } label && !HasTap(label)
+                && row.Children.OfType<Switch>().SingleOrDefault(t => row.GetRow(t) == row.GetRow(label)) is { } rowSwitch)
+            {
+                rowSwitch.IsToggled = !rowSwitch.IsToggled;
                 return;
             }
             for (Element e = target; e != null && e != page; e = e.Parent)
@@ -229,6 +261,8 @@ namespace PhoneHost
                     string.Equals(v.Placeholder, placeholderOrName, StringComparison.OrdinalIgnoreCase) || v.StyleId == placeholderOrName || v.AutomationId == placeholderOrName
                     // an entry inside an input layout (or in a drop-down inside one) is named by the layout's floating hint
                     || string.Equals(Hint(v), placeholderOrName, StringComparison.OrdinalIgnoreCase))
+                // an entry with neither placeholder nor name, by the text it holds
+                ?? All(Top(window)).OfType<InputView>().FirstOrDefault(v => string.Equals(v.Text, placeholderOrName, StringComparison.OrdinalIgnoreCase))
                 ?? throw new InvalidOperationException($"No entry '{placeholderOrName}' on the screen.");
             input.Text = text;
             switch (input)
@@ -246,7 +280,8 @@ namespace PhoneHost
             return null;
         }
 
-        /// <summary>Picks the item with this text in a picker or list on the screen (a date such as 2010-02-03: on the first date picker).</summary>
+        /// <summary>Picks the item with this text in a picker or list on the screen (a date such as 2010-02-03: on the first
+        /// date picker; a time such as 08:30: on the first time picker).</summary>
         public static void Pick(Window window, string text)
         {
             foreach (var element in All(Top(window)))
@@ -254,6 +289,11 @@ namespace PhoneHost
                 if (element is DatePicker date && DateTime.TryParseExact(text, "yyyy-MM-dd", null, System.Globalization.DateTimeStyles.None, out var day))
                 {
                     date.Date = day;
+                    return;
+                }
+                if (element is TimePicker time && TimeSpan.TryParseExact(text, "h\\:mm", null, out var clock))
+                {
+                    time.Time = clock;
                     return;
                 }
                 if (element is Picker picker)

@@ -239,6 +239,7 @@ namespace Fendavo.Tests
             OpenProfile();
             var screen = app.Tap("Delete");
             Assert.Contains("[DeleteAccount]", screen);
+            Assert.Contains("[WebView Deleting your account removes your Fendavo account", screen);
             screen = app.Tap("Delete");
             var pending = app.Server.AccountOf(Email).PendingDeletion;
             Assert.NotNull(pending);
@@ -352,7 +353,7 @@ namespace Fendavo.Tests
             app.Type("LastName", "");
             var screen = app.Tap("Save");
             Assert.Contains("[MyUserProfile]", screen);
-            Assert.True(((Fendavo.Mobile.Views.Accounts.MyUserProfileViewModel)app.Top.BindingContext).IsLastNameHasError);
+            Assert.Contains("\"LastNameRequired\"", screen);
             app.Type("LastName", "Byron");
             app.Type("InsurancePolicyExpiryDate", "someday");
             screen = app.Tap("Save");

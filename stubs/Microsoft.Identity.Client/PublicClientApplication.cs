@@ -1,7 +1,7 @@
 // Stand-in for Microsoft.Identity.Client (MSAL) together with the Azure AD B2C tenant behind it: the interactive
 // sign-in signs in the account that InteractiveSignIn.Next names (set by the device host or a test), and every
-// token is an unsigned JWT carrying the claims of that account. Accounts stay signed in (per client id, for the
-// life of the process) until RemoveAsync.
+// token is an unsigned JWT carrying the claims of that account. Accounts stay signed in (per client id) until
+// RemoveAsync: in the phone's token cache file when TokenCache.Folder is set, else for the life of the process.
 using System.Security.Cryptography;
 using System.Text;
 using System.Text.Json;
@@ -22,6 +22,12 @@ namespace Microsoft.Identity.Client
     {
         /// <summary>Asked at each interactive sign-in; returning null (or being unset) means the user cancelled.</summary>
         public static Func<SignInAccount> Next { get; set; }
+    }
+
+    /// <summary>Where the phone keeps the app's token cache (its data folder), so that a later start of the app signs in silently.</summary>
+    public static class TokenCache
+    {
+        public static string Folder { get; set; }
     }
 
     public class MsalException : Exception
@@ -194,7 +200,7 @@ namespace Microsoft.Identity.Client
     {
         sealed record Account(string Username, string Environment, AccountId HomeAccountId, SignInAccount Who, string Oid) : IAccount;
 
-        /// <summary>Signed-in accounts per client id (the token cache the phone keeps for the app).</summary>
+        /// <summary>Signed-in accounts per cache folder and client id (the token cache the phone keeps for the app).</summary>
         static readonly Dictionary<string, List<Account>> cache = new();
 
         readonly string clientId, authority;
@@ -209,10 +215,18 @@ namespace Microsoft.Identity.Client
         {
             get
             {
-                if (!cache.TryGetValue(clientId, out var list))
-                    cache[clientId] = list = new List<Account>();
+                if (!cache.TryGetValue(TokenCache.Folder + "|" + clientId, out var list))
+                    cache[TokenCache.Folder + "|" + clientId] = list = File.Exists(CacheFile) ? JsonSerializer.Deserialize<List<Account>>(File.ReadAllText(CacheFile)) : new List<Account>();
                 return list;
             }
+        }
+
+        string CacheFile => TokenCache.Folder == null ? null : Path.Combine(TokenCache.Folder, $"msal.{clientId}.json");
+
+        void Save()
+        {
+            if (CacheFile != null)
+                File.WriteAllText(CacheFile, JsonSerializer.Serialize(Accounts));
         }
 
         public Task<IEnumerable<IAccount>> GetAccountsAsync()
@@ -224,7 +238,10 @@ namespace Microsoft.Identity.Client
         public Task RemoveAsync(IAccount account)
         {
             lock (cache)
+            {
                 Accounts.RemoveAll(a => a.HomeAccountId.Identifier == account?.HomeAccountId?.Identifier);
+                Save();
+            }
             return Task.CompletedTask;
         }
 
@@ -257,6 +274,7 @@ namespace Microsoft.Identity.Client
             {
                 Accounts.RemoveAll(a => a.HomeAccountId.Identifier == account.HomeAccountId.Identifier);
                 Accounts.Add(account);
+                Save();
             }
             return Tokens(account, authorityUri, who.IsNewUser ? "SignUp" : "SignIn");
         }

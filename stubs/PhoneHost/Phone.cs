@@ -120,6 +120,8 @@ namespace PhoneHost
             var dispatcher = new PhoneDispatcher(this);
             DispatcherProvider.SetCurrent(new PhoneDispatcherProvider(dispatcher));
             Essentials.Install(this);
+            // MSAL keeps the app's token cache in the app's storage on the phone.
+            Microsoft.Identity.Client.TokenCache.Folder = DataDirectory;
             Run(() =>
             {
                 MauiApp = createApp();

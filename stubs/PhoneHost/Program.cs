@@ -53,6 +53,7 @@ while ((line = Console.ReadLine()) != null)
                 else if (order[0] == "minversion") backend.SetMinimumVersion("Android", order[1]);
                 else if (order[0] == "block") backend.SetBlocked(order[1], true);
                 else if (order[0] == "born") backend.SetBirthDate(order[1], DateTime.ParseExact(order[2], "yyyy-MM-dd", null));
+                else if (order[0] == "circle") backend.MakeCircle(order[1], order[2], order[3..]);
                 else if (order[0] == "blast")
                 {
                     // another user's emoji blast, sent on the emoji blast web page, unread
@@ -60,7 +61,7 @@ while ((line = Console.ReadLine()) != null)
                     lock (to) to.Add("emojiblasts", new System.Text.Json.Nodes.JsonObject { ["read"] = false }, to.Id);
                 }
                 continue;
-            default: Console.WriteLine("commands: show, tap <text>, type <placeholder_or_name> <text>, pick <item>, back, answer <button>, web <url>, file <path>, camera <picture>, account <email> [new] [gender], wait <seconds>, network off|on, server grant|join|befriend <account> <feature_or_account>, server minversion <version>, server block <account>, server born <account> <yyyy-mm-dd>, server blast <account>, quit"); continue;
+            default: Console.WriteLine("commands: show, tap <text>, type <placeholder_or_name> <text>, pick <item>, back, answer <button>, web <url>, file <path>, camera <picture>, account <email> [new] [gender], wait <seconds>, network off|on, server grant|join|befriend <account> <feature_or_account>, server minversion <version>, server block <account>, server born <account> <yyyy-mm-dd>, server circle <account> <name> <friend>..., server blast <account>, quit"); continue;
         }
     }
     catch (Exception ex)

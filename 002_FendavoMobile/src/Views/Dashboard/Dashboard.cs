@@ -31,6 +31,26 @@ public partial class Dashboard : CustomPageNew
     private static readonly Color DateColor = Color.FromArgb("#888888");
     private static readonly Color DescriptionColor = Color.FromArgb("#999999");
 
+    /// <summary>
+    /// Builds the dental tab's tiles for the stored layout: a grid or big tile shows its carousel's
+    /// tiles (the big tile's, which carry the action bar), a medium tile is one tile.
+    /// </summary>
+    private DataTemplateSelector CreateDentalTileTemplate()
+    {
+        var carousel = new DataTemplate(() =>
+        {
+            var tiles = new CarouselView { ItemTemplate = new DataTemplate(CreateVitalSignTile) };
+            tiles.SetBinding(ItemsView.ItemsSourceProperty, "DentalBigTileCarouselListItems");
+            return tiles;
+        });
+        return new DentalTilesDataTemplateSelectorcs
+        {
+            DentalGridTilesTemplate = carousel,
+            DentalListTilesTemplate = new DataTemplate(CreateVitalSignTile),
+            DentalLargeTilesTemplate = carousel
+        };
+    }
+
     private View CreateVitalSignTile()
     {
         var tile = new StackLayout
@@ -42,9 +62,9 @@ public partial class Dashboard : CustomPageNew
 
         var tapGesture = new TapGestureRecognizer();
         // Bindings here have no explicit source, so they resolve against the tile's
-        // BindingContext; the command must therefore be exposed by each item, and "." passes the
-        // whole item as the parameter.
-        tapGesture.SetBinding(TapGestureRecognizer.CommandProperty, "VSHealthItemTappedCommand");
+        // BindingContext; the command must therefore be exposed by each item (the dental items
+        // carry DentalItemTappedCommand), and "." passes the whole item as the parameter.
+        tapGesture.SetBinding(TapGestureRecognizer.CommandProperty, "DentalItemTappedCommand");
         tapGesture.SetBinding(TapGestureRecognizer.CommandParameterProperty, ".");
         tile.GestureRecognizers.Add(tapGesture);
 
@@ -545,7 +565,9 @@ public partial class Dashboard : CustomPageNew
         // Single selection is bound two-way to the item; the command fires on each change, so
         // reselecting the same action raises nothing unless the item clears VSBigTileSelectedItem.
         actions.SetBinding(SelectableItemsView.SelectedItemProperty, "VSBigTileSelectedItem");
-        actions.SetBinding(SelectableItemsView.SelectionChangedCommandProperty, "VSTileActionCommand");
+        // The command is the dashboard's, handed the chosen action.
+        actions.SetBinding(SelectableItemsView.SelectionChangedCommandProperty, new Binding("BindingContext.VSTileActionCommand", source: this));
+        actions.SetBinding(SelectableItemsView.SelectionChangedCommandParameterProperty, new Binding(nameof(SelectableItemsView.SelectedItem), source: actions));
         // The width comes from the item, overriding the centred layout; with no value bound the
         // list sizes itself.
         actions.SetBinding(VisualElement.WidthRequestProperty, "VSBigTileWidth");

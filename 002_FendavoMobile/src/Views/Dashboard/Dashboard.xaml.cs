@@ -54,6 +54,7 @@ public partial class Dashboard : CustomPageNew
     public Dashboard(DashboardViewModel dashboardViewModel)
     {
         InitializeComponent();
+        DentalTilesListView.FlowColumnTemplate = CreateDentalTileTemplate();
         translator1 = App.RetrieveService<ITranslator>();
         BindingContext = dashboardViewModel;
         NavigateBindingContext.DashBoard(this, BNB, mWebView);

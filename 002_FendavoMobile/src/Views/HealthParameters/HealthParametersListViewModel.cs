@@ -847,16 +847,16 @@ namespace Fendavo.Mobile.Views.HealthParameters
         }
 
         /// <summary>
-        /// Re-runs the health filter with SearchString and reorders selected items first, as on
-        /// load. Matching is a case-insensitive substring test on the translated Name, and an empty
-        /// string keeps every item.
+        /// Re-runs the health filter with SearchString (the dental one with DentalSearchString) and
+        /// reorders selected items first, as on load. Matching is a case-insensitive substring test
+        /// on the translated Name, and an empty or unset string keeps every item.
         /// </summary>
         private void Clear()
         {
             try
             {
                 AllHealthParametersSearchList.Clear();
-                foreach (var x in AllHealthParameters.Where(x => x.Name.ToLowerInvariant().Contains(SearchString.ToLowerInvariant())))
+                foreach (var x in AllHealthParameters.Where(x => x.Name.ToLowerInvariant().Contains((SearchString ?? string.Empty).ToLowerInvariant())))
                 {
                     AllHealthParametersSearchList.Add(x);
                 }
@@ -878,7 +878,7 @@ namespace Fendavo.Mobile.Views.HealthParameters
                 AllHealthParametersSearchList = new ObservableCollection<ListItem>(odefaultOrderedList);
 
                 AllDentalParametersSearchList.Clear();
-                foreach (var x in AllDentalParameters.Where(x => x.Name.ToLowerInvariant().Contains(SearchString.ToLowerInvariant())))
+                foreach (var x in AllDentalParameters.Where(x => x.Name.ToLowerInvariant().Contains((DentalSearchString ?? string.Empty).ToLowerInvariant())))
                 {
                     AllDentalParametersSearchList.Add(x);
                 }
@@ -926,7 +926,7 @@ namespace Fendavo.Mobile.Views.HealthParameters
             try
             {
                 AllDentalParametersSearchList.Clear();
-                foreach (var x in AllDentalParameters.Where(x => x.Name.ToLowerInvariant().Contains(SearchString.ToLowerInvariant())))
+                foreach (var x in AllDentalParameters.Where(x => x.Name.ToLowerInvariant().Contains((DentalSearchString ?? string.Empty).ToLowerInvariant())))
                 {
                     AllDentalParametersSearchList.Add(x);
                 }

@@ -87,6 +87,7 @@ public partial class HealthParametersList : CustomPageNew
             SelectionMode = Syncfusion.Maui.ListView.SelectionMode.SingleDeselect
         };
         allParameters.SetBinding(VisualElement.IsEnabledProperty, "UserCanAct");
+        allParameters.ItemTemplate = CreateParameterItemTemplate();
         allParameters.SetBinding(SfListView.ItemsSourceProperty, "AllHealthParametersSearchList");
         allParameters.SetBinding(SfListView.SelectionChangedCommandProperty, "ItemTappedCommand");
         allParameters.SetBinding(SfListView.SelectionChangedCommandParameterProperty, new Binding("SelectedItem", source: allParameters));
@@ -120,6 +121,7 @@ public partial class HealthParametersList : CustomPageNew
             SelectionMode = Syncfusion.Maui.ListView.SelectionMode.SingleDeselect,
             SelectionBackground = Brush.Transparent
         };
+        allDentalParams.ItemTemplate = CreateParameterItemTemplate();
         allDentalParams.SetBinding(SfListView.ItemsSourceProperty, "AllDentalParametersSearchList");
         allDentalParams.SetBinding(SfListView.SelectionChangedCommandProperty, "DentalItemTappedCommand");
         allDentalParams.SetBinding(SfListView.SelectionChangedCommandParameterProperty, new Binding("SelectedItem", source: allDentalParams));
@@ -143,6 +145,7 @@ public partial class HealthParametersList : CustomPageNew
             SelectionBackground = Brush.Transparent,
             SelectionMode = Syncfusion.Maui.ListView.SelectionMode.SingleDeselect
         };
+        dentalAllParams.ItemTemplate = CreateParameterItemTemplate();
         dentalAllParams.SetBinding(SfListView.ItemsSourceProperty, "AllDentalParametersSearchList");
         dentalAllParams.SetBinding(SfListView.SelectionChangedCommandProperty, "DentalItemTappedCommand");
         dentalAllParams.SetBinding(SfListView.SelectionChangedCommandParameterProperty, new Binding("SelectedItem", source: dentalAllParams));
@@ -159,6 +162,7 @@ public partial class HealthParametersList : CustomPageNew
             VerticalOptions = LayoutOptions.FillAndExpand,
             SelectionBackground = Brush.Transparent
         };
+        paidParameters.ItemTemplate = CreateParameterItemTemplate();
         paidParameters.SetBinding(SfListView.ItemsSourceProperty, "PaidParameterList");
 
         var lockOverlay = new StackLayout

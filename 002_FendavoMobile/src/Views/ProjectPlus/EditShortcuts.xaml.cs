@@ -2,6 +2,7 @@ using System;
 using banditoth.MAUI.Multilanguage;
 using CommunityToolkit.Mvvm.Messaging;
 using Fendavo.Mobile.Components;
+using Fendavo.Mobile.IServices;
 using Fendavo.Mobile.Models;
 using Microsoft.Maui;
 using Microsoft.Maui.Controls;
@@ -22,14 +23,13 @@ public partial class EditShortcuts : CustomPageNew
 	private ToolbarItem ToolbarItems1;
 
 	public EditShortcuts(
-		ILoadingService loadingService,
-        IUtilityService utilityService,
-		INavigationService navigationService
+		INavigationService navigationService,
+		IPopupPageNavigation pageDialogService
         )
     {
         InitializeComponent();
 
-		BindingContext = new EditShortcutsViewModel(loadingService, utilityService, navigationService);
+		BindingContext = new EditShortcutsViewModel(navigationService, pageDialogService);
 	}
 
 	/// <summary>
@@ -90,7 +90,7 @@ public partial class EditShortcuts : CustomPageNew
 		selectedHeader.Children.Add(selectedTitleLabel);
 		selectedHeader.Children.Add(selectedCountLabel);
 
-		var favouritesList = CreateShortcutsList("UserFavouriteShorcuts", CreateSelectedShortcutCell);
+		var favouritesList = CreateShortcutsList("UserFavouriteShorcuts", LoadDataTemplate());
 		favouritesList.SetBinding(ListView.IsRefreshingProperty, new Binding("UserCanAct", converter: (IValueConverter)FindResource("InverseBoolConverter")));
 
 		var content = new StackLayout
@@ -101,11 +101,11 @@ public partial class EditShortcuts : CustomPageNew
 		content.Children.Add(selectedHeader);
 		content.Children.Add(WrapList(favouritesList));
 		content.Children.Add(CreateSectionLabel("PlusButtonMoreShortcutsTitle"));
-		content.Children.Add(WrapList(CreateShortcutsList("MoreShorcuts", CreateMoreShortcutCell)));
+		content.Children.Add(WrapList(CreateShortcutsList("MoreShorcuts", CreateShortcutItemTemplate())));
 		content.Children.Add(CreateSectionLabel("VitalSigns"));
-		content.Children.Add(WrapList(CreateShortcutsList("VitalSignsShorcuts", CreateVitalSignsShortcutCell)));
+		content.Children.Add(WrapList(CreateShortcutsList("VitalSignsShorcuts", CreateShortcutItemTemplate())));
 		content.Children.Add(CreateSectionLabel("Dental"));
-		content.Children.Add(WrapList(CreateShortcutsList("DentalShorcuts", CreateDentalShortcutCell)));
+		content.Children.Add(WrapList(CreateShortcutsList("DentalShorcuts", CreateShortcutItemTemplate())));
 
 		Content = new ScrollView
 		{
@@ -130,7 +130,7 @@ public partial class EditShortcuts : CustomPageNew
 	/// Every list has a fixed 360 height inside the ScrollView, so each list scrolls on its own
 	/// instead of growing the page.
 	/// </summary>
-	private static ListView CreateShortcutsList(string itemsSourcePath, Func<object> loadItemTemplate)
+	private static ListView CreateShortcutsList(string itemsSourcePath, DataTemplate itemTemplate)
 	{
 		var listView = new ListView
 		{
@@ -140,7 +140,7 @@ public partial class EditShortcuts : CustomPageNew
 			IsPullToRefreshEnabled = false,
 			SeparatorColor = ListSeparatorColor,
 			VerticalOptions = LayoutOptions.FillAndExpand,
-			ItemTemplate = new DataTemplate(loadItemTemplate)
+			ItemTemplate = itemTemplate
 		};
 		// Lists are disabled while UserCanAct is false, matching IsBusy, which is bound to its
 		// inverse.

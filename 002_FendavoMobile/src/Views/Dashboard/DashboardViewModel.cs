@@ -1964,7 +1964,7 @@ namespace Fendavo.Mobile.Views.Dashboard
                                     IsDetailTileVisible = !_IsNoDataTileVisible,
                                     IsNoDataTileVisible = _IsNoDataTileVisible,
                                     TileDateTime = time,
-                                    Description = _note,
+                                    Description = _note, IsNormalTile = true,
                                     DentalItemTappedCommand = DentalItemTappedCommand,
                                     CategoryTile = TileName,
                                 }
@@ -1983,13 +1983,14 @@ namespace Fendavo.Mobile.Views.Dashboard
                                     IsDetailTileVisible = !_IsNoDataTileVisible,
                                     IsNoDataTileVisible = _IsNoDataTileVisible,isActionVisible = true,
                                     TileDateTime = time,
-                                    Description = _note,
+                                    Description = _note, IsNormalTile = true,
                                     VSBigTileWidth = VSActionWidth, VSBigTileItemSource = actionsOnTile, DentalItemTappedCommand = DentalItemTappedCommand,
                                     CategoryTile = TileName
                                 }
                             };
                             oVitalSignList.TileDateTime = time;
                             oVitalSignList.Description = _note;
+                            oVitalSignList.IsNormalTile = true;
                             oVitalSignList.IsNoDataTileVisible = _IsNoDataTileVisible;
                             oVitalSignList.IsDetailTileVisible = !_IsNoDataTileVisible;
                             oVitalSignList.DentalItemTappedCommand = DentalItemTappedCommand;

@@ -4,7 +4,6 @@ using Fendavo.Mobile.Views.MyFamily;
 using Fendavo.Mobile.Views.MyFamily.MemberDetails;
 using Fendavo.Mobile.Views.MyFamily.RemoveLeaveFamilyMember;
 using Fendavo.Mobile.Views.MyFamily.ResendInvite;
-using Fendavo.Mobile.Views.ProjectPlus;
 using Microsoft.Extensions.DependencyInjection;
 using Prism.Navigation;
 
@@ -43,26 +42,14 @@ namespace Fendavo.Tests
         }
 
         [Fact]
-        public void J36_TheManagerAddsAFamilyProfile()
+        public void J36_WithoutANameTheAddPopupStaysAndSendsNothing()
         {
             AppFixture.Sees(Home(), "[Dashboard]");
             AppFixture.Sees(Await(() => app.Vm<DashboardViewModel>().NavigateToFamilyPage()), "[MyFamily]");
-
-            AppFixture.Sees(app.Do(_ => app.Vm<MyFamilyViewModel>().AddCommand.Execute(null)), "[AddFamilyMemberAndProfile]");
-            // Without a name the popup stays open, marks the name and sends nothing.
-            AppFixture.Sees(app.Do(_ => app.Vm<AddFamilyMemberAndProfileViewModel>().NextCommand.Execute(null)), "[AddFamilyMemberAndProfile]");
+            AppFixture.Sees(app.Tap("paddfriend.png"), "[AddFamilyMemberAndProfile]");
+            AppFixture.Sees(app.Tap("Next"), "[AddFamilyMemberAndProfile]");
             Assert.True(app.Phone.Run(() => Task.FromResult(app.Vm<AddFamilyMemberAndProfileViewModel>().IsNameHasError)));
-            Assert.Empty(app.Server.AccountOf(Email).List("family").Where(m => (string)m["relation"] == "FamilyMember"));
-            app.Do(_ =>
-            {
-                var add = app.Vm<AddFamilyMemberAndProfileViewModel>();
-                add.FullName = "Noah";
-                add.DateOfBirth = new DateTime(2015, 3, 1);
-                add.GenderText = "Male";
-            });
-            var screen = app.Do(_ => app.Vm<AddFamilyMemberAndProfileViewModel>().NextCommand.Execute(null));
-            Assert.Contains(app.Server.AccountOf(Email).List("family"), m => (string)m["firstName"] == "Noah" && (string)m["invitationStatus"] == "NoEmail");
-            AppFixture.Sees(screen, "[MyFamily]", "Noah");
+            Assert.DoesNotContain(app.Server.AccountOf(Email).List("family"), m => (string)m["relation"] == "FamilyMember");
         }
 
         /// <summary>The manager adds a profile (no email) on the family page's add popup, as the user does.</summary>
@@ -82,6 +69,7 @@ namespace Fendavo.Tests
             AppFixture.Sees(Home(), "[Dashboard]");
             AppFixture.Sees(Await(() => app.Vm<DashboardViewModel>().NavigateToFamilyPage()), "[MyFamily]");
             AppFixture.Sees(AddProfile("Lena", "2018-07-09"), "[MyFamily]", "Lena");
+            Assert.Contains(app.Server.AccountOf(Email).List("family"), m => (string)m["firstName"] == "Lena" && (string)m["invitationStatus"] == "NoEmail");
 
             AppFixture.Sees(app.Tap("Lena"), "[MemberAccessDetails]", "Lena");
             AppFixture.Sees(app.Tap("Remove"), "[RemoveFamilyConfirmationPopup]");
@@ -160,19 +148,17 @@ namespace Fendavo.Tests
         {
             AppFixture.Sees(Home(), "[Dashboard]");
             app.Tap("shortcuts.png");
-            AppFixture.Sees(app.Do(_ => app.Vm<ShortCutsLandingPagePopUpViewModel>().OpenEditPageCommand.Execute(null)), "[EditShortcuts]");
-            Assert.Equal("(6/6)", app.Phone.Run(() => Task.FromResult(app.Vm<EditShortcutsViewModel>().Shortcutscount)));
-            var medicines = app.Phone.Run(() => Task.FromResult(app.Vm<EditShortcutsViewModel>().UserFavouriteShorcuts.First(s => s.Name == "Medicines")));
-            app.Do(_ => app.Vm<EditShortcutsViewModel>().RemoveShortcutsCommand.Execute(medicines));
-            Assert.Equal("(5/6)", app.Phone.Run(() => Task.FromResult(app.Vm<EditShortcutsViewModel>().Shortcutscount)));
-            var screen = app.Do(_ => app.Vm<EditShortcutsViewModel>().SaveShortcutsCommand.Execute(null));
-            AppFixture.Sees(screen, "[PopUpErrorMessage]");
+            AppFixture.Sees(app.Tap("PlusButtonEditShortcutsTitle"), "[EditShortcuts]", "(6/6)");
+            // The first favourite goes to the more list; five can't be saved.
+            var screen = app.Tap("IconExclusion2");
+            AppFixture.Sees(screen, "(5/6)", "IconAdd");
+            AppFixture.Sees(app.Tap("DoneHealthReminder"), "[PopUpErrorMessage]");
             screen = app.Tap("Ok");
-            AppFixture.Sees(screen, "[EditShortcuts]");
+            AppFixture.Sees(screen, "[EditShortcuts]", "(5/6)");
             Assert.DoesNotContain("[PopUpErrorMessage]", screen);
 
-            app.Do(_ => app.Vm<EditShortcutsViewModel>().AddShorcutsCommand.Execute(medicines));
-            AppFixture.Sees(app.Do(_ => app.Vm<EditShortcutsViewModel>().SaveShortcutsCommand.Execute(null)), "[Dashboard]");
+            AppFixture.Sees(app.Tap("IconAdd"), "(6/6)");
+            AppFixture.Sees(app.Tap("DoneHealthReminder"), "[Dashboard]");
             var saved = app.Phone.Run(async () => (await new IO.Swagger.Api.ShortcutsApi().GetUserShortcutsAsyncWithHttpInfo(Guid.Parse(CacheStorageHelper.SelectedProfileId()))).Data);
             Assert.Equal(6, saved.Shortcuts.Count(s => s.IsSelected == true));
         }

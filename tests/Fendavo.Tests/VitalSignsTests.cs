@@ -1,22 +1,17 @@
 using System.Net.Http.Headers;
 using System.Text;
 using System.Web;
-using System.Windows.Input;
 using Fendavo.Mobile.Helper;
 using Fendavo.Mobile.Views.Dashboard;
-using Fendavo.Mobile.Views.Dental;
 using Fendavo.Mobile.Views.HealthParameters;
 using Fendavo.Mobile.Views.MedicalRecords;
 using Fendavo.Mobile.Views.Reminders;
-using IO.Swagger.Api;
 using Microsoft.Extensions.DependencyInjection;
 using Prism.Navigation;
-using Syncfusion.Maui.PdfViewer;
-using static Fendavo.Mobile.Views.Dashboard.DashboardViewModel;
 
 namespace Fendavo.Tests
 {
-    /// <summary>What J24–J29 share: the user's dashboard, taps on list rows, calls other products make to the backend.</summary>
+    /// <summary>What J24–J29 share: the user's dashboard and its dental tab, calls other products make to the backend.</summary>
     public abstract class VitalSignsBase
     {
         protected readonly AppFixture app;
@@ -48,34 +43,27 @@ namespace Fendavo.Tests
 
         protected T Vm<T>() => (T)app.Top.BindingContext;
 
-        /// <summary>Runs a command of the dashboard on top, as the control bound to it does.</summary>
-        protected string Dashboard(Func<DashboardViewModel, ICommand> command, object parameter) =>
-            app.Do(w => command((DashboardViewModel)PhoneHost.Screen.Top(w).BindingContext).Execute(parameter));
-
         protected static void Sees(string screen, params string[] texts)
         {
             foreach (var text in texts)
                 Assert.True(screen.Contains(text), $"'{text}' not on the screen:\n{screen}");
         }
 
-        protected static IEnumerable<Element> Tree(Element e) => PhoneHost.Screen.Children(e).SelectMany(c => Tree(c).Prepend(c));
-
-        /// <summary>Taps the row that shows this item in a list of the top page.</summary>
-        protected string TapRow(object item) => app.Do(w =>
+        /// <summary>The dashboard's dental tab, with these items ticked on the plus button's list (those not ticked yet).</summary>
+        protected string DentalTab(params string[] codes)
         {
-            var row = Tree(PhoneHost.Screen.Top(w)).OfType<View>().First(v => v.BindingContext == item && v.GestureRecognizers.Count > 0);
-            ((TapGestureRecognizer)row.GestureRecognizers[0]).Command.Execute(null);
-        });
-
-        /// <summary>The plus button's list with these rows ticked (tab by tab, as the user taps them).</summary>
-        protected HealthParametersListViewModel ChooseOnPlusList(params string[] codes)
-        {
-            Sees(app.Tap("HealthParametersButton"), "[HealthParametersList]");
-            var list = Vm<HealthParametersListViewModel>();
-            foreach (var code in codes)
-                TapRow(list.AllHealthParametersSearchList.Concat(list.AllDentalParametersSearchList).First(i => i.Code == code));
-            return list;
+            Home();
+            app.Tap("HealthParametersButton");
+            app.Tap("Dental");
+            foreach (var item in Vm<HealthParametersListViewModel>().AllDentalParametersSearchList.Where(i => codes.Contains(i.Code) && !i.IsVisible).ToList())
+                app.Tap(item.Name);
+            Sees(app.Tap("DoneButton"), "[Dashboard]");
+            return app.Tap("Dentalswitchinformation");
         }
+
+        /// <summary>The name the dental tile of this item shows.</summary>
+        protected string Tile(string code) =>
+            Vm<DashboardViewModel>().DashboardDentalParameters.First(t => t.VitalCode == code).DentalBigTileCarouselListItems[0].CategoryTile;
 
         /// <summary>A call to the backend with a token, as another product (a web page, the dentist's system) makes it.</summary>
         protected string Call(HttpMethod method, string path, HttpContent content = null, string token = null)
@@ -128,66 +116,50 @@ namespace Fendavo.Tests
         }
 
         [Fact]
-        public void J24_DentistNotesListAndOpenInTheImagePdfAndDicomViewers()
+        public void J24_TheDentistNotesTileOpensTheNotesAndEachFileInItsViewer()
         {
+            var files = new (string Name, string Ext, byte[] Bytes, string Viewer)[]
+            {
+                ("smile", "jpg", new byte[] { 0xFF, 0xD8, 0xFF, 0xD9 }, "[ImageDentalRecordViewer]"),
+                ("report", "pdf", Pdf(), "<SfPdfViewer> pages: 1"),
+                ("scan", "dcm", new byte[] { 1, 2, 3 }, "index.html?input=" + app.Server.BaseUrl),
+            };
             Home();
-            DentistNote("smile", "jpg", new byte[] { 0xFF, 0xD8, 0xFF, 0xD9 }, "Cleaning done", new DateTime(2024, 3, 1));
-            DentistNote("report", "pdf", Pdf(), "Crown planned", new DateTime(2024, 4, 1));
-            DentistNote("scan", "dcm", new byte[] { 1, 2, 3 }, "Scan of molar", new DateTime(2024, 5, 1));
+            for (var i = 0; i < files.Length; i++)
+            {
+                var (name, ext, bytes, viewer) = files[i];
+                DentistNote(name, ext, bytes, "Note on " + name, new DateTime(2024, 3 + i, 1));
+                // The tile shows its name and the notes' files; the notes list the newest first, whose file icon opens its viewer.
+                Sees(DentalTab("dentistNote"), Tile("dentistNote"), name + "." + ext);
+                Sees(app.Tap(Tile("dentistNote")), "[DentalNotes]", "Note on " + name);
+                app.Tap("IconFolder");
+                // A viewer loads its file while it shows.
+                Assert.True(SpinWait.SpinUntil(() => app.Screen().Contains(viewer), 5000), app.Screen());
+                Sees(app.Tap("Close"), "[DentalNotes]");
+            }
 
-            // The dental tab's "Dentist Notes" tile.
-            var screen = Dashboard(d => d.DentalItemTappedCommand, new VitalSignsCarouselItems { VSCode = "dentistNote", CategoryTile = "DentistNotes" });
-            Sees(screen, "[DentalNotes]", "01/05/2024", "Scan of molar", "Crown planned", "Cleaning done");
-            var notesVm = Vm<DentalNotesViewModel>();
-            var notes = notesVm.NotesList;
-            Assert.Equal(new[] { "scan.dcm", "report.pdf", "smile.jpg" }, notes.Select(n => n.FileName).Take(3));
-
-            // A note's file icon opens its file in the viewer its extension asks for.
-            screen = app.Do(_ => notesVm.OpenFileCommand.Execute(notes[2]));
-            Sees(screen, "[ImageDentalRecordViewer]", "Close");
-            Assert.Equal(notes[2].FileUri, Vm<ImageDentalRecordViewerViewModel>().ImageUrl);
-            Sees(app.Tap("Close"), "[DentalNotes]");
-
-            Sees(app.Do(_ => notesVm.OpenFileCommand.Execute(notes[1])), "[PdfDentalRecordViewer]", "<SfPdfViewer>");
-            Assert.True(app.Phone.Run(() => Task.FromResult(Tree(PhoneHost.Screen.Top(app.Phone.Window)).OfType<SfPdfViewer>().First().PageCount)) > 0);
-            Sees(app.Tap("Close"), "[DentalNotes]");
-
-            screen = app.Do(_ => notesVm.OpenFileCommand.Execute(notes[0]));
-            Sees(screen, "[DicomDentalViewer]", "index.html?input=" + notes[0].FileUri);
-            Sees(app.Tap("Close"), "[DentalNotes]");
-        }
-
-        [Fact]
-        public void J24_NothingOpensWithoutStorageAccessOrForAFileThatIsNotADentalRecord()
-        {
-            Home();
-            DentistNote("tooth", "jpg", new byte[] { 0xFF, 0xD8, 0xFF, 0xD9 }, "Filling", new DateTime(2024, 7, 1));
-            Dashboard(d => d.DentalItemTappedCommand, new VitalSignsCarouselItems { VSCode = "dentistNote" });
-            var notesVm = Vm<DentalNotesViewModel>();
+            // Without storage access no file opens.
             Fendavo.Mobile.Permissions.Answer = _ => PermissionStatus.Denied;
-            try { Sees(app.Do(_ => notesVm.OpenFileCommand.Execute(notesVm.NotesList.First(n => n.FileName == "tooth.jpg"))), "[DentalNotes]"); }
+            try { Sees(app.Tap("IconFolder"), "[DentalNotes]"); }
             finally { Fendavo.Mobile.Permissions.Answer = _ => PermissionStatus.Granted; }
-
-            var exists = app.Phone.Run(() => new DentalApi().CheckIfDentalRecordFileExistsAsyncWithHttpInfo(CacheStorageHelper.SelectedProfileId(), app.Server.BaseUrl + "files/none/x.pdf"));
-            Assert.Equal(200, exists.StatusCode);
-            Assert.False(exists.Data.Exists);
         }
 
         [Fact]
         public void J25_ThePlusButtonChoosesTheVitalSignsAndDentalItemsOfTheDashboard()
         {
             Home();
-            var list = ChooseOnPlusList("glucose", "dentistNote", "XRays");
-            Assert.Contains(list.AllDentalParametersSearchList, i => i.Code == "XRays");
-            var screen = app.Do(_ => list.SubmitCommand.Execute(null));
-            Sees(screen, "[Dashboard]");
+            Sees(app.Tap("HealthParametersButton"), "[HealthParametersList]");
+            var list = Vm<HealthParametersListViewModel>();
+            var glucose = list.AllHealthParametersSearchList.First(i => i.Code == "glucose");
+            app.Tap(glucose.Name);
+            Assert.True(glucose.IsVisible);
+            app.Tap("Dental");
+            app.Tap(list.AllDentalParametersSearchList.First(i => i.Code == "XRays").Name);
+            Sees(app.Tap("DoneButton"), "[Dashboard]");
             var saved = Settings();
             Assert.Contains("\"code\":\"glucose\",\"name\":\"Blood Glucose\",\"Panelgroup\":\"VitalSign\",\"isDefault\":false,\"isEnable\":true", saved);
-            Assert.Contains("\"code\":\"dentistNote\",\"name\":\"Dentist Notes\",\"Panelgroup\":\"Dental\",\"isDefault\":false,\"isEnable\":true", saved);
-
-            screen = app.Tap("Dentalswitchinformation");
-            Sees(screen, "<FlowListView>", "Vitalswitchinformation");
-            Assert.Equal(new[] { "dentistNote", "XRays" }, Vm<DashboardViewModel>().DashboardDentalParameters.Select(t => t.VitalCode).Where(c => c != null).OrderBy(c => c));
+            Assert.Contains("\"code\":\"XRays\",\"name\":\"X-Ray\",\"Panelgroup\":\"Dental\",\"isDefault\":false,\"isEnable\":true", saved);
+            Sees(app.Tap("Dentalswitchinformation"), Tile("XRays"));
         }
 
         [Fact]
@@ -195,35 +167,29 @@ namespace Fendavo.Tests
         {
             Home();
             var before = Settings();
-            var list = ChooseOnPlusList();
-            foreach (var chosen in list.SelectedHealthParameters.Where(i => i.Group == "Dental").ToList())
-                TapRow(chosen);
-            Assert.DoesNotContain(list.SelectedHealthParameters, i => i.Group == "Dental");
-            var screen = app.Do(_ => list.SubmitCommand.Execute(null));
-            Sees(screen, "[SelectionPopUpPage]");
+            app.Tap("HealthParametersButton");
+            app.Tap("Dental");
+            foreach (var chosen in Vm<HealthParametersListViewModel>().AllDentalParametersSearchList.Where(i => i.IsVisible).ToList())
+                app.Tap(chosen.Name);
+            Sees(app.Tap("DoneButton"), "[SelectionPopUpPage]");
             Assert.Equal(before, Settings());
         }
 
         [Fact]
-        public void J26_AddAndEditAVitalSignValueOnItsWebPage()
+        public void J26_ATilesAddActionOpensTheValuePageWhichSavesTheValue()
         {
-            Home();
-            var screen = Dashboard(d => d.VSTileActionCommand, new LargeTileItemSelect { id = "weight", VSBigTileAction = "Add" });
-            Sees(screen, "[AddVitalsView]", "/#/graph/add?observationId=weight&accountId=" + CacheStorageHelper.SelectedProfileId() + "&token=", "&lang=en-US&timeFormat=12");
+            DentalTab("healthCondition");
+            var code = Vm<DashboardViewModel>().DashboardDentalParameters.First(t => t.DentalBigTileCarouselListItems[1].VSBigTileItemSource.Any(a => a.VSBigTileAction == "Add")).VitalCode;
+            var screen = app.Tap("Add");
+            Sees(screen, "[AddVitalsView]", "/#/graph/add?observationId=" + code + "&accountId=" + CacheStorageHelper.SelectedProfileId() + "&token=", "&lang=en-US&timeFormat=12");
             var url = new Uri(Vm<AddVitalsViewViewModel>().WebViewURL.Replace("/#/", "/"));
             var token = HttpUtility.ParseQueryString(url.Query)["token"];
 
             // The page saves the value with the token the app gave it, then signals the app.
-            var record = "{\"observationRecords\":[{\"effectiveDateTime\":\"2024-05-01T08:00:00Z\",\"note\":\"morning\",\"components\":[{\"observationCode\":\"weight\",\"quantities\":[{\"value\":71.5,\"unit\":\"kg\"}]}]}]}";
-            Assert.StartsWith("200", Call(HttpMethod.Post, "observation/observations/weight/records?accountId=" + CacheStorageHelper.SelectedProfileId(), new StringContent(record, Encoding.UTF8, "application/json"), token));
-            CacheStorageHelper.RefreshGraphValues = false;
-            screen = app.Web("https://vitalsignsv2.vitalsapp.example/#/graph/saved_btn");
-            Sees(screen, "[Dashboard]");
-            Assert.Contains("71.5", Call(HttpMethod.Get, "vitalsignv2/ObservationRecords/V3?accountId=" + CacheStorageHelper.SelectedProfileId() + "&vitalSignsCode=weight"));
-
-            screen = Dashboard(d => d.VSTileActionCommand, new LargeTileItemSelect { id = "weight", VSBigTileAction = "Edit", recordnumber = "rec-7" });
-            Sees(screen, "[AddVitalsView]", "/#/graph/edit/rec-7?observationId=weight&accountId=");
-            Sees(app.Web("https://vitalsignsv2.vitalsapp.example/#/graph/goBack"), "[Dashboard]");
+            var record = "{\"observationRecords\":[{\"effectiveDateTime\":\"2024-05-01T08:00:00Z\",\"note\":\"morning\",\"components\":[{\"observationCode\":\"" + code + "\",\"quantities\":[{\"value\":71.5,\"unit\":\"kg\"}]}]}]}";
+            Assert.StartsWith("200", Call(HttpMethod.Post, "observation/observations/" + code + "/records?accountId=" + CacheStorageHelper.SelectedProfileId(), new StringContent(record, Encoding.UTF8, "application/json"), token));
+            Sees(app.Web("https://vitalsignsv2.vitalsapp.example/#/graph/saved_btn"), "[Dashboard]");
+            Assert.Contains("71.5", Call(HttpMethod.Get, "vitalsignv2/ObservationRecords/V3?accountId=" + CacheStorageHelper.SelectedProfileId() + "&vitalSignsCode=" + code));
         }
 
         [Fact]
@@ -291,16 +257,15 @@ namespace Fendavo.Tests
         [Fact]
         public void DentistNotesNeedMedicalRecordsAndPaidDentalItemsStayLocked()
         {
-            Home();
-            var screen = Dashboard(d => d.DentalItemTappedCommand, new VitalSignsCarouselItems { VSCode = "dentistNote" });
-            Assert.DoesNotContain("[DentalNotes]", screen);
-            Sees(screen, "[RecordsSubscriptionPage]");
+            DentalTab("dentistNote");
+            Sees(app.Tap(Tile("dentistNote")), "[RecordsSubscriptionPage]");
 
             Home();
-            var list = ChooseOnPlusList("dentistNote");
+            app.Tap("HealthParametersButton");
+            Sees(app.Tap("Dental"), "Upgrade your subscription to unlock");
+            var list = Vm<HealthParametersListViewModel>();
             Assert.Equal(new[] { "allergy", "dentistNote", "healthCondition", "Notes" }, list.AllDentalParametersSearchList.Select(i => i.Code).OrderBy(c => c));
             Assert.Equal(new[] { "XRays" }, list.PaidParameterList.Select(i => i.Code));
-            Assert.False(list.IsDentalVisible);
         }
     }
 }

@@ -5,7 +5,6 @@ using Fendavo.Mobile.Helper;
 using Fendavo.Mobile.Views.Dashboard;
 using Fendavo.Mobile.Views.HealthParameters;
 using Fendavo.Mobile.Views.MedicalRecords;
-using Fendavo.Mobile.Views.Reminders;
 using Microsoft.Extensions.DependencyInjection;
 using Prism.Navigation;
 
@@ -231,18 +230,13 @@ namespace Fendavo.Tests
             Home();
             app.Web(app.Server.BaseUrl + "web/dashboard/#/vitalSignClicked?vitalSignCode=weight");
             var screen = app.Web(app.Server.BaseUrl + "web/vital-signs/?message=HealthReminder&vscode=weight");
-            Sees(screen, "[AddHealthReminder]");
-            var reminder = Vm<AddHealthReminderViewModel>();
-            app.Do(_ => reminder.TitleValue = "Weigh in");
-            screen = app.Do(_ => reminder.SetTaggedInCommand.Execute(null));
-            Sees(screen, "[VitalSignTags]");
+            Sees(screen, "[AddHealthReminder]", "weight");
+            app.Type("Title", "Weigh in");
+            Sees(app.Tap("Taggedto"), "[VitalSignTags]", "Weight");
             var tags = Vm<VitalSignTagsViewModel>();
-            Assert.Equal(new[] { "weight" }, tags.SelectedVitalSignTagsCollection.Select(t => t.codeKey));
-            app.Do(_ => { tags.SelectedItem = tags.VSTagCollection.First(v => v.CodeKey == "glucose"); tags.VitalSignsItemSelected.Execute(null); });
+            app.Tap("Blood Glucose");
 
-            screen = app.Do(_ => tags.SubmitCommand.Execute(null));
-            Sees(screen, "[AddHealthReminder]");
-            Assert.Equal("Weight, Blood Glucose", reminder.VitalSignsAdded);
+            Sees(app.Tap("DoneButton"), "[AddHealthReminder]", "Weight, Blood Glucose");
             var linked = Call(HttpMethod.Get, "objectReferences/objectReferences/" + tags.ObservationVSTypeId + "/connections");
             Assert.Contains("\"label\":\"weight\"", linked);
             Assert.Contains("\"label\":\"glucose\"", linked);

@@ -1670,6 +1670,14 @@ namespace Fendavo.Mobile.Views.Dashboard
                             VitalSignsHealthItems _observationData = await ServiceManager.Instance.ObservationsService.GetObservationRecordTileDetails(vsSettings.node.code, modelForObservation, SelectedProfileId);
                             if (_observationData != null)
                             {
+                                // The refreshed tile takes the place of the one shown for its code.
+                                foreach (var shown in DashboardDentalParameters.Where(t => t.VitalCode == vsSettings.node.code).ToList())
+                                {
+                                    DashboardDentalParameters.Remove(shown);
+                                    DashboardDentalBigTileParameters.Remove(shown);
+                                }
+                                foreach (var shown in DashboardDentalMediumTileParameters.Where(t => t.VSCode == vsSettings.node.code).ToList())
+                                    DashboardDentalMediumTileParameters.Remove(shown);
                                 await SetUpVitalSign(vsSettings.node.code, _observationData);
                             }
                         }

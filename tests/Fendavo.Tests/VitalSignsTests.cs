@@ -187,7 +187,10 @@ namespace Fendavo.Tests
             // The page saves the value with the token the app gave it, then signals the app.
             var record = "{\"observationRecords\":[{\"effectiveDateTime\":\"2024-05-01T08:00:00Z\",\"note\":\"morning\",\"components\":[{\"observationCode\":\"" + code + "\",\"quantities\":[{\"value\":71.5,\"unit\":\"kg\"}]}]}]}";
             Assert.StartsWith("200", Call(HttpMethod.Post, "observation/observations/" + code + "/records?accountId=" + CacheStorageHelper.SelectedProfileId(), new StringContent(record, Encoding.UTF8, "application/json"), token));
-            Sees(app.Web("https://vitalsignsv2.vitalsapp.example/#/graph/saved_btn"), "[Dashboard]");
+            screen = app.Web("https://vitalsignsv2.vitalsapp.example/#/graph/saved_btn");
+            Sees(screen, "[Dashboard]");
+            // The tile is shown again once, refreshed.
+            Assert.Single(screen.Split('\n'), l => l.Trim() == "\"" + Tile(code) + "\"");
             Assert.Contains("71.5", Call(HttpMethod.Get, "vitalsignv2/ObservationRecords/V3?accountId=" + CacheStorageHelper.SelectedProfileId() + "&vitalSignsCode=" + code));
         }
 

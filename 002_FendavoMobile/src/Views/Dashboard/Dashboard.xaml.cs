@@ -190,8 +190,8 @@ public partial class Dashboard : CustomPageNew
     }
     protected override bool OnBackButtonPressed()
     {
-        // The Back key ends the whole app process instead of navigating back, so the return on the
-        // next line is never used.
+        // The Back key ends the app instead of navigating back: on Android the whole process at once
+        // (the return is then never reached), elsewhere the application is asked to quit.
 #if ANDROID
         Android.OS.Process.KillProcess(Android.OS.Process.MyPid());
 #else

@@ -1,6 +1,7 @@
 using Backend;
 using Microsoft.Extensions.DependencyInjection;
 using Fendavo.Mobile;
+using Fendavo.Mobile.Views.Dashboard;
 using Microsoft.Identity.Client;
 using PhoneHost;
 
@@ -57,16 +58,21 @@ namespace Fendavo.Tests
         /// given; "{id}" in the path stands for its account id); the account's id.</summary>
         public string Elsewhere(string email, string name, string path = "persons/persons/me", string json = null)
         {
-            var id = Server.AccountOf(email).Id ?? Guid.NewGuid().ToString();
-            var token = "e30." + Convert.ToBase64String(System.Text.Encoding.UTF8.GetBytes($"{{\"oid\":\"{id}\",\"emails\":[\"{email}\"],\"name\":\"{name}\"}}")).TrimEnd('=').Replace('+', '-').Replace('/', '_') + ".";
+            // The other phone signs in as the app does (the sign-in stand-in), then forgets the account again.
+            var next = InteractiveSignIn.Next;
+            InteractiveSignIn.Next = () => new SignInAccount { Email = email, Name = name, Gender = "Female" };
+            var client = PublicClientApplicationBuilder.Create(AppSettings.ClientID).WithB2CAuthority(AppSettings.AuthoritySignIn).Build();
+            var signedIn = client.AcquireTokenInteractive(AppSettings.Scopes).ExecuteAsync().Result;
+            InteractiveSignIn.Next = next;
+            client.RemoveAsync(client.GetAccountsAsync().Result.Single(a => a.Username == email)).Wait();
             using var http = new HttpClient();
-            var request = new HttpRequestMessage(json == null ? HttpMethod.Get : HttpMethod.Post, Server.BaseUrl + path.Replace("{id}", id))
+            var request = new HttpRequestMessage(json == null ? HttpMethod.Get : HttpMethod.Post, Server.BaseUrl + path.Replace("{id}", signedIn.UniqueId))
             {
                 Content = json == null ? null : new StringContent(json, System.Text.Encoding.UTF8, "application/json"),
             };
-            request.Headers.Authorization = new System.Net.Http.Headers.AuthenticationHeaderValue("Bearer", token);
+            request.Headers.Authorization = new System.Net.Http.Headers.AuthenticationHeaderValue("Bearer", signedIn.AccessToken);
             Assert.True(http.Send(request).IsSuccessStatusCode);
-            return id;
+            return signedIn.UniqueId;
         }
 
         /// <summary>Navigates as the app's own navigation service does.</summary>
@@ -89,6 +95,38 @@ namespace Fendavo.Tests
             Tap("arrow_right.png");
             SignsIn(email, newUser);
             return Web(Server.BaseUrl + "web/key-features/#/LoginTapped");
+        }
+
+        /// <summary>A link the phone opens into the app (a deep link).</summary>
+        public string Link(string uri) => Do(_ => Application.Current.SendOnAppLinkRequestReceived(new Uri(uri)));
+
+        /// <summary>The user signs in: at the first start through the language, else on the dashboard by the menu's logout.</summary>
+        public string SignIn(string email, bool newUser = false)
+        {
+            if (Screen().StartsWith("[LanguageSelection]"))
+                return ToDashboard(email, newUser);
+            Home();
+            SignsIn(email, newUser);
+            Tap("hamburgericonblack.png");
+            return Tap("Logout");
+        }
+
+        /// <summary>The dashboard of this account, granted these features (signed in when another is).</summary>
+        public string Home(string email, params string[] features)
+        {
+            foreach (var feature in features)
+                Server.Grant(email, feature);
+            return Screen().StartsWith("[LanguageSelection]") || Preferences.Get("FendavoUserEmail", "") != email ? SignIn(email) : Home();
+        }
+
+        /// <summary>The dashboard: popups closed, then the bottom bar's home (where it doesn't lead there, the app's link).</summary>
+        private string Home()
+        {
+            for (var i = 0; i < 5 && Phone.Window.Navigation.ModalStack.Count > 0; i++)
+                Do(w => PhoneHost.Screen.Back(w).Wait(0));
+            if (Screen().Contains("[icon 'IconHome']"))
+                Tap("IconHome");
+            return Top is Dashboard ? Screen() : Link("halzaprod://Dashboard");
         }
 
         public void Dispose()

@@ -7,8 +7,8 @@ using Xunit.Abstractions;
 namespace Fendavo.Tests
 {
     /// <summary>
-    /// J03–J08 on one phone: onboarding, forced update and no internet, the dashboard and its deep links, the menu
-    /// toggles, logging out, a blocked account and an account under 21. Each test signs in whom it needs.
+    /// J03–J07 on one phone: onboarding, forced update and no internet, the dashboard and its deep links, the menu
+    /// toggles and logging out. Each test signs in whom it needs.
     /// </summary>
     public class DashboardTests : IClassFixture<AppFixture>
     {
@@ -21,31 +21,12 @@ namespace Fendavo.Tests
             this.output = output;
         }
 
-        /// <summary>The user signs in: at the first start through the language, else by logging the last one out.</summary>
-        private string SignIn(string email, bool newUser = false)
-        {
-            if (app.Screen().Contains("[LanguageSelection]"))
-                return Show(app.ToDashboard(email, newUser));
-            AppFixture.SignsIn(email, newUser);
-            if (Dashboard() == null)
-                Link("halzaprod://Dashboard");
-            return Show(app.Do(w => Dashboard(w).Logout().Wait(0)));
-        }
-
-        /// <summary>The dashboard's view model when the dashboard is the page (popups may cover it).</summary>
-        private DashboardViewModel Dashboard() => app.Phone.Run(() => Task.FromResult(Dashboard(app.Phone.Window)));
-
-        private static DashboardViewModel Dashboard(Window w) => (w.Page as NavigationPage)?.CurrentPage?.BindingContext as DashboardViewModel;
+        private string SignIn(string email, bool newUser = false) => Show(app.SignIn(email, newUser));
 
         /// <summary>The dashboard of ada.</summary>
-        private string Home()
-        {
-            if (!app.Screen().StartsWith("[Dashboard]") || Preferences.Get("FendavoUserEmail", "") != "ada@example.org")
-                SignIn("ada@example.org");
-            return app.Screen();
-        }
+        private string Home() => app.Home("ada@example.org");
 
-        private string Link(string uri) => Show(app.Do(_ => Application.Current.SendOnAppLinkRequestReceived(new Uri(uri))));
+        private string Link(string uri) => Show(app.Link(uri));
 
         private string Show(string screen)
         {
@@ -129,7 +110,7 @@ namespace Fendavo.Tests
                 ada.Add("emojiblasts", new JsonObject { ["read"] = false }, ada.Id);
             }
             Link("halzaprod://Dashboard");
-            var bar = Dashboard().bottomNavigationBarViewModel;
+            var bar = app.Vm<DashboardViewModel>().bottomNavigationBarViewModel;
             Assert.Equal("#F25F5F", bar.FeedBackgroudColor);
             Assert.Equal("2", bar.ChatBadgeText);
         }
@@ -168,14 +149,15 @@ namespace Fendavo.Tests
         public void FreeAccountMeetsTheFamilyAndFriendsGates()
         {
             Home();
-            Assert.StartsWith("[FamilySubscriptionPage]", Show(app.Do(w => Dashboard(w).NavigateToFamilyPage())));
+            app.Tap("hamburgericonblack.png");
+            Assert.StartsWith("[FamilySubscriptionPage]", Show(app.Tap("FamilyRole3")));
 
             // The scanner is not even in the menu.
             Home();
             Assert.DoesNotContain("Connectdevice", app.Tap("hamburgericonblack.png"));
 
             Home();
-            app.Do(w => Dashboard(w).bottomNavigationBarViewModel.FriendsCommand.Execute(null));
+            app.Tap("IconFriends");
             Assert.Contains(app.Phone.Dialogs, d => d.Message == "YouNeedToUpgradeYourSubscription");
             app.Phone.Answer("Cancel");
             app.Phone.Settle();
@@ -206,29 +188,37 @@ namespace Fendavo.Tests
             var pia = app.Server.AccountOf("pia@example.org");
             lock (pia) Assert.Single(pia.List("logouts"));
         }
+    }
+
+    /// <summary>J08 on a phone of its own (it ends on the guardian's consent, which a minor can't leave).</summary>
+    public class BlockedAccountTests : IClassFixture<AppFixture>
+    {
+        private readonly AppFixture app;
+
+        public BlockedAccountTests(AppFixture app) => this.app = app;
 
         [Fact]
         public void BlockedAccountResendsVerificationThenMinorAsksForGuardian()
         {
             app.Server.SetBlocked("bo@example.org", true);
-            var screen = SignIn("bo@example.org");
+            var screen = app.SignIn("bo@example.org");
             Assert.StartsWith("[ConfirmationPopup]", screen);
             var bo = app.Server.AccountOf("bo@example.org");
-            Show(app.Tap(((ConfirmationPopupViewModel)app.Top.BindingContext).ButtonText));
+            app.Tap(((ConfirmationPopupViewModel)app.Top.BindingContext).ButtonText);
             lock (bo) Assert.Equal("verification", Backend.J.S(bo.List("emails").Single(), "kind"));
 
             app.Server.SetBirthDate("kim@example.org", DateTime.Today.AddYears(-15));
             AppFixture.SignsIn("kim@example.org");
-            screen = Show(app.Tap(((ConfirmationPopupViewModel)app.Top.BindingContext).ButtonText));
+            screen = app.Tap(((ConfirmationPopupViewModel)app.Top.BindingContext).ButtonText);
             Assert.StartsWith("[ConsentPopUp]", screen);
             var consent = (Fendavo.Mobile.Views.KidsSignUp.ConsentPopUpViewModel)app.Top.BindingContext;
-            Show(app.Tap("ResendAuthorizationEmail"));
+            app.Tap("ResendAuthorizationEmail");
             Assert.Equal("ErrorMessageEmailRequired", consent.ErrorMessage);
             app.Type("EnterParentGuardiansEmail", "kim@example.org");
-            Show(app.Tap("ResendAuthorizationEmail"));
+            app.Tap("ResendAuthorizationEmail");
             Assert.Equal("EnterParentGuardiansEmail", consent.ErrorMessage);
             app.Type("EnterParentGuardiansEmail", "parent@example.org");
-            screen = Show(app.Tap("ResendAuthorizationEmail"));
+            screen = app.Tap("ResendAuthorizationEmail");
             Assert.StartsWith("[AuthorizationEmailSentPopUp]", screen);
             var kim = app.Server.AccountOf("kim@example.org");
             lock (kim) Assert.Equal("parent@example.org", Backend.J.S(kim.List("emails").Single(), "to"));

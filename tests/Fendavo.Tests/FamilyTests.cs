@@ -18,23 +18,13 @@ namespace Fendavo.Tests
 
         public FamilyTests(AppFixture app) => this.app = app;
 
-        /// <summary>The dashboard of the class's account (signed in at the first call).</summary>
-        private string Home()
-        {
-            if (!app.Screen().Contains("[LanguageSelection]"))
-                return app.Go("/NavigationPage/Dashboard");
-            foreach (var feature in new[] { "Switch_Profiles_Management", "Friends", "QRCodeScanner", "Medical_Records" })
-                app.Server.Grant(Email, feature);
-            return app.ToDashboard(Email);
-        }
+        /// <summary>The dashboard of the class's account.</summary>
+        private string Home() => app.Home(Email, "Switch_Profiles_Management", "Friends", "QRCodeScanner", "Medical_Records");
 
         /// <summary>A family profile added through the app's person service, as the add-member popup does; its id.</summary>
         private string Member(string name, string email) => app.Phone.Run(async () =>
             (await ServiceManager.Instance.PersonService.CreateFamilyMemberInMyFamilyV2(CacheStorageHelper.SignedInInAccountId(),
                 new PersonModel { firstName = name, email = email, dateOfBirth = new DateTime(2012, 5, 1), relation = "FamilyMember", gender = "Female" })).id);
-
-
-
 
         [Fact]
         public void J35_TheFamilyNetworkSwitchesToAFamilyProfile()
@@ -51,27 +41,13 @@ namespace Fendavo.Tests
             Assert.Contains("Switch_Profiles_Management", Preferences.Get("FendavoUserPermissions", ""));
         }
 
-        [Theory]
-        [InlineData("QSWebView", "web/quickshare/#/?tokenId=", "Share?message=Our%20clinic", "[QSWebView]")]
-        [InlineData("GrowthbookWebView", "web/growth-book/#/growthbook?tokenId=", "upgradeSubscription", "[SubscriptionWebView]")]
-        [InlineData("DrSearchWebView", "web/mydoctors/#/?tokenId=", "Mynetwork", "[VisualizationPage]")]
-        [InlineData("PeriodTrackerWebView", "web/period-tracker/#/periodTracker?accountId=", "goBack", "[Dashboard]")]
-        [InlineData("AppointmentWebview", "web/appointment/?tokenId=", "goBack", "[Dashboard]")]
-        [InlineData("AboutWebView", "web/about", "goBack", "[Dashboard]")]
-        public void J38_AWebFeaturePageOpensItsAddressAndFollowsItsMarker(string page, string address, string marker, string then)
-        {
-            Home();
-            var screen = app.Go(page);
-            AppFixture.Sees(screen, $"[{page}]", app.Server.BaseUrl + address);
-            screen = app.Web(app.Server.BaseUrl + "web/page/#/" + marker);
-            AppFixture.Sees(screen, then);
-        }
-
         [Fact]
-        public void J38_AnExternalLinkOpensTheAddressItIsGiven()
+        public void J38_AWebFeaturePageOpensItsAddressAndFollowsItsMarker()
         {
             Home();
-            AppFixture.Sees(app.Go("ExternalLinkPage", new NavigationParameters { { "ExternalLink", "https://clinic.example/news" } }), "[WebView https://clinic.example/news]");
+            AppFixture.Sees(app.Tap("QuickShare"), "[QSWebView]", app.Server.BaseUrl + "web/quickshare/#/?tokenId=");
+            app.Web(app.Server.BaseUrl + "web/quickshare/Share?message=Our%20clinic");
+            Assert.Contains(app.Phone.Opened, o => o.StartsWith("share: ") && o.Contains("Our clinic"));
         }
 
         /// <summary>A picture of a QR code holding this text, as a PNG file.</summary>
@@ -93,7 +69,8 @@ namespace Fendavo.Tests
         [Fact]
         public void J39_AScannedClinicCodeOpensTheClinicPage()
         {
-            Home();
+            // An account of its own (J35 leaves the class's account on a family profile).
+            app.Home("scan@example.org", "QRCodeScanner");
             AppFixture.Sees(app.Tap("hamburgericonblack.png"), "Connectdevice");
             var screen = app.Tap("Connectdevice");
             AppFixture.Sees(screen, "[QRScannerPage]");

@@ -12,17 +12,8 @@ namespace Fendavo.Tests
 
         public FriendsTests(AppFixture app) => this.app = app;
 
-        /// <summary>The dashboard of the class's account (signed in at the first call).</summary>
-        private string Home()
-        {
-            if (!app.Screen().Contains("[LanguageSelection]"))
-                return app.Go("/NavigationPage/Dashboard");
-            app.Server.Grant(Email, "Friends");
-            return app.ToDashboard(Email);
-        }
-
-
-
+        /// <summary>The dashboard of the class's account.</summary>
+        private string Home() => app.Home(Email, "Friends");
 
         [Fact]
         public void J37_AFriendsProfileAndGrowthBookShowTheFriendsWeight()
@@ -34,7 +25,7 @@ namespace Fendavo.Tests
             app.Server.Befriend(Email, friend);
 
             // The friends page's "goProfile" link opens the friend's profile.
-            var screen = app.Do(_ => app.Vm<DashboardViewModel>().bottomNavigationBarViewModel.FriendsCommand.Execute(null));
+            var screen = app.Tap("IconFriends");
             AppFixture.Sees(screen, "[FriendsAndCircleWebPage]");
             screen = app.Web(app.Server.BaseUrl + "web/friends/#/goProfile?id=" + friend);
             AppFixture.Sees(screen, "[FriendProfile]", "Fiona Friend", "Weight", "64.2 kg", "1 May", "2024");
@@ -49,12 +40,12 @@ namespace Fendavo.Tests
         public void J38_TheBottomBarOpensTheFeedsAndEmojiBlastPages()
         {
             Home();
-            var screen = app.Do(_ => app.Vm<DashboardViewModel>().bottomNavigationBarViewModel.FeedCommand.Execute(null));
+            var screen = app.Tap("IconFeed");
             AppFixture.Sees(screen, "[FeedsWebView]", app.Server.BaseUrl + "web/feed/#?tokenId=", "&accountId=");
             AppFixture.Sees(app.Web(app.Server.BaseUrl + "web/feed/#/goToNewPage?genericUrl=https://news.example/feed/post/7"), "[FeedsWebView]", "[WebView https://news.example/feed/post/7]");
 
             Home();
-            screen = app.Do(_ => app.Vm<DashboardViewModel>().bottomNavigationBarViewModel.ChatCommand.Execute(null));
+            screen = app.Tap("IconEmojiBlast");
             AppFixture.Sees(screen, "[EBPage]", app.Server.BaseUrl + "web/emojiblast/#?tokenId=", "&accountId=");
             AppFixture.Sees(app.Web(app.Server.BaseUrl + "web/emojiblast/#/goToNewPage?genericUrl=https://blast.example/post/9"), "[EBPage]", "[WebView https://blast.example/post/9]");
         }

@@ -27,25 +27,8 @@ namespace Fendavo.Tests
 
         private string Show(string screen) { output.WriteLine(screen); return screen; }
 
-        private T Vm<T>() where T : class => app.Top.BindingContext as T;
-
-        /// <summary>Back to the dashboard (popups and pages closed), signed in as the paid account.</summary>
-        private void Home()
-        {
-            for (int i = 0; i < 8 && app.Top is not Dashboard; i++)
-                app.Do(w => PhoneHost.Screen.Back(w).Wait(0));
-            // A page that replaced the stack (the move ends on the folder list): the app's link to the dashboard.
-            if (app.Top is not Dashboard)
-                app.Do(_ => Application.Current.SendOnAppLinkRequestReceived(new Uri("halzaprod://Dashboard")));
-            if (Preferences.Get("FendavoUserEmail", "") != Email)
-            {
-                app.Server.Grant(Email, "Medical_Records");
-                app.Server.Grant(Email, "Vaccination");
-                AppFixture.SignsIn(Email);
-                var dashboard = Vm<DashboardViewModel>();
-                app.Do(_ => dashboard.Logout().Wait(0));
-            }
-        }
+        /// <summary>Back to the dashboard, signed in as the paid account.</summary>
+        private void Home() => app.Home(Email, "Medical_Records", "Vaccination");
 
         /// <summary>The records hub, the storage region chosen.</summary>
         private string Hub()
@@ -57,9 +40,6 @@ namespace Fendavo.Tests
             }
             return app.Screen();
         }
-
-        /// <summary>Taps what runs this command (an icon without text or name).</summary>
-        private string Run(System.Windows.Input.ICommand command) => app.Do(_ => command.Execute(null));
 
         /// <summary>Taps a tab of the hub by its place (the headers show icons only).</summary>
         private string TapTab(int index) => app.Do(w =>
@@ -122,7 +102,7 @@ namespace Fendavo.Tests
             // Rename: Select, tap the folder, the pencil.
             app.Tap("Select");
             app.Tap("Oldletters");
-            Assert.Contains("[EditMedicalCaseName]", Show(Run(Vm<SelectRecordTypeViewModel>().EditFolderCommand)));
+            Assert.Contains("[EditMedicalCaseName]", Show(app.Tap("IconPencil")));
             TypeInEntry("Letters");
             screen = Show(app.Tap("Ok"));
             Assert.Equal(new[] { "Lab Results", "Scans", "Letters" }, FolderNames);
@@ -131,7 +111,7 @@ namespace Fendavo.Tests
             // Delete: Select, tap the folder, the bin, confirm.
             app.Tap("Select");
             app.Tap("Letters");
-            Assert.Contains("[DeleteFoldersPopUp]", Show(Run(Vm<SelectRecordTypeViewModel>().DeleteCommand)));
+            Assert.Contains("[DeleteFoldersPopUp]", Show(app.Tap("IconTrash")));
             screen = Show(app.Tap("Delete"));
             Assert.Equal(new[] { "Lab Results", "Scans" }, FolderNames);
             Assert.DoesNotContain("\"Letters\"", screen);
@@ -236,7 +216,7 @@ namespace Fendavo.Tests
 
             // The viewer's list switches to the image record.
             screen = Show(app.Tap("Blood test"));
-            var image = Vm<MedicalViewerPageViewModel>();
+            var image = app.Vm<MedicalViewerPageViewModel>();
             Assert.True(image.ImageViewerVisibility);
             Assert.False(image.PdfViewerVisibility);
             Assert.Equal(J.S(Records.Single(r => J.S(r, "displayName") == "Blood test"), "fileUri"), image.BrowseImageUrl);
@@ -326,7 +306,7 @@ namespace Fendavo.Tests
             Hub();
             app.Tap("Select");
             app.Tap("Scans");
-            Run(Vm<SelectRecordTypeViewModel>().DeleteCommand);
+            app.Tap("IconTrash");
             Show(app.Tap("Cancel"));
             Assert.Contains("Scans", FolderNames);
 

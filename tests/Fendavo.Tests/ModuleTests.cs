@@ -1,78 +1,26 @@
-using CosmosStorageSDK.Module.Services;
-using CosmosStorageSDK.Module.Services.Models;
+using Fendavo.Mobile.Models.LS_Models;
 using LocalStorage.Module.Persistence;
 using LocalStorage.Module.Services;
-using SQLite;
 
 namespace Fendavo.Tests
 {
-    public class CosmosStorageTests
+    /// <summary>Module 003 as the program joins it: the rule its job (M03) rests on. (M01, module 001, is kept by
+    /// ProfileTests: the profile page makes the pairing key and reads it back.)</summary>
+    public class ModuleTests : IClassFixture<AppFixture>
     {
-        [Fact]
-        public async Task InsertedRecordIsFoundByAccountIdWithItsPairingKey()
-        {
-            var accountId = Guid.NewGuid().ToString();
-            var key = await CosmosServiceManager.Instance.InsertingUserRecord(new QrDataModel { AccountId = accountId, Paringkey = "set-by-caller" });
-
-            Assert.False(string.IsNullOrEmpty(key));
-            Assert.NotEqual("set-by-caller", key);
-            var record = await CosmosServiceManager.Instance.GettingUserRecordByAccountId(accountId);
-            Assert.Equal(key, record.Paringkey);
-            Assert.True(record.ShowQrme);
-            Assert.Equal(key, await CosmosServiceManager.Instance.GettingUserPairingKeyByAccountId(accountId));
-
-            record.ShowQrme = false;
-            await CosmosServiceManager.Instance.UpdatingUserRecord(record);
-            Assert.False((await CosmosServiceManager.Instance.GettingUserRecordByAccountId(accountId)).ShowQrme);
-        }
+        public ModuleTests(AppFixture app) { }
 
         [Fact]
-        public async Task MissingAccountGivesEmptyRecordAndEmptyKey()
+        public void LocalStorageKeepsOneRowOfNotificationsAndAnEmptyTableGivesNone()
         {
-            var record = await CosmosServiceManager.Instance.GettingUserRecordByAccountId("no-such-account");
+            // The database the program registers, in the phone's data folder; nothing stored before sign-in.
+            Assert.Null(LocalStorageServiceManager.Instance.GetTableContentAsync<LS_Notifications>().Result);
 
-            Assert.Null(record.AccountId);
-            Assert.Equal(Guid.Empty, record.id);
-            Assert.Equal(string.Empty, await CosmosServiceManager.Instance.GettingUserPairingKeyByAccountId("no-such-account"));
-        }
-    }
+            Assert.True(LocalStorageServiceManager.Instance.InsertTableContentAsync(new LS_Notifications { UserNotifications = "[1,2]" }).Result);
+            Assert.True(LocalStorageServiceManager.Instance.InsertTableContentAsync(new LS_Notifications { UserNotifications = "[3]" }).Result);
 
-    public class LocalStorageTests
-    {
-        public class StoredSetting
-        {
-            [PrimaryKey, AutoIncrement]
-            public int Id { get; set; }
-            public string Value { get; set; }
-        }
-
-        public class NeverStored
-        {
-            [PrimaryKey]
-            public int Id { get; set; }
-        }
-
-        public LocalStorageTests()
-        {
-            TestEssentials.InstallFileSystem();
-            DependencyService.Register<ISQLiteDB, SQLiteDB>();
-        }
-
-        [Fact]
-        public async Task KeepsOneRowPerModelTypeAndASecondInsertReplacesTheFirst()
-        {
-            Assert.True(await LocalStorageServiceManager.Instance.InsertTableContentAsync(new StoredSetting { Value = "first" }));
-            Assert.True(await LocalStorageServiceManager.Instance.InsertTableContentAsync(new StoredSetting { Value = "second" }));
-
-            Assert.Equal("second", (await LocalStorageServiceManager.Instance.GetTableContentAsync<StoredSetting>()).Value);
-            var connection = new SQLiteDB().GetConnection();
-            Assert.Equal(1, await connection.Table<StoredSetting>().CountAsync());
-        }
-
-        [Fact]
-        public async Task EmptyTableGivesDefault()
-        {
-            Assert.Null(await LocalStorageServiceManager.Instance.GetTableContentAsync<NeverStored>());
+            Assert.Equal("[3]", LocalStorageServiceManager.Instance.GetTableContentAsync<LS_Notifications>().Result.UserNotifications);
+            Assert.Equal(1, DependencyService.Get<ISQLiteDB>().GetConnection().Table<LS_Notifications>().CountAsync().Result);
         }
     }
 }

@@ -1,9 +1,8 @@
-using System.Reflection;
 using Microsoft.Extensions.DependencyInjection;
 
 namespace Fendavo.Tests
 {
-    /// <summary>Every page the program registers for navigation can be made with its view model, as the navigation makes it.</summary>
+    /// <summary>Every page and view model the program registers for navigation can be made, as the navigation makes them.</summary>
     public class PagesTests : IClassFixture<AppFixture>
     {
         private readonly AppFixture app;
@@ -11,34 +10,28 @@ namespace Fendavo.Tests
         public PagesTests(AppFixture app) => this.app = app;
 
         [Fact]
-        public void EveryRegisteredPageIsMadeWithItsViewModel()
+        public void EveryRegisteredPageAndViewModelIsMade()
         {
-            app.ToDashboard("pages@example.org");
+            app.Home("pages@example.org");
             var services = app.Phone.MauiApp.Services;
-            var registryType = typeof(Prism.Navigation.INavigationService).Assembly.GetType("Prism.Navigation.NavigationRegistry");
-            var pages = (System.Collections.IDictionary)registryType.GetField("_pages", BindingFlags.Instance | BindingFlags.NonPublic)
-                .GetValue(services.GetRequiredService(registryType));
-            Assert.True(pages.Count >= 118);
+            // The program's registrations: the app's pages and view models its container was given.
+            var registered = services.GetRequiredService<IServiceProviderIsService>();
+            var types = typeof(Fendavo.Mobile.MauiProgram).Assembly.GetTypes().Where(t => !t.IsAbstract && registered.IsService(t)).ToList();
+            var pages = types.Where(t => t.IsSubclassOf(typeof(Page))).ToList();
+            var viewModels = types.Where(t => t.Name.Contains("ViewMo") && !pages.Contains(t)).ToList();
+            Assert.True(pages.Count >= 118, $"{pages.Count} pages");
 
             var failures = new List<string>();
-            foreach (System.Collections.DictionaryEntry entry in pages)
+            // The app makes NoInternetConnectionPage itself with the URL to retry (HybridWebView), never by its name.
+            foreach (var type in pages.Concat(viewModels).Where(t => !t.Name.StartsWith("NoInternetConnectionPage")))
             {
-                var (view, viewModel) = ((Type, Type))entry.Value;
-                // The app makes this one itself with the URL to retry (HybridWebView), never by its name.
-                if ((string)entry.Key == "NoInternetConnectionPage")
-                    continue;
                 try
                 {
-                    app.Phone.Run(() =>
-                    {
-                        var page = (Page)ActivatorUtilities.GetServiceOrCreateInstance(services, view);
-                        page.BindingContext ??= ActivatorUtilities.GetServiceOrCreateInstance(services, viewModel);
-                        return Task.CompletedTask;
-                    });
+                    app.Phone.Run(() => Task.FromResult(services.GetRequiredService(type)));
                 }
                 catch (Exception ex)
                 {
-                    failures.Add($"{entry.Key}: {ex.GetBaseException().Message}");
+                    failures.Add($"{type.Name}: {ex.GetBaseException().Message}");
                 }
             }
             Assert.True(failures.Count == 0, string.Join("\n", failures));

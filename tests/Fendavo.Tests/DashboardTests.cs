@@ -1,5 +1,4 @@
 using System.Text.Json.Nodes;
-using Fendavo.Mobile.Views.Accounts;
 using Fendavo.Mobile.Views.Dashboard;
 using Microsoft.Maui.Networking;
 using Xunit.Abstractions;
@@ -204,19 +203,17 @@ namespace Fendavo.Tests
             var screen = app.SignIn("bo@example.org");
             Assert.StartsWith("[ConfirmationPopup]", screen);
             var bo = app.Server.AccountOf("bo@example.org");
-            app.Tap(((ConfirmationPopupViewModel)app.Top.BindingContext).ButtonText);
+            AppFixture.Sees(app.Tap("ResendVerificationEmail"), "VerificationEmailSentTitle");
             lock (bo) Assert.Equal("verification", Backend.J.S(bo.List("emails").Single(), "kind"));
 
             app.Server.SetBirthDate("kim@example.org", DateTime.Today.AddYears(-15));
             AppFixture.SignsIn("kim@example.org");
-            screen = app.Tap(((ConfirmationPopupViewModel)app.Top.BindingContext).ButtonText);
+            screen = app.Tap("TutorialGotIt");
             Assert.StartsWith("[ConsentPopUp]", screen);
-            var consent = (Fendavo.Mobile.Views.KidsSignUp.ConsentPopUpViewModel)app.Top.BindingContext;
-            app.Tap("ResendAuthorizationEmail");
-            Assert.Equal("ErrorMessageEmailRequired", consent.ErrorMessage);
+            AppFixture.Sees(app.Tap("ResendAuthorizationEmail"), "\"ErrorMessageEmailRequired\"");
+            // The minor's own address is refused.
             app.Type("EnterParentGuardiansEmail", "kim@example.org");
-            app.Tap("ResendAuthorizationEmail");
-            Assert.Equal("EnterParentGuardiansEmail", consent.ErrorMessage);
+            Assert.Contains("\"EnterParentGuardiansEmail\"", app.Tap("ResendAuthorizationEmail"));
             app.Type("EnterParentGuardiansEmail", "parent@example.org");
             screen = app.Tap("ResendAuthorizationEmail");
             Assert.StartsWith("[AuthorizationEmailSentPopUp]", screen);

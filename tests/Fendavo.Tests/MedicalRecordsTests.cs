@@ -209,16 +209,15 @@ namespace Fendavo.Tests
         {
             Folder("Scans");
             var screen = Show(app.Tap("Chest scan"));
+            // M04: the PDF viewer module shows the record's one page, rendered.
             Assert.Contains("[MedicalViewerPage]", screen);
-            var pdf = PhoneHost.Screen.All(app.Top).OfType<Syncfusion.Maui.PdfViewer.SfPdfViewer>().Single();
-            Assert.True(pdf.IsVisible);
-            Assert.Equal(1, pdf.PageCount);
+            Assert.Contains("<SfPdfViewer> pages: 1", screen);
+            Assert.Contains("[picture]", screen.Substring(screen.IndexOf("<SfPdfViewer>")));
 
             // The viewer's list switches to the image record.
             screen = Show(app.Tap("Blood test"));
+            Assert.DoesNotContain("<SfPdfViewer>", screen);
             var image = app.Vm<MedicalViewerPageViewModel>();
-            Assert.True(image.ImageViewerVisibility);
-            Assert.False(image.PdfViewerVisibility);
             Assert.Equal(J.S(Records.Single(r => J.S(r, "displayName") == "Blood test"), "fileUri"), image.BrowseImageUrl);
         }
 

@@ -33,13 +33,12 @@ namespace Fendavo.Tests
             return screen;
         }
 
-        /// <summary>The dashboard menu's switches, the drawer opened: 0 IVF, 1 pregnancy, 2 QRme.</summary>
-        private static Switch Switch(Window w, int index)
+        /// <summary>Flips a switch of the dashboard's menu by its label (the menu opened first).</summary>
+        private string Toggle(string label)
         {
-            var page = PhoneHost.Screen.Top(w);
-            if (!PhoneHost.Screen.All(page).OfType<Switch>().Any())
-                page.FindByName<Syncfusion.Maui.NavigationDrawer.SfNavigationDrawer>("navigationDrawer").ToggleDrawer();
-            return PhoneHost.Screen.All(page).OfType<Switch>().ElementAt(index);
+            if (!app.Screen().Contains($"\"{label}\""))
+                app.Tap("hamburgericonblack.png");
+            return Show(app.Tap(label));
         }
 
         [Fact]
@@ -128,19 +127,19 @@ namespace Fendavo.Tests
         {
             Home();
             var ada = app.Server.AccountOf("ada@example.org");
-            var screen = Show(app.Do(w => Switch(w, 0).IsToggled = true));
+            var screen = Toggle("IsIVF");
             Assert.StartsWith("[IVFSubscriptionPage]", screen);
             Assert.False(Preferences.Get("IVFAuthen", true));
 
             Home();
-            screen = Show(app.Do(w => Switch(w, 1).IsToggled = true));
+            screen = Toggle("Pregnancyfeature");
             Assert.StartsWith("[PregnancySubscriptionPage]", screen);
             Assert.False(Preferences.Get("PregnancyAuthen", true));
 
             Home();
-            app.Do(w => Switch(w, 2).IsToggled = true);
+            Toggle("QRText");
             lock (ada) Assert.True(Backend.J.B(ada.Doc("qrme:" + ada.Id), "ShowQrme"));
-            app.Do(w => Switch(w, 2).IsToggled = false);
+            Toggle("QRText");
             lock (ada) Assert.False(Backend.J.B(ada.Doc("qrme:" + ada.Id), "ShowQrme"));
         }
 
@@ -170,10 +169,10 @@ namespace Fendavo.Tests
             app.Server.Grant("pia@example.org", "Pregnancy");
             SignIn("pia@example.org");
 
-            var screen = Show(app.Do(w => Switch(w, 0).IsToggled = true));
+            var screen = Toggle("IsIVF");
             Assert.True(Preferences.Get("IVFAuthen", false));
             Assert.Contains("[Button 'IVF']", screen);
-            screen = Show(app.Do(w => Switch(w, 1).IsToggled = true));
+            screen = Toggle("Pregnancyfeature");
             Assert.True(Preferences.Get("PregnancyAuthen", false));
             Assert.False(Preferences.Get("IVFAuthen", true));
             Assert.Contains("[Button 'Pregnancy']", screen);

@@ -41,14 +41,6 @@ namespace Fendavo.Tests
             return app.Screen();
         }
 
-        /// <summary>Taps a tab of the hub by its place (the headers show icons only).</summary>
-        private string TapTab(int index) => app.Do(w =>
-            PhoneHost.Screen.All(PhoneHost.Screen.Top(w)).OfType<Syncfusion.Maui.TabView.SfTabView>().First()
-                .GetVisualTreeDescendants().OfType<Button>().ElementAt(index).SendClicked());
-
-        /// <summary>Types into the only entry of a popup that names it by nothing.</summary>
-        private string TypeInEntry(string text) => app.Do(w => PhoneHost.Screen.All(PhoneHost.Screen.Top(w)).OfType<Entry>().First().Text = text);
-
         [Fact]
         public void Step1_J17_FreeAccountIsGatedThenGrantedAccountChoosesRegionAndSeesFoldersAndVaccination()
         {
@@ -70,7 +62,7 @@ namespace Fendavo.Tests
             Assert.DoesNotContain("SetUpYourStorageLocation", screen);
             Assert.Contains("[Search '' placeholder 'Search']", screen);
             // The vaccination tab: the immunization page of this account, token and language; its add button.
-            screen = Show(TapTab(1));
+            screen = Show(app.Tap("vaccineFrame"));
             Assert.Contains("immunization", screen);
             Assert.DoesNotContain("[Search", screen);
             Assert.Contains($"/?tokenId={Preferences.Get("FendavoUserToken", "")}&accountId={Backend.Id}&language=en-US", screen);
@@ -103,7 +95,7 @@ namespace Fendavo.Tests
             app.Tap("Select");
             app.Tap("Oldletters");
             Assert.Contains("[EditMedicalCaseName]", Show(app.Tap("IconPencil")));
-            TypeInEntry("Letters");
+            app.Type("Oldletters", "Letters");
             screen = Show(app.Tap("Ok"));
             Assert.Equal(new[] { "Lab Results", "Scans", "Letters" }, FolderNames);
             Assert.Contains("\"Letters\"", screen);
@@ -265,7 +257,7 @@ namespace Fendavo.Tests
         public void Step7_J23_VaccinationPagesOpenAndTheirMarkersAct()
         {
             Hub();
-            TapTab(1);
+            app.Tap("vaccineFrame");
             var token = Preferences.Get("FendavoUserToken", "");
             var screen = Show(app.Tap("paddvaccine.png"));
             Assert.Contains("[VaccineWebView]", screen);
@@ -289,7 +281,7 @@ namespace Fendavo.Tests
 
             // The schedule icon of the vaccination tab.
             Hub();
-            TapTab(1);
+            app.Tap("vaccineFrame");
             screen = Show(app.Tap("Information"));
             Assert.Contains($"/schedule-vaccinees?tokenId={token}&acountId={Backend.Id}", screen);
         }
@@ -334,23 +326,14 @@ namespace Fendavo.Tests
         /// <summary>A 1×1 PNG.</summary>
         private static byte[] Png() => Convert.FromBase64String("iVBORw0KGgoAAAANSUhEUgAAAAEAAAABCAYAAAAfFcSJAAAADUlEQVR42mP8z8BQDwAEhQGAhKmMIQAAAABJRU5ErkJggg==");
 
-        /// <summary>
-        /// The file picker control as it stands once the phone's picker returned the file. Its "AddNewData" button first
-        /// asks Permissions (StorageRead), which throws on plain net10.0 (no platform permission API), so the test fills
-        /// the control as its ChangeFile does after the pick.
-        /// </summary>
-        private void PickFile(string path) => app.Do(w =>
+        /// <summary>The user picks the file with the picker control's button: the phone's document picker returns it.</summary>
+        private void PickFile(string path)
         {
-            var picker = PhoneHost.Screen.All(PhoneHost.Screen.Top(w)).OfType<Fendavo.Mobile.Components.CustomFilePicker>().First();
-            picker.IsFilePicked = true;
-            picker.FileSource = "download.png";
-            picker.FileBytes = File.ReadAllBytes(path);
-            picker.FileExtension = Path.GetExtension(path).TrimStart('.');
-            picker.FileName = Path.GetFileNameWithoutExtension(path);
-            picker.FilePath = path;
-            picker.FileStream = File.OpenRead(path);
-            picker.IsUploaded = true;
-        });
+            app.Phone.GiveFile(path);
+            app.Tap("AddNewData");
+            app.Phone.Answer("SelectFile");
+            app.Phone.Settle();
+        }
 
         /// <summary>A one-page PDF showing the text.</summary>
         private static byte[] Pdf(string text)

@@ -1,7 +1,6 @@
 using System.Text.Json.Nodes;
 using Fendavo.Mobile.Views.Dashboard;
 using Microsoft.Maui.Networking;
-using Xunit.Abstractions;
 
 namespace Fendavo.Tests
 {
@@ -12,46 +11,31 @@ namespace Fendavo.Tests
     public class DashboardTests : IClassFixture<AppFixture>
     {
         private readonly AppFixture app;
-        private readonly ITestOutputHelper output;
 
-        public DashboardTests(AppFixture app, ITestOutputHelper output)
-        {
-            this.app = app;
-            this.output = output;
-        }
-
-        private string SignIn(string email, bool newUser = false) => Show(app.SignIn(email, newUser));
+        public DashboardTests(AppFixture app) => this.app = app;
 
         /// <summary>The dashboard of ada.</summary>
         private string Home() => app.Home("ada@example.org");
-
-        private string Link(string uri) => Show(app.Link(uri));
-
-        private string Show(string screen)
-        {
-            output.WriteLine(screen);
-            return screen;
-        }
 
         /// <summary>Flips a switch of the dashboard's menu by its label (the menu opened first).</summary>
         private string Toggle(string label)
         {
             if (!app.Screen().Contains($"\"{label}\""))
                 app.Tap("hamburgericonblack.png");
-            return Show(app.Tap(label));
+            return app.Tap(label);
         }
 
         [Fact]
         public void NewUserFinishesOnboardingOnTheDashboard()
         {
-            var screen = SignIn("nia@example.org", newUser: true);
+            var screen = app.SignIn("nia@example.org", newUser: true);
             var nia = app.Server.AccountOf("nia@example.org");
             Assert.StartsWith("[OnboardingWebPage]", screen);
             Assert.Contains("web/onboarding/#/?accountId=" + nia.Id + "&tokenId=ey", screen);
             Assert.Contains("&lang=en-US&", screen);
             Assert.Contains("&sex=female", screen);
 
-            screen = Show(app.Web(app.Server.BaseUrl + "web/onboarding/#/goToDashboard"));
+            screen = app.Web(app.Server.BaseUrl + "web/onboarding/#/goToDashboard");
             Assert.StartsWith("[Dashboard]", screen);
             Assert.Contains("Welcome, nia", screen);
             Assert.False(Preferences.Get("IsOnboardingScreen", true));
@@ -64,9 +48,9 @@ namespace Fendavo.Tests
             app.Server.SetMinimumVersion("Android", "2.0");
             try
             {
-                var screen = SignIn("otto@example.org");
+                var screen = app.SignIn("otto@example.org");
                 Assert.StartsWith("[ForceUpdatePage]", screen);
-                Show(app.Tap("Updatenow"));
+                app.Tap("Updatenow");
                 Assert.Contains(app.Phone.Opened, o => o.Contains("play.google.com/store/apps/details?id=com.Fendavo"));
                 Assert.StartsWith("[ForceUpdatePage]", app.Screen());
             }
@@ -80,20 +64,20 @@ namespace Fendavo.Tests
         public void LostConnectionShowsNoInternetPageAndTryAgainReturns()
         {
             Home();
-            Assert.StartsWith("[RemindersWebView]", Show(app.Tap("Reminders")));
-            var screen = Show(app.Do(_ => app.Phone.Network.Set(NetworkAccess.None)));
+            Assert.StartsWith("[RemindersWebView]", app.Tap("Reminders"));
+            var screen = app.Do(_ => app.Phone.Network.Set(NetworkAccess.None));
             Assert.StartsWith("[NoInternetConnectionPage]", screen);
-            screen = Show(app.Tap("Tryagain"));
+            screen = app.Tap("Tryagain");
             Assert.StartsWith("[NoInternetConnectionPage]", screen);
             app.Phone.Network.Set(NetworkAccess.Internet);
-            screen = Show(app.Tap("Tryagain"));
+            screen = app.Tap("Tryagain");
             Assert.StartsWith("[RemindersWebView]", screen);
         }
 
         [Fact]
         public void DashboardShowsWelcomeCarouselTileViewAndBadges()
         {
-            var screen = Show(Home());
+            var screen = Home();
             var ada = app.Server.AccountOf("ada@example.org");
             Assert.Contains("Welcome, ada", screen);
             Assert.Contains("[Button 'Reminders']", screen);
@@ -107,7 +91,7 @@ namespace Fendavo.Tests
                 ada.Add("emojiblasts", new JsonObject { ["read"] = false }, ada.Id);
                 ada.Add("emojiblasts", new JsonObject { ["read"] = false }, ada.Id);
             }
-            Link("halzaprod://Dashboard");
+            app.Link("halzaprod://Dashboard");
             var bar = app.Vm<DashboardViewModel>().bottomNavigationBarViewModel;
             Assert.Equal("#F25F5F", bar.FeedBackgroudColor);
             Assert.Equal("2", bar.ChatBadgeText);
@@ -117,7 +101,7 @@ namespace Fendavo.Tests
         public void DeepLinkOpensThePageItNames()
         {
             Home();
-            var screen = Link("halzaprod://Help");
+            var screen = app.Link("halzaprod://Help");
             Assert.StartsWith("[Help]", screen);
             Assert.Equal("", Preferences.Get("NavigateUrl", "x"));
         }
@@ -148,7 +132,7 @@ namespace Fendavo.Tests
         {
             Home();
             app.Tap("hamburgericonblack.png");
-            Assert.StartsWith("[FamilySubscriptionPage]", Show(app.Tap("FamilyRole3")));
+            Assert.StartsWith("[FamilySubscriptionPage]", app.Tap("FamilyRole3"));
 
             // The scanner is not even in the menu.
             Home();
@@ -159,7 +143,7 @@ namespace Fendavo.Tests
             Assert.Contains(app.Phone.Dialogs, d => d.Message == "YouNeedToUpgradeYourSubscription");
             app.Phone.Answer("Cancel");
             app.Phone.Settle();
-            Assert.StartsWith("[Dashboard]", Show(app.Screen()));
+            Assert.StartsWith("[Dashboard]", app.Screen());
         }
 
         [Fact]
@@ -167,7 +151,7 @@ namespace Fendavo.Tests
         {
             app.Server.Grant("pia@example.org", "IVF");
             app.Server.Grant("pia@example.org", "Pregnancy");
-            SignIn("pia@example.org");
+            app.SignIn("pia@example.org");
 
             var screen = Toggle("IsIVF");
             Assert.True(Preferences.Get("IVFAuthen", false));
@@ -178,7 +162,7 @@ namespace Fendavo.Tests
             Assert.Contains("[Button 'Pregnancy']", screen);
             Assert.DoesNotContain("[Button 'IVF']", screen);
 
-            screen = SignIn("quinn@example.org");
+            screen = app.SignIn("quinn@example.org");
             Assert.StartsWith("[Dashboard]", screen);
             Assert.Contains("Welcome, quinn", screen);
             Assert.False(Preferences.Get("PregnancyAuthen", true));

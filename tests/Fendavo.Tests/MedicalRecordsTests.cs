@@ -2,7 +2,6 @@ using System.Text.Json.Nodes;
 using Backend;
 using Fendavo.Mobile.Views.Dashboard;
 using Fendavo.Mobile.Views.MedicalRecords;
-using Xunit.Abstractions;
 using Xunit.Sdk;
 
 namespace Fendavo.Tests
@@ -18,14 +17,11 @@ namespace Fendavo.Tests
         private const string Free = "fred.records@example.org";
         private const string Email = "rita.records@example.org";
         private readonly AppFixture app;
-        private readonly ITestOutputHelper output;
 
-        public MedicalRecordsTests(AppFixture app, ITestOutputHelper output) { this.app = app; this.output = output; }
+        public MedicalRecordsTests(AppFixture app) => this.app = app;
 
         private Account Backend => app.Server.AccountOf(Email);
         private List<string> FolderNames => Backend.List("folders").Select(f => J.S(f, "name")).ToList();
-
-        private string Show(string screen) { output.WriteLine(screen); return screen; }
 
         /// <summary>Back to the dashboard, signed in as the paid account.</summary>
         private void Home() => app.Home(Email, "Medical_Records", "Vaccination");
@@ -45,31 +41,31 @@ namespace Fendavo.Tests
         public void Step1_J17_FreeAccountIsGatedThenGrantedAccountChoosesRegionAndSeesFoldersAndVaccination()
         {
             app.ToDashboard(Free);
-            var screen = Show(app.Tap("Records"));
+            var screen = app.Tap("Records");
             Assert.Contains("[SelectRecordType]", screen);
             Assert.Contains("LockedScreenRecords", screen);
             Assert.Contains("[Button 'LockedScreenButtonUpgrade']", screen);
-            Assert.Contains("[SubscriptionWebView]", Show(app.Tap("LockedScreenButtonUpgrade")));
+            Assert.Contains("[SubscriptionWebView]", app.Tap("LockedScreenButtonUpgrade"));
 
             Home();
-            screen = Show(app.Tap("Records"));
+            screen = app.Tap("Records");
             Assert.Contains("SetUpYourStorageLocation", screen);
             Assert.DoesNotContain("[Search", screen);
             app.Tap("SelectStorageLocation");
-            Show(app.Tap("Europe"));
-            screen = Show(app.Tap("Save"));
+            app.Tap("Europe");
+            screen = app.Tap("Save");
             Assert.Equal("westeurope", J.S(Backend.Doc("storage:" + Backend.Id), "Region"));
             Assert.DoesNotContain("SetUpYourStorageLocation", screen);
             Assert.Contains("[Search '' placeholder 'Search']", screen);
             // The vaccination tab: the immunization page of this account, token and language; its add button.
-            screen = Show(app.Tap("vaccineFrame"));
+            screen = app.Tap("vaccineFrame");
             Assert.Contains("immunization", screen);
             Assert.DoesNotContain("[Search", screen);
             Assert.Contains($"/?tokenId={Preferences.Get("FendavoUserToken", "")}&accountId={Backend.Id}&language=en-US", screen);
 
             // Back on the hub later: the stored region is read, no chooser again.
             Home();
-            Assert.DoesNotContain("SetUpYourStorageLocation", Show(app.Tap("Records")));
+            Assert.DoesNotContain("SetUpYourStorageLocation", app.Tap("Records"));
         }
 
         [Fact]
@@ -84,8 +80,8 @@ namespace Fendavo.Tests
             }
             // An empty name: the server refuses, the popup stays open.
             app.Tap("paddrecord.png");
-            Assert.Contains("[AddMedicalCase]", Show(app.Tap("Ok")));
-            var screen = Show(app.Tap("Cancel"));
+            Assert.Contains("[AddMedicalCase]", app.Tap("Ok"));
+            var screen = app.Tap("Cancel");
             Assert.Equal(new[] { "Lab Results", "Scans", "Old letters" }, FolderNames);
             Assert.Contains("\"LabResults\"", screen);
             Assert.Contains("\"Scans\"", screen);
@@ -94,17 +90,17 @@ namespace Fendavo.Tests
             // Rename: Select, tap the folder, the pencil.
             app.Tap("Select");
             app.Tap("Oldletters");
-            Assert.Contains("[EditMedicalCaseName]", Show(app.Tap("IconPencil")));
+            Assert.Contains("[EditMedicalCaseName]", app.Tap("IconPencil"));
             app.Type("Oldletters", "Letters");
-            screen = Show(app.Tap("Ok"));
+            screen = app.Tap("Ok");
             Assert.Equal(new[] { "Lab Results", "Scans", "Letters" }, FolderNames);
             Assert.Contains("\"Letters\"", screen);
 
             // Delete: Select, tap the folder, the bin, confirm.
             app.Tap("Select");
             app.Tap("Letters");
-            Assert.Contains("[DeleteFoldersPopUp]", Show(app.Tap("IconTrash")));
-            screen = Show(app.Tap("Delete"));
+            Assert.Contains("[DeleteFoldersPopUp]", app.Tap("IconTrash"));
+            screen = app.Tap("Delete");
             Assert.Equal(new[] { "Lab Results", "Scans" }, FolderNames);
             Assert.DoesNotContain("\"Letters\"", screen);
         }
@@ -115,7 +111,7 @@ namespace Fendavo.Tests
         private string Folder(string title)
         {
             Hub();
-            return Show(app.Tap(title));
+            return app.Tap(title);
         }
 
         /// <summary>Adds a record through the add page: name, the file the phone's picker returns, the save icon.</summary>
@@ -124,7 +120,7 @@ namespace Fendavo.Tests
             Assert.Contains("[AddMedicalCaseRecord]", app.Tap("paddrecord.png"));
             app.Type("FileName", name);
             PickFile(path);
-            return Show(app.Tap("DoneButton"));
+            return app.Tap("DoneButton");
         }
 
         private string Temp(string name, byte[] bytes)
@@ -154,10 +150,10 @@ namespace Fendavo.Tests
             app.Tap("paddrecord.png");
             app.Type("FileName", "Heart trace");
             PickFile(Temp("heart.pdf", Pdf("Heart trace")));
-            Assert.Contains("[VitalSignTags]", Show(app.Tap("Taggedto")));
+            Assert.Contains("[VitalSignTags]", app.Tap("Taggedto"));
             var heart = Records.Single(r => J.S(r, "displayName") == "Heart trace");
             app.Tap("Weight");
-            screen = Show(app.Tap("DoneButton"));
+            screen = app.Tap("DoneButton");
             Assert.Contains("[AddMedicalCaseRecord]", screen);
             Assert.Contains("\"Weight\"", screen);
             var tagged = Backend.List("connections").Where(c => J.S(c, "to") == J.S(heart, "id")).Select(c => J.S(c, "from")).ToList();
@@ -171,16 +167,16 @@ namespace Fendavo.Tests
             // The hub sorted by name, then by date (newest folder first).
             var screen = Hub();
             app.Tap("Sort");
-            screen = Show(app.Tap("Name"));
+            screen = app.Tap("Name");
             Assert.True(screen.IndexOf("\"LabResults\"") < screen.IndexOf("\"Scans\""));
             app.Tap("Sort");
-            screen = Show(app.Tap("Date"));
+            screen = app.Tap("Date");
             Assert.True(screen.IndexOf("\"Scans\"") < screen.IndexOf("\"LabResults\""));
             Assert.Contains("\"3\"", screen);
 
             // Search narrows the folders.
             app.Type("Search", "lab");
-            screen = Show(app.Screen());
+            screen = app.Screen();
             Assert.Contains("\"LabResults\"", screen);
             Assert.DoesNotContain("\"Scans\"", screen);
             app.Tap("Cancel");
@@ -190,7 +186,7 @@ namespace Fendavo.Tests
             Assert.Contains("\"Chest scan\"", screen);
             Assert.Contains("\"Heart trace\"", screen);
             app.Tap("Sort");
-            screen = Show(app.Tap("Name"));
+            screen = app.Tap("Name");
             Assert.True(screen.IndexOf("\"Blood test\"") < screen.IndexOf("\"Chest scan\"") && screen.IndexOf("\"Chest scan\"") < screen.IndexOf("\"Heart trace\""));
             // An empty folder shows its empty page.
             Assert.DoesNotContain("\"Chest scan\"", Folder("LabResults"));
@@ -200,14 +196,14 @@ namespace Fendavo.Tests
         public void Step5_J20_RecordsAreViewedAsPdfAndImage()
         {
             Folder("Scans");
-            var screen = Show(app.Tap("Chest scan"));
+            var screen = app.Tap("Chest scan");
             // M04: the PDF viewer module shows the record's one page, rendered.
             Assert.Contains("[MedicalViewerPage]", screen);
             Assert.Contains("<SfPdfViewer> pages: 1", screen);
             Assert.Contains("[picture]", screen.Substring(screen.IndexOf("<SfPdfViewer>")));
 
             // The viewer's list switches to the image record.
-            screen = Show(app.Tap("Blood test"));
+            screen = app.Tap("Blood test");
             Assert.DoesNotContain("<SfPdfViewer>", screen);
             var image = app.Vm<MedicalViewerPageViewModel>();
             Assert.Equal(J.S(Records.Single(r => J.S(r, "displayName") == "Blood test"), "fileUri"), image.BrowseImageUrl);
@@ -223,22 +219,22 @@ namespace Fendavo.Tests
             // Edit the name and the note.
             Folder("Scans");
             app.Tap("Blood test");
-            Assert.Contains("[EditMedicalCaseRecord]", Show(app.Tap("EditData")));
+            Assert.Contains("[EditMedicalCaseRecord]", app.Tap("EditData"));
             app.Type("FileName", "Blood count");
             app.Type("Note", "fasting");
-            Show(app.Tap("DoneButton"));
+            app.Tap("DoneButton");
             Assert.Equal("Blood count", J.S(Backend.Find("records", blood), "displayName"));
             Assert.Equal("fasting", J.S(Backend.Find("records", blood), "note"));
 
             // Move it to the other folder.
             Folder("Scans");
             app.Tap("Blood count");
-            Assert.Contains("[MovingFilesPage]", Show(app.Tap("MoveFileTo")));
+            Assert.Contains("[MovingFilesPage]", app.Tap("MoveFileTo"));
             app.Tap("Lab Results");
             Assert.Equal("Do you want to move your files to this folder?", app.Phone.Dialogs.Single().Message);
             app.Phone.Answer("Confirm");
             app.Phone.Settle();
-            var screen = Show(app.Screen());
+            var screen = app.Screen();
             Assert.Contains("[MedicalCasesList]", screen);
             var lab = J.S(Backend.List("folders").First(f => J.S(f, "name") == "Lab Results"), "id");
             Assert.Equal(lab, J.S(Backend.Find("records", blood), "medicalCaseId"));
@@ -247,8 +243,8 @@ namespace Fendavo.Tests
             // Delete one, after confirming.
             Folder("Scans");
             app.Tap("Chest scan");
-            Assert.Contains("[MedicalDeletePopUpPage]", Show(app.Tap("RemoveFile")));
-            screen = Show(app.Tap("Delete"));
+            Assert.Contains("[MedicalDeletePopUpPage]", app.Tap("RemoveFile"));
+            screen = app.Tap("Delete");
             Assert.Null(Record("Chest scan"));
             Assert.DoesNotContain("\"Chest scan\"", Folder("Scans"));
         }
@@ -259,30 +255,30 @@ namespace Fendavo.Tests
             Hub();
             app.Tap("vaccineFrame");
             var token = Preferences.Get("FendavoUserToken", "");
-            var screen = Show(app.Tap("paddvaccine.png"));
+            var screen = app.Tap("paddvaccine.png");
             Assert.Contains("[VaccineWebView]", screen);
             Assert.Contains($"/add-new-vaccinee?tokenId={token}&accountId={Backend.Id}&language=en-US", screen);
 
             // The page may add a dose: the add button shows; "url" opens the link in the browser page.
             app.Web(app.Server.BaseUrl + "web/immunization/#/canAddDose=true");
-            Assert.Contains("[ExternalLinkPage]", Show(app.Web(app.Server.BaseUrl + "web/immunization/#/url=https://vaccines.example/info")));
+            Assert.Contains("[ExternalLinkPage]", app.Web(app.Server.BaseUrl + "web/immunization/#/url=https://vaccines.example/info"));
             app.Do(w => PhoneHost.Screen.Back(w).Wait(0));
 
             // goToVaccineScreen goes back to the hub, its vaccination page reloaded.
             Assert.Contains("[VaccineWebView]", app.Screen());
-            screen = Show(app.Web(app.Server.BaseUrl + "web/immunization/#/goToVaccineScreen"));
+            screen = app.Web(app.Server.BaseUrl + "web/immunization/#/goToVaccineScreen");
             Assert.Contains("[SelectRecordType]", screen);
             Assert.Contains("immunization", screen);
 
             // A link of the hub's page (goToNewPage) opens in the vaccination page.
-            screen = Show(app.Web(app.Server.BaseUrl + "web/immunization/#/goToNewPage?" + app.Server.BaseUrl + "web/immunization/#/certificate/1"));
+            screen = app.Web(app.Server.BaseUrl + "web/immunization/#/goToNewPage?" + app.Server.BaseUrl + "web/immunization/#/certificate/1");
             Assert.Contains("[VaccineWebView]", screen);
             Assert.Contains("web/immunization/#/certificate/1]", screen);
 
             // The schedule icon of the vaccination tab.
             Hub();
             app.Tap("vaccineFrame");
-            screen = Show(app.Tap("Information"));
+            screen = app.Tap("Information");
             Assert.Contains($"/schedule-vaccinees?tokenId={token}&acountId={Backend.Id}", screen);
         }
 
@@ -298,7 +294,7 @@ namespace Fendavo.Tests
             app.Tap("Select");
             app.Tap("Scans");
             app.Tap("IconTrash");
-            Show(app.Tap("Cancel"));
+            app.Tap("Cancel");
             Assert.Contains("Scans", FolderNames);
 
             // The move, not confirmed: the record stays where it is.
@@ -315,10 +311,10 @@ namespace Fendavo.Tests
             Folder("Scans");
             app.Tap("Heart trace");
             app.Tap("RemoveFile");
-            Show(app.Tap("Cancel"));
+            app.Tap("Cancel");
             Assert.NotNull(Backend.Find("records", heart));
             app.Tap("RemoveFile");
-            Show(app.Tap("Delete"));
+            app.Tap("Delete");
             Assert.Null(Backend.Find("records", heart));
             Assert.False(Tagged());
         }

@@ -91,10 +91,10 @@ namespace Fendavo.Tests
                 ada.Add("emojiblasts", new JsonObject { ["read"] = false }, ada.Id);
                 ada.Add("emojiblasts", new JsonObject { ["read"] = false }, ada.Id);
             }
-            app.Link("halzaprod://Dashboard");
-            var bar = app.Vm<DashboardViewModel>().bottomNavigationBarViewModel;
-            Assert.Equal("#F25F5F", bar.FeedBackgroudColor);
-            Assert.Equal("2", bar.ChatBadgeText);
+            screen = app.Link("halzaprod://Dashboard");
+            // Two unread emoji blasts on the emoji blast icon; the unread feed is a red dot without text.
+            Assert.Contains("\"2\"", screen.Substring(screen.IndexOf("IconEmojiBlast"), screen.IndexOf("IconHome") - screen.IndexOf("IconEmojiBlast")));
+            Assert.Equal("#F25F5F", app.Vm<DashboardViewModel>().bottomNavigationBarViewModel.FeedBackgroudColor);
         }
 
         [Fact]

@@ -30,10 +30,8 @@ namespace Fendavo.Tests
             screen = app.Web(app.Server.BaseUrl + "web/friends/#/goProfile?id=" + friend);
             AppFixture.Sees(screen, "[FriendProfile]", "Fiona Friend", "Weight", "64.2 kg", "1 May", "2024");
 
-            AppFixture.Sees(app.Tap("GrowthBook"), "[FriendGrowthBook]");
-            var record = Assert.Single(((Fendavo.Mobile.Views.Growthbook.FriendGrowthBookViewModel)app.Top.BindingContext).GrowthBookDetails.HealthParameterReadingRecords);
-            Assert.Equal(64.2, record.Value);
-            Assert.Equal("kg", record.UnitOfMeasurement);
+            // The friend's weight, a point of the growth chart.
+            AppFixture.Sees(app.Tap("GrowthBook"), "[FriendGrowthBook]", "\"kg\"", "<SfCartesianChart> series 'Weight': ", "=64.2");
         }
 
         [Fact]

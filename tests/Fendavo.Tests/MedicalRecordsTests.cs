@@ -2,7 +2,6 @@ using System.Text.Json.Nodes;
 using Backend;
 using Fendavo.Mobile.Views.Dashboard;
 using Fendavo.Mobile.Views.MedicalRecords;
-using Xunit.Abstractions;
 using Xunit.Sdk;
 
 namespace Fendavo.Tests
@@ -18,34 +17,14 @@ namespace Fendavo.Tests
         private const string Free = "fred.records@example.org";
         private const string Email = "rita.records@example.org";
         private readonly AppFixture app;
-        private readonly ITestOutputHelper output;
 
-        public MedicalRecordsTests(AppFixture app, ITestOutputHelper output) { this.app = app; this.output = output; }
+        public MedicalRecordsTests(AppFixture app) => this.app = app;
 
         private Account Backend => app.Server.AccountOf(Email);
         private List<string> FolderNames => Backend.List("folders").Select(f => J.S(f, "name")).ToList();
 
-        private string Show(string screen) { output.WriteLine(screen); return screen; }
-
-        private T Vm<T>() where T : class => app.Top.BindingContext as T;
-
-        /// <summary>Back to the dashboard (popups and pages closed), signed in as the paid account.</summary>
-        private void Home()
-        {
-            for (int i = 0; i < 8 && app.Top is not Dashboard; i++)
-                app.Do(w => PhoneHost.Screen.Back(w).Wait(0));
-            // A page that replaced the stack (the move ends on the folder list): the app's link to the dashboard.
-            if (app.Top is not Dashboard)
-                app.Do(_ => Application.Current.SendOnAppLinkRequestReceived(new Uri("halzaprod://Dashboard")));
-            if (Preferences.Get("FendavoUserEmail", "") != Email)
-            {
-                app.Server.Grant(Email, "Medical_Records");
-                app.Server.Grant(Email, "Vaccination");
-                AppFixture.SignsIn(Email);
-                var dashboard = Vm<DashboardViewModel>();
-                app.Do(_ => dashboard.Logout().Wait(0));
-            }
-        }
+        /// <summary>Back to the dashboard, signed in as the paid account.</summary>
+        private void Home() => app.Home(Email, "Medical_Records", "Vaccination");
 
         /// <summary>The records hub, the storage region chosen.</summary>
         private string Hub()
@@ -58,46 +37,35 @@ namespace Fendavo.Tests
             return app.Screen();
         }
 
-        /// <summary>Taps what runs this command (an icon without text or name).</summary>
-        private string Run(System.Windows.Input.ICommand command) => app.Do(_ => command.Execute(null));
-
-        /// <summary>Taps a tab of the hub by its place (the headers show icons only).</summary>
-        private string TapTab(int index) => app.Do(w =>
-            PhoneHost.Screen.All(PhoneHost.Screen.Top(w)).OfType<Syncfusion.Maui.TabView.SfTabView>().First()
-                .GetVisualTreeDescendants().OfType<Button>().ElementAt(index).SendClicked());
-
-        /// <summary>Types into the only entry of a popup that names it by nothing.</summary>
-        private string TypeInEntry(string text) => app.Do(w => PhoneHost.Screen.All(PhoneHost.Screen.Top(w)).OfType<Entry>().First().Text = text);
-
         [Fact]
         public void Step1_J17_FreeAccountIsGatedThenGrantedAccountChoosesRegionAndSeesFoldersAndVaccination()
         {
             app.ToDashboard(Free);
-            var screen = Show(app.Tap("Records"));
+            var screen = app.Tap("Records");
             Assert.Contains("[SelectRecordType]", screen);
             Assert.Contains("LockedScreenRecords", screen);
             Assert.Contains("[Button 'LockedScreenButtonUpgrade']", screen);
-            Assert.Contains("[SubscriptionWebView]", Show(app.Tap("LockedScreenButtonUpgrade")));
+            Assert.Contains("[SubscriptionWebView]", app.Tap("LockedScreenButtonUpgrade"));
 
             Home();
-            screen = Show(app.Tap("Records"));
+            screen = app.Tap("Records");
             Assert.Contains("SetUpYourStorageLocation", screen);
             Assert.DoesNotContain("[Search", screen);
             app.Tap("SelectStorageLocation");
-            Show(app.Tap("Europe"));
-            screen = Show(app.Tap("Save"));
+            app.Tap("Europe");
+            screen = app.Tap("Save");
             Assert.Equal("westeurope", J.S(Backend.Doc("storage:" + Backend.Id), "Region"));
             Assert.DoesNotContain("SetUpYourStorageLocation", screen);
             Assert.Contains("[Search '' placeholder 'Search']", screen);
             // The vaccination tab: the immunization page of this account, token and language; its add button.
-            screen = Show(TapTab(1));
+            screen = app.Tap("vaccineFrame");
             Assert.Contains("immunization", screen);
             Assert.DoesNotContain("[Search", screen);
             Assert.Contains($"/?tokenId={Preferences.Get("FendavoUserToken", "")}&accountId={Backend.Id}&language=en-US", screen);
 
             // Back on the hub later: the stored region is read, no chooser again.
             Home();
-            Assert.DoesNotContain("SetUpYourStorageLocation", Show(app.Tap("Records")));
+            Assert.DoesNotContain("SetUpYourStorageLocation", app.Tap("Records"));
         }
 
         [Fact]
@@ -112,8 +80,8 @@ namespace Fendavo.Tests
             }
             // An empty name: the server refuses, the popup stays open.
             app.Tap("paddrecord.png");
-            Assert.Contains("[AddMedicalCase]", Show(app.Tap("Ok")));
-            var screen = Show(app.Tap("Cancel"));
+            Assert.Contains("[AddMedicalCase]", app.Tap("Ok"));
+            var screen = app.Tap("Cancel");
             Assert.Equal(new[] { "Lab Results", "Scans", "Old letters" }, FolderNames);
             Assert.Contains("\"LabResults\"", screen);
             Assert.Contains("\"Scans\"", screen);
@@ -122,17 +90,17 @@ namespace Fendavo.Tests
             // Rename: Select, tap the folder, the pencil.
             app.Tap("Select");
             app.Tap("Oldletters");
-            Assert.Contains("[EditMedicalCaseName]", Show(Run(Vm<SelectRecordTypeViewModel>().EditFolderCommand)));
-            TypeInEntry("Letters");
-            screen = Show(app.Tap("Ok"));
+            Assert.Contains("[EditMedicalCaseName]", app.Tap("IconPencil"));
+            app.Type("Oldletters", "Letters");
+            screen = app.Tap("Ok");
             Assert.Equal(new[] { "Lab Results", "Scans", "Letters" }, FolderNames);
             Assert.Contains("\"Letters\"", screen);
 
             // Delete: Select, tap the folder, the bin, confirm.
             app.Tap("Select");
             app.Tap("Letters");
-            Assert.Contains("[DeleteFoldersPopUp]", Show(Run(Vm<SelectRecordTypeViewModel>().DeleteCommand)));
-            screen = Show(app.Tap("Delete"));
+            Assert.Contains("[DeleteFoldersPopUp]", app.Tap("IconTrash"));
+            screen = app.Tap("Delete");
             Assert.Equal(new[] { "Lab Results", "Scans" }, FolderNames);
             Assert.DoesNotContain("\"Letters\"", screen);
         }
@@ -143,7 +111,7 @@ namespace Fendavo.Tests
         private string Folder(string title)
         {
             Hub();
-            return Show(app.Tap(title));
+            return app.Tap(title);
         }
 
         /// <summary>Adds a record through the add page: name, the file the phone's picker returns, the save icon.</summary>
@@ -152,7 +120,7 @@ namespace Fendavo.Tests
             Assert.Contains("[AddMedicalCaseRecord]", app.Tap("paddrecord.png"));
             app.Type("FileName", name);
             PickFile(path);
-            return Show(app.Tap("DoneButton"));
+            return app.Tap("DoneButton");
         }
 
         private string Temp(string name, byte[] bytes)
@@ -182,10 +150,10 @@ namespace Fendavo.Tests
             app.Tap("paddrecord.png");
             app.Type("FileName", "Heart trace");
             PickFile(Temp("heart.pdf", Pdf("Heart trace")));
-            Assert.Contains("[VitalSignTags]", Show(app.Tap("Taggedto")));
+            Assert.Contains("[VitalSignTags]", app.Tap("Taggedto"));
             var heart = Records.Single(r => J.S(r, "displayName") == "Heart trace");
             app.Tap("Weight");
-            screen = Show(app.Tap("DoneButton"));
+            screen = app.Tap("DoneButton");
             Assert.Contains("[AddMedicalCaseRecord]", screen);
             Assert.Contains("\"Weight\"", screen);
             var tagged = Backend.List("connections").Where(c => J.S(c, "to") == J.S(heart, "id")).Select(c => J.S(c, "from")).ToList();
@@ -199,16 +167,16 @@ namespace Fendavo.Tests
             // The hub sorted by name, then by date (newest folder first).
             var screen = Hub();
             app.Tap("Sort");
-            screen = Show(app.Tap("Name"));
+            screen = app.Tap("Name");
             Assert.True(screen.IndexOf("\"LabResults\"") < screen.IndexOf("\"Scans\""));
             app.Tap("Sort");
-            screen = Show(app.Tap("Date"));
+            screen = app.Tap("Date");
             Assert.True(screen.IndexOf("\"Scans\"") < screen.IndexOf("\"LabResults\""));
             Assert.Contains("\"3\"", screen);
 
             // Search narrows the folders.
             app.Type("Search", "lab");
-            screen = Show(app.Screen());
+            screen = app.Screen();
             Assert.Contains("\"LabResults\"", screen);
             Assert.DoesNotContain("\"Scans\"", screen);
             app.Tap("Cancel");
@@ -218,7 +186,7 @@ namespace Fendavo.Tests
             Assert.Contains("\"Chest scan\"", screen);
             Assert.Contains("\"Heart trace\"", screen);
             app.Tap("Sort");
-            screen = Show(app.Tap("Name"));
+            screen = app.Tap("Name");
             Assert.True(screen.IndexOf("\"Blood test\"") < screen.IndexOf("\"Chest scan\"") && screen.IndexOf("\"Chest scan\"") < screen.IndexOf("\"Heart trace\""));
             // An empty folder shows its empty page.
             Assert.DoesNotContain("\"Chest scan\"", Folder("LabResults"));
@@ -228,17 +196,16 @@ namespace Fendavo.Tests
         public void Step5_J20_RecordsAreViewedAsPdfAndImage()
         {
             Folder("Scans");
-            var screen = Show(app.Tap("Chest scan"));
+            var screen = app.Tap("Chest scan");
+            // M04: the PDF viewer module shows the record's one page, rendered.
             Assert.Contains("[MedicalViewerPage]", screen);
-            var pdf = PhoneHost.Screen.All(app.Top).OfType<Syncfusion.Maui.PdfViewer.SfPdfViewer>().Single();
-            Assert.True(pdf.IsVisible);
-            Assert.Equal(1, pdf.PageCount);
+            Assert.Contains("<SfPdfViewer> pages: 1", screen);
+            Assert.Contains("[picture]", screen.Substring(screen.IndexOf("<SfPdfViewer>")));
 
             // The viewer's list switches to the image record.
-            screen = Show(app.Tap("Blood test"));
-            var image = Vm<MedicalViewerPageViewModel>();
-            Assert.True(image.ImageViewerVisibility);
-            Assert.False(image.PdfViewerVisibility);
+            screen = app.Tap("Blood test");
+            Assert.DoesNotContain("<SfPdfViewer>", screen);
+            var image = app.Vm<MedicalViewerPageViewModel>();
             Assert.Equal(J.S(Records.Single(r => J.S(r, "displayName") == "Blood test"), "fileUri"), image.BrowseImageUrl);
         }
 
@@ -252,22 +219,22 @@ namespace Fendavo.Tests
             // Edit the name and the note.
             Folder("Scans");
             app.Tap("Blood test");
-            Assert.Contains("[EditMedicalCaseRecord]", Show(app.Tap("EditData")));
+            Assert.Contains("[EditMedicalCaseRecord]", app.Tap("EditData"));
             app.Type("FileName", "Blood count");
             app.Type("Note", "fasting");
-            Show(app.Tap("DoneButton"));
+            app.Tap("DoneButton");
             Assert.Equal("Blood count", J.S(Backend.Find("records", blood), "displayName"));
             Assert.Equal("fasting", J.S(Backend.Find("records", blood), "note"));
 
             // Move it to the other folder.
             Folder("Scans");
             app.Tap("Blood count");
-            Assert.Contains("[MovingFilesPage]", Show(app.Tap("MoveFileTo")));
+            Assert.Contains("[MovingFilesPage]", app.Tap("MoveFileTo"));
             app.Tap("Lab Results");
             Assert.Equal("Do you want to move your files to this folder?", app.Phone.Dialogs.Single().Message);
             app.Phone.Answer("Confirm");
             app.Phone.Settle();
-            var screen = Show(app.Screen());
+            var screen = app.Screen();
             Assert.Contains("[MedicalCasesList]", screen);
             var lab = J.S(Backend.List("folders").First(f => J.S(f, "name") == "Lab Results"), "id");
             Assert.Equal(lab, J.S(Backend.Find("records", blood), "medicalCaseId"));
@@ -276,8 +243,8 @@ namespace Fendavo.Tests
             // Delete one, after confirming.
             Folder("Scans");
             app.Tap("Chest scan");
-            Assert.Contains("[MedicalDeletePopUpPage]", Show(app.Tap("RemoveFile")));
-            screen = Show(app.Tap("Delete"));
+            Assert.Contains("[MedicalDeletePopUpPage]", app.Tap("RemoveFile"));
+            screen = app.Tap("Delete");
             Assert.Null(Record("Chest scan"));
             Assert.DoesNotContain("\"Chest scan\"", Folder("Scans"));
         }
@@ -286,32 +253,32 @@ namespace Fendavo.Tests
         public void Step7_J23_VaccinationPagesOpenAndTheirMarkersAct()
         {
             Hub();
-            TapTab(1);
+            app.Tap("vaccineFrame");
             var token = Preferences.Get("FendavoUserToken", "");
-            var screen = Show(app.Tap("paddvaccine.png"));
+            var screen = app.Tap("paddvaccine.png");
             Assert.Contains("[VaccineWebView]", screen);
             Assert.Contains($"/add-new-vaccinee?tokenId={token}&accountId={Backend.Id}&language=en-US", screen);
 
             // The page may add a dose: the add button shows; "url" opens the link in the browser page.
             app.Web(app.Server.BaseUrl + "web/immunization/#/canAddDose=true");
-            Assert.Contains("[ExternalLinkPage]", Show(app.Web(app.Server.BaseUrl + "web/immunization/#/url=https://vaccines.example/info")));
+            Assert.Contains("[ExternalLinkPage]", app.Web(app.Server.BaseUrl + "web/immunization/#/url=https://vaccines.example/info"));
             app.Do(w => PhoneHost.Screen.Back(w).Wait(0));
 
             // goToVaccineScreen goes back to the hub, its vaccination page reloaded.
             Assert.Contains("[VaccineWebView]", app.Screen());
-            screen = Show(app.Web(app.Server.BaseUrl + "web/immunization/#/goToVaccineScreen"));
+            screen = app.Web(app.Server.BaseUrl + "web/immunization/#/goToVaccineScreen");
             Assert.Contains("[SelectRecordType]", screen);
             Assert.Contains("immunization", screen);
 
             // A link of the hub's page (goToNewPage) opens in the vaccination page.
-            screen = Show(app.Web(app.Server.BaseUrl + "web/immunization/#/goToNewPage?" + app.Server.BaseUrl + "web/immunization/#/certificate/1"));
+            screen = app.Web(app.Server.BaseUrl + "web/immunization/#/goToNewPage?" + app.Server.BaseUrl + "web/immunization/#/certificate/1");
             Assert.Contains("[VaccineWebView]", screen);
             Assert.Contains("web/immunization/#/certificate/1]", screen);
 
             // The schedule icon of the vaccination tab.
             Hub();
-            TapTab(1);
-            screen = Show(app.Tap("Information"));
+            app.Tap("vaccineFrame");
+            screen = app.Tap("Information");
             Assert.Contains($"/schedule-vaccinees?tokenId={token}&acountId={Backend.Id}", screen);
         }
 
@@ -326,8 +293,8 @@ namespace Fendavo.Tests
             Hub();
             app.Tap("Select");
             app.Tap("Scans");
-            Run(Vm<SelectRecordTypeViewModel>().DeleteCommand);
-            Show(app.Tap("Cancel"));
+            app.Tap("IconTrash");
+            app.Tap("Cancel");
             Assert.Contains("Scans", FolderNames);
 
             // The move, not confirmed: the record stays where it is.
@@ -344,10 +311,10 @@ namespace Fendavo.Tests
             Folder("Scans");
             app.Tap("Heart trace");
             app.Tap("RemoveFile");
-            Show(app.Tap("Cancel"));
+            app.Tap("Cancel");
             Assert.NotNull(Backend.Find("records", heart));
             app.Tap("RemoveFile");
-            Show(app.Tap("Delete"));
+            app.Tap("Delete");
             Assert.Null(Backend.Find("records", heart));
             Assert.False(Tagged());
         }
@@ -355,23 +322,14 @@ namespace Fendavo.Tests
         /// <summary>A 1×1 PNG.</summary>
         private static byte[] Png() => Convert.FromBase64String("iVBORw0KGgoAAAANSUhEUgAAAAEAAAABCAYAAAAfFcSJAAAADUlEQVR42mP8z8BQDwAEhQGAhKmMIQAAAABJRU5ErkJggg==");
 
-        /// <summary>
-        /// The file picker control as it stands once the phone's picker returned the file. Its "AddNewData" button first
-        /// asks Permissions (StorageRead), which throws on plain net10.0 (no platform permission API), so the test fills
-        /// the control as its ChangeFile does after the pick.
-        /// </summary>
-        private void PickFile(string path) => app.Do(w =>
+        /// <summary>The user picks the file with the picker control's button: the phone's document picker returns it.</summary>
+        private void PickFile(string path)
         {
-            var picker = PhoneHost.Screen.All(PhoneHost.Screen.Top(w)).OfType<Fendavo.Mobile.Components.CustomFilePicker>().First();
-            picker.IsFilePicked = true;
-            picker.FileSource = "download.png";
-            picker.FileBytes = File.ReadAllBytes(path);
-            picker.FileExtension = Path.GetExtension(path).TrimStart('.');
-            picker.FileName = Path.GetFileNameWithoutExtension(path);
-            picker.FilePath = path;
-            picker.FileStream = File.OpenRead(path);
-            picker.IsUploaded = true;
-        });
+            app.Phone.GiveFile(path);
+            app.Tap("AddNewData");
+            app.Phone.Answer("SelectFile");
+            app.Phone.Settle();
+        }
 
         /// <summary>A one-page PDF showing the text.</summary>
         private static byte[] Pdf(string text)

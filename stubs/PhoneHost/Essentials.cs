@@ -78,7 +78,12 @@ namespace PhoneHost
             return harmony;
         });
 
-        public static void Install() => _ = patch.Value;
+        public static void Install()
+        {
+            // Seen to load on x86_64 (README); where it can't, only a picked file fails to open.
+            try { _ = patch.Value; }
+            catch (Exception ex) { Console.WriteLine($"[phone] picked files can't be opened here: {ex.Message}"); }
+        }
 
         private static bool OpenRead(FileBase __instance, ref Task<Stream> __result)
         {

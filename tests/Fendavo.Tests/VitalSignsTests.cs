@@ -5,8 +5,6 @@ using Fendavo.Mobile.Helper;
 using Fendavo.Mobile.Views.Dashboard;
 using Fendavo.Mobile.Views.HealthParameters;
 using Fendavo.Mobile.Views.MedicalRecords;
-using Microsoft.Extensions.DependencyInjection;
-using Prism.Navigation;
 
 namespace Fendavo.Tests
 {
@@ -24,28 +22,11 @@ namespace Fendavo.Tests
             this.features = features;
         }
 
-        /// <summary>The dashboard of the class's account (signed in at the first call), on its vital-signs tab.</summary>
+        /// <summary>The dashboard of the class's account, on its vital-signs tab.</summary>
         protected string Home()
         {
-            if (app.Screen().Contains("[LanguageSelection]"))
-            {
-                foreach (var feature in features)
-                    app.Server.Grant(email, feature);
-                return app.ToDashboard(email);
-            }
             CacheStorageHelper.IsDental(false);
-            return Go("/NavigationPage/Dashboard");
-        }
-
-        protected string Go(string uri, INavigationParameters parameters = null) =>
-            app.Do(_ => app.Phone.MauiApp.Services.GetRequiredService<INavigationService>().NavigateAsync(uri, parameters));
-
-        protected T Vm<T>() => (T)app.Top.BindingContext;
-
-        protected static void Sees(string screen, params string[] texts)
-        {
-            foreach (var text in texts)
-                Assert.True(screen.Contains(text), $"'{text}' not on the screen:\n{screen}");
+            return app.Home(email, features);
         }
 
         /// <summary>The dashboard's dental tab, with these items ticked on the plus button's list (those not ticked yet).</summary>
@@ -54,15 +35,15 @@ namespace Fendavo.Tests
             Home();
             app.Tap("HealthParametersButton");
             app.Tap("Dental");
-            foreach (var item in Vm<HealthParametersListViewModel>().AllDentalParametersSearchList.Where(i => codes.Contains(i.Code) && !i.IsVisible).ToList())
+            foreach (var item in app.Vm<HealthParametersListViewModel>().AllDentalParametersSearchList.Where(i => codes.Contains(i.Code) && !i.IsVisible).ToList())
                 app.Tap(item.Name);
-            Sees(app.Tap("DoneButton"), "[Dashboard]");
+            AppFixture.Sees(app.Tap("DoneButton"), "[Dashboard]");
             return app.Tap("Dentalswitchinformation");
         }
 
         /// <summary>The name the dental tile of this item shows.</summary>
         protected string Tile(string code) =>
-            Vm<DashboardViewModel>().DashboardDentalParameters.First(t => t.VitalCode == code).DentalBigTileCarouselListItems[0].CategoryTile;
+            app.Vm<DashboardViewModel>().DashboardDentalParameters.First(t => t.VitalCode == code).DentalBigTileCarouselListItems[0].CategoryTile;
 
         /// <summary>A call to the backend with a token, as another product (a web page, the dentist's system) makes it.</summary>
         protected string Call(HttpMethod method, string path, HttpContent content = null, string token = null)
@@ -129,17 +110,17 @@ namespace Fendavo.Tests
                 var (name, ext, bytes, viewer) = files[i];
                 DentistNote(name, ext, bytes, "Note on " + name, new DateTime(2024, 3 + i, 1));
                 // The tile shows its name and the notes' files; the notes list the newest first, whose file icon opens its viewer.
-                Sees(DentalTab("dentistNote"), Tile("dentistNote"), name + "." + ext);
-                Sees(app.Tap(Tile("dentistNote")), "[DentalNotes]", "Note on " + name);
+                AppFixture.Sees(DentalTab("dentistNote"), Tile("dentistNote"), name + "." + ext);
+                AppFixture.Sees(app.Tap(Tile("dentistNote")), "[DentalNotes]", "Note on " + name);
                 app.Tap("IconFolder");
                 // A viewer loads its file while it shows.
                 Assert.True(SpinWait.SpinUntil(() => app.Screen().Contains(viewer), 5000), app.Screen());
-                Sees(app.Tap("Close"), "[DentalNotes]");
+                AppFixture.Sees(app.Tap("Close"), "[DentalNotes]");
             }
 
             // Without storage access no file opens.
             Fendavo.Mobile.Permissions.Answer = _ => PermissionStatus.Denied;
-            try { Sees(app.Tap("IconFolder"), "[DentalNotes]"); }
+            try { AppFixture.Sees(app.Tap("IconFolder"), "[DentalNotes]"); }
             finally { Fendavo.Mobile.Permissions.Answer = _ => PermissionStatus.Granted; }
         }
 
@@ -147,18 +128,18 @@ namespace Fendavo.Tests
         public void J25_ThePlusButtonChoosesTheVitalSignsAndDentalItemsOfTheDashboard()
         {
             Home();
-            Sees(app.Tap("HealthParametersButton"), "[HealthParametersList]");
-            var list = Vm<HealthParametersListViewModel>();
+            AppFixture.Sees(app.Tap("HealthParametersButton"), "[HealthParametersList]");
+            var list = app.Vm<HealthParametersListViewModel>();
             var glucose = list.AllHealthParametersSearchList.First(i => i.Code == "glucose");
             app.Tap(glucose.Name);
             Assert.True(glucose.IsVisible);
             app.Tap("Dental");
             app.Tap(list.AllDentalParametersSearchList.First(i => i.Code == "XRays").Name);
-            Sees(app.Tap("DoneButton"), "[Dashboard]");
+            AppFixture.Sees(app.Tap("DoneButton"), "[Dashboard]");
             var saved = Settings();
             Assert.Contains("\"code\":\"glucose\",\"name\":\"Blood Glucose\",\"Panelgroup\":\"VitalSign\",\"isDefault\":false,\"isEnable\":true", saved);
             Assert.Contains("\"code\":\"XRays\",\"name\":\"X-Ray\",\"Panelgroup\":\"Dental\",\"isDefault\":false,\"isEnable\":true", saved);
-            Sees(app.Tap("Dentalswitchinformation"), Tile("XRays"));
+            AppFixture.Sees(app.Tap("Dentalswitchinformation"), Tile("XRays"));
         }
 
         [Fact]
@@ -168,9 +149,9 @@ namespace Fendavo.Tests
             var before = Settings();
             app.Tap("HealthParametersButton");
             app.Tap("Dental");
-            foreach (var chosen in Vm<HealthParametersListViewModel>().AllDentalParametersSearchList.Where(i => i.IsVisible).ToList())
+            foreach (var chosen in app.Vm<HealthParametersListViewModel>().AllDentalParametersSearchList.Where(i => i.IsVisible).ToList())
                 app.Tap(chosen.Name);
-            Sees(app.Tap("DoneButton"), "[SelectionPopUpPage]");
+            AppFixture.Sees(app.Tap("DoneButton"), "[SelectionPopUpPage]");
             Assert.Equal(before, Settings());
         }
 
@@ -178,17 +159,17 @@ namespace Fendavo.Tests
         public void J26_ATilesAddActionOpensTheValuePageWhichSavesTheValue()
         {
             DentalTab("healthCondition");
-            var code = Vm<DashboardViewModel>().DashboardDentalParameters.First(t => t.DentalBigTileCarouselListItems[1].VSBigTileItemSource.Any(a => a.VSBigTileAction == "Add")).VitalCode;
+            var code = app.Vm<DashboardViewModel>().DashboardDentalParameters.First(t => t.DentalBigTileCarouselListItems[1].VSBigTileItemSource.Any(a => a.VSBigTileAction == "Add")).VitalCode;
             var screen = app.Tap("Add");
-            Sees(screen, "[AddVitalsView]", "/#/graph/add?observationId=" + code + "&accountId=" + CacheStorageHelper.SelectedProfileId() + "&token=", "&lang=en-US&timeFormat=12");
-            var url = new Uri(Vm<AddVitalsViewViewModel>().WebViewURL.Replace("/#/", "/"));
+            AppFixture.Sees(screen, "[AddVitalsView]", "/#/graph/add?observationId=" + code + "&accountId=" + CacheStorageHelper.SelectedProfileId() + "&token=", "&lang=en-US&timeFormat=12");
+            var url = new Uri(app.Vm<AddVitalsViewViewModel>().WebViewURL.Replace("/#/", "/"));
             var token = HttpUtility.ParseQueryString(url.Query)["token"];
 
             // The page saves the value with the token the app gave it, then signals the app.
             var record = "{\"observationRecords\":[{\"effectiveDateTime\":\"2024-05-01T08:00:00Z\",\"note\":\"morning\",\"components\":[{\"observationCode\":\"" + code + "\",\"quantities\":[{\"value\":71.5,\"unit\":\"kg\"}]}]}]}";
             Assert.StartsWith("200", Call(HttpMethod.Post, "observation/observations/" + code + "/records?accountId=" + CacheStorageHelper.SelectedProfileId(), new StringContent(record, Encoding.UTF8, "application/json"), token));
             screen = app.Web("https://vitalsignsv2.vitalsapp.example/#/graph/saved_btn");
-            Sees(screen, "[Dashboard]");
+            AppFixture.Sees(screen, "[Dashboard]");
             // The tile is shown again once, refreshed.
             Assert.Single(screen.Split('\n'), l => l.Trim() == "\"" + Tile(code) + "\"");
             Assert.Contains("71.5", Call(HttpMethod.Get, "vitalsignv2/ObservationRecords/V3?accountId=" + CacheStorageHelper.SelectedProfileId() + "&vitalSignsCode=" + code));
@@ -199,18 +180,18 @@ namespace Fendavo.Tests
         {
             Home();
             var screen = app.Web(app.Server.BaseUrl + "web/dashboard/#/vitalSignClicked?vitalSignCode=weight");
-            Sees(screen, "[GraphViewPage]", "web/vital-signs/#/graph?observationId=weight&accountId=" + CacheStorageHelper.SelectedProfileId() + "&token=", "&lang=en-US&Gender=");
+            AppFixture.Sees(screen, "[GraphViewPage]", "web/vital-signs/#/graph?observationId=weight&accountId=" + CacheStorageHelper.SelectedProfileId() + "&token=", "&lang=en-US&Gender=");
 
             // "Add a record" on the graph: the record page for that vital sign.
             screen = app.Web(app.Server.BaseUrl + "web/vital-signs/?message=Records&vscode=weight");
-            Sees(screen, "[AddMedicalCaseRecord]");
-            Assert.Equal("weight", Vm<AddMedicalCaseRecordViewModel>().VitalSignCode);
+            AppFixture.Sees(screen, "[AddMedicalCaseRecord]");
+            Assert.Equal("weight", app.Vm<AddMedicalCaseRecordViewModel>().VitalSignCode);
             app.Do(w => _ = PhoneHost.Screen.Back(w));
 
             // A link the page can't show itself opens in the app's browser page.
-            Sees(app.Web(app.Server.BaseUrl + "web/vital-signs/#/newUrl?u=x"), "[ExternalLinkPage]");
+            AppFixture.Sees(app.Web(app.Server.BaseUrl + "web/vital-signs/#/newUrl?u=x"), "[ExternalLinkPage]");
             app.Do(w => _ = PhoneHost.Screen.Back(w));
-            Sees(app.Web(app.Server.BaseUrl + "web/vital-signs/#/goBack"), "[Dashboard]");
+            AppFixture.Sees(app.Web(app.Server.BaseUrl + "web/vital-signs/#/goBack"), "[Dashboard]");
             Assert.False(CacheStorageHelper.IsVSOpen);
         }
 
@@ -219,12 +200,12 @@ namespace Fendavo.Tests
         {
             Home();
             var screen = app.Web(app.Server.BaseUrl + "web/dashboard/#/vitalSignClicked?vitalSignCode=Intermittent%20Fasting");
-            Sees(screen, "[IFViewer]", "web/intermittent-fasting/#/intermediateFasting?accountId=" + CacheStorageHelper.SignedInInAccountId() + "&tokenId=", "&lang=en-US&timeFormat=12");
+            AppFixture.Sees(screen, "[IFViewer]", "web/intermittent-fasting/#/intermediateFasting?accountId=" + CacheStorageHelper.SignedInInAccountId() + "&tokenId=", "&lang=en-US&timeFormat=12");
 
             screen = app.Web(app.Server.BaseUrl + "web/intermittent-fasting/#/navigateVsWeightGoal");
-            Sees(screen, "[GraphViewPage]", "graph?observationId=weight&", "&navigator=graph&");
-            Sees(app.Web(app.Server.BaseUrl + "web/vital-signs/#/goBack"), "[IFViewer]");
-            Sees(app.Web(app.Server.BaseUrl + "web/intermittent-fasting/#/goBack"), "[Dashboard]");
+            AppFixture.Sees(screen, "[GraphViewPage]", "graph?observationId=weight&", "&navigator=graph&");
+            AppFixture.Sees(app.Web(app.Server.BaseUrl + "web/vital-signs/#/goBack"), "[IFViewer]");
+            AppFixture.Sees(app.Web(app.Server.BaseUrl + "web/intermittent-fasting/#/goBack"), "[Dashboard]");
         }
 
         [Fact]
@@ -233,13 +214,13 @@ namespace Fendavo.Tests
             Home();
             app.Web(app.Server.BaseUrl + "web/dashboard/#/vitalSignClicked?vitalSignCode=weight");
             var screen = app.Web(app.Server.BaseUrl + "web/vital-signs/?message=HealthReminder&vscode=weight");
-            Sees(screen, "[AddHealthReminder]", "weight");
+            AppFixture.Sees(screen, "[AddHealthReminder]", "weight");
             app.Type("Title", "Weigh in");
-            Sees(app.Tap("Taggedto"), "[VitalSignTags]", "Weight");
-            var tags = Vm<VitalSignTagsViewModel>();
+            AppFixture.Sees(app.Tap("Taggedto"), "[VitalSignTags]", "Weight");
+            var tags = app.Vm<VitalSignTagsViewModel>();
             app.Tap("Blood Glucose");
 
-            Sees(app.Tap("DoneButton"), "[AddHealthReminder]", "Weight, Blood Glucose");
+            AppFixture.Sees(app.Tap("DoneButton"), "[AddHealthReminder]", "Weight, Blood Glucose");
             var linked = Call(HttpMethod.Get, "objectReferences/objectReferences/" + tags.ObservationVSTypeId + "/connections");
             Assert.Contains("\"label\":\"weight\"", linked);
             Assert.Contains("\"label\":\"glucose\"", linked);
@@ -255,12 +236,12 @@ namespace Fendavo.Tests
         public void DentistNotesNeedMedicalRecordsAndPaidDentalItemsStayLocked()
         {
             DentalTab("dentistNote");
-            Sees(app.Tap(Tile("dentistNote")), "[RecordsSubscriptionPage]");
+            AppFixture.Sees(app.Tap(Tile("dentistNote")), "[RecordsSubscriptionPage]");
 
             Home();
             app.Tap("HealthParametersButton");
-            Sees(app.Tap("Dental"), "Upgrade your subscription to unlock");
-            var list = Vm<HealthParametersListViewModel>();
+            AppFixture.Sees(app.Tap("Dental"), "Upgrade your subscription to unlock");
+            var list = app.Vm<HealthParametersListViewModel>();
             Assert.Equal(new[] { "allergy", "dentistNote", "healthCondition", "Notes" }, list.AllDentalParametersSearchList.Select(i => i.Code).OrderBy(c => c));
             Assert.Equal(new[] { "XRays" }, list.PaidParameterList.Select(i => i.Code));
         }

@@ -4,8 +4,6 @@ using Fendavo.Mobile.Views.MyFamily;
 using Fendavo.Mobile.Views.MyFamily.MemberDetails;
 using Fendavo.Mobile.Views.MyFamily.RemoveLeaveFamilyMember;
 using Fendavo.Mobile.Views.MyFamily.ResendInvite;
-using Microsoft.Extensions.DependencyInjection;
-using Prism.Navigation;
 
 namespace Fendavo.Tests
 {
@@ -17,21 +15,7 @@ namespace Fendavo.Tests
 
         public FamilyMembersTests(AppFixture app) => this.app = app;
 
-        /// <summary>The dashboard of the class's account (signed in at the first call), settled.</summary>
-        private string Home()
-        {
-            if (app.Screen().Contains("[LanguageSelection]"))
-            {
-                app.Server.Grant(Email, "Switch_Profiles_Management");
-                app.ToDashboard(Email);
-            }
-            else
-                app.Do(_ => app.Phone.MauiApp.Services.GetRequiredService<INavigationService>().NavigateAsync("/NavigationPage/Dashboard"));
-            app.Phone.Settle();
-            return app.Screen();
-        }
-
-
+        private string Home() => app.Home(Email, "Switch_Profiles_Management");
 
         /// <summary>The screen once it shows these texts (a popup fills its list after it opens), or after 5 s as it is.</summary>
         private string Shows(params string[] texts)

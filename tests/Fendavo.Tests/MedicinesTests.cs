@@ -1,9 +1,7 @@
 using System.Text.Json.Nodes;
 using Fendavo.Mobile.Models.LS_Models;
 using LocalStorage.Module.Services;
-using Microsoft.Extensions.DependencyInjection;
 using Plugin.LocalNotification;
-using Prism.Navigation;
 
 namespace Fendavo.Tests
 {
@@ -16,13 +14,7 @@ namespace Fendavo.Tests
 
         public MedicinesTests(AppFixture app) => this.app = app;
 
-        /// <summary>The dashboard of the class's account (signed in at the first call).</summary>
-        private string Home()
-        {
-            if (app.Screen().Contains("[LanguageSelection]"))
-                return app.ToDashboard(Email);
-            return app.Do(_ => app.Phone.MauiApp.Services.GetRequiredService<INavigationService>().NavigateAsync("/NavigationPage/Dashboard"));
-        }
+        private string Home() => app.Home(Email);
 
         /// <summary>Taps the n-th button on the screen (the popups' icon buttons show no text).</summary>
         private string TapButton(int index) =>

@@ -1,6 +1,5 @@
 using System.Net.Http.Headers;
 using Backend;
-using Xunit.Abstractions;
 using Xunit.Sdk;
 
 namespace Fendavo.Tests
@@ -13,29 +12,14 @@ namespace Fendavo.Tests
         private const string Email = "mara.ivf@example.org";
         private const string IvfPlan = "2ca0fdc5-8b86-508d-8444-4cf55c5a46e6";
         private readonly AppFixture app;
-        private readonly ITestOutputHelper output;
 
-        public PregnancyTests(AppFixture app, ITestOutputHelper output) { this.app = app; this.output = output; }
+        public PregnancyTests(AppFixture app) => this.app = app;
 
         private string Token => Preferences.Get("FendavoUserToken", "");
         private string AccountId => Preferences.Get("FendavoUserId", "");
         private Account Backend => app.Server.AccountOf(Email);
 
-        private string Show(string screen) { output.WriteLine(screen); return screen; }
-
-        /// <summary>Back to the dashboard (signing in on the first start).</summary>
-        private string Home()
-        {
-            if (app.Top.GetType().Name == "LanguageSelection")
-                return app.ToDashboard(Email);
-            while (app.Phone.Window.Navigation.ModalStack.Count > 0)
-            {
-                app.Phone.Run(() => app.Phone.Window.Navigation.PopModalAsync(false));
-                app.Phone.Settle();
-            }
-            app.Do(w => w.Page.Navigation.PopToRootAsync(false));
-            return app.Screen();
-        }
+        private string Home() => app.Home(Email);
 
         /// <summary>The user flips the menu switch that stands beside this label.</summary>
         private string Toggle(string label) => app.Do(w => SwitchBeside(w, label).IsToggled ^= true);
@@ -103,14 +87,14 @@ namespace Fendavo.Tests
             Assert.True(Preferences.Get("IVFAuthen", false));
 
             app.Tap("hamburgerBtn");
-            screen = Show(app.Tap("IVF"));
+            screen = app.Tap("IVF");
             Assert.Contains($"web/ivf/?tokenId={Token}&accountId={AccountId}&lang=en-US&timeFormat=", screen);
 
             // No journey yet: the questionnaire has nothing to show and returns to the journey.
             Assert.Contains("[IVFWebViewPage]", app.Web(app.Server.BaseUrl + "web/ivf/#/Questionnaire"));
 
             var treatment = StartTreatment();
-            screen = Show(app.Web(app.Server.BaseUrl + "web/ivf/#/Questionnaire"));
+            screen = app.Web(app.Server.BaseUrl + "web/ivf/#/Questionnaire");
             Assert.Contains("[QuestionnaireWebViewerPage]", screen);
             Assert.Contains($"web/ivfquestionaire/me?myId={treatment}&token={Token}&lang=en-US", screen);
             app.Web(app.Server.BaseUrl + "web/ivfquestionaire/#/reminder");
@@ -122,7 +106,7 @@ namespace Fendavo.Tests
         public void J42_IvfMedicinesAndAnAppointmentAreSavedForThePlan()
         {
             ToIvf();
-            var screen = Show(app.Web(app.Server.BaseUrl + $"web/ivf/Appointments?treatmentPlanId={IvfPlan}"));
+            var screen = app.Web(app.Server.BaseUrl + $"web/ivf/Appointments?treatmentPlanId={IvfPlan}");
             Assert.Contains("[IVFMedications]", screen);
             Assert.Contains("[Entry '' placeholder 'Title']", screen);
             Assert.DoesNotContain("MedicineName", screen);
@@ -158,25 +142,25 @@ namespace Fendavo.Tests
         public void J43_PregnancyHubDashboardProfileAndTrackers()
         {
             ToIvf();
-            var screen = Show(app.Web(app.Server.BaseUrl + "web/ivf/#/enablePregnancy"));
+            var screen = app.Web(app.Server.BaseUrl + "web/ivf/#/enablePregnancy");
             Assert.False(Preferences.Get("IVFAuthen", true));
             Assert.True(Preferences.Get("PregnancyAuthen", false));
             Assert.Contains("[PregnancyWelcomePopUp]", screen);
-            screen = Show(app.Tap("Next"));
+            screen = app.Tap("Next");
             Assert.Contains("[PregnancyTrackersChildPopUp]", screen);
 
             // The due date picked, the arrow to the baby's name and gender, then done.
             var due = DateTime.Today.AddDays(70);
             app.Do(w => PhoneHost.Screen.All(PhoneHost.Screen.Top(w)).OfType<DatePicker>().Single().Date = due);
-            screen = Show(app.Do(w => ((dynamic)PhoneHost.Screen.Top(w).BindingContext).NextCommand.Execute(null)));
+            screen = app.Do(w => ((dynamic)PhoneHost.Screen.Top(w).BindingContext).NextCommand.Execute(null));
             app.Do(w => PhoneHost.Screen.All(PhoneHost.Screen.Top(w)).OfType<Entry>().Last().Text = "Lina");
-            screen = Show(app.Tap("Done"));
+            screen = app.Tap("Done");
             var profile = Assert.Single(Backend.List("pregnancies"));
             Assert.Equal("Lina", J.S(profile, "childName"));
             Assert.Equal(due.AddDays(1).ToUniversalTime(), J.Date(profile, "expectedDate")?.ToUniversalTime());
 
             // The profile: the header opens it; the baby's name changed and saved.
-            screen = Show(app.Tap("Mypregnancyprofiletitle"));
+            screen = app.Tap("Mypregnancyprofiletitle");
             Assert.Contains("[Entry 'Lina' placeholder 'Name']", screen);
             app.Type("Name", "Noor");
             app.Do(w => ((dynamic)PhoneHost.Screen.Top(w).BindingContext).SaveCommand.Execute(null)); // the save icon
@@ -191,7 +175,7 @@ namespace Fendavo.Tests
             Home();
             TurnOn("Pregnancyfeature");
             Assert.True(Preferences.Get("PregnancyAuthen", false));
-            var screen = Show(app.Tap("Pregnancy"));
+            var screen = app.Tap("Pregnancy");
             Assert.Contains($"web/mypregnancy/#/?tokenId={Token}&accountId={AccountId}&language=en-US", screen);
 
             screen = app.Web(app.Server.BaseUrl + "web/mypregnancy/#/Symptoms");
@@ -215,16 +199,16 @@ namespace Fendavo.Tests
             ToPregnancyDashboard();
             app.Tap("Careentriestab");
             Assert.Contains("[ContractionsLandingPage]", app.Tap("ContractionTitle"));
-            var screen = Show(app.Tap("Contractiontimertitle"));
+            var screen = app.Tap("Contractiontimertitle");
             Assert.Contains("[ContractionsTimerNotificationPage]", screen);
-            screen = Show(app.Tap("Close"));
+            screen = app.Tap("Close");
             Assert.Contains("[TimerPage]", screen);
 
             foreach (var _ in new[] { 1, 2 })
             {
                 app.Tap("Startbutton");
                 Thread.Sleep(1500);
-                screen = Show(app.Tap("Stopbutton"));
+                screen = app.Tap("Stopbutton");
             }
             Assert.Contains("Yourcontractionstitle", screen);
         }

@@ -82,6 +82,14 @@ namespace Fendavo.Tests
         /// <summary>The view model of the page on top (on the phone's UI thread, as Do runs).</summary>
         public T Vm<T>() => (T)PhoneHost.Screen.Top(Phone.Window).BindingContext;
 
+        /// <summary>The screen once it shows these texts (what loads off the UI thread, such as a popup's list or a PDF's pages), or after 10 s as it is.</summary>
+        public string Shows(params string[] texts)
+        {
+            var screen = Screen();
+            SpinWait.SpinUntil(() => texts.All((screen = Screen()).Contains), 10000);
+            return screen;
+        }
+
         public static void Sees(string screen, params string[] texts)
         {
             foreach (var text in texts)

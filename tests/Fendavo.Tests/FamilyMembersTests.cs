@@ -17,14 +17,6 @@ namespace Fendavo.Tests
 
         private string Home() => app.Home(Email, "Switch_Profiles_Management");
 
-        /// <summary>The screen once it shows these texts (a popup fills its list after it opens), or after 5 s as it is.</summary>
-        private string Shows(params string[] texts)
-        {
-            var screen = app.Screen();
-            SpinWait.SpinUntil(() => texts.All((screen = app.Screen()).Contains), 5000);
-            return screen;
-        }
-
         /// <summary>Runs an action of the app to its end, then settles and shows the screen.</summary>
         private string Await(Func<Task> work)
         {
@@ -131,7 +123,7 @@ namespace Fendavo.Tests
         {
             AppFixture.Sees(Home(), "[Dashboard]");
             app.Tap("shortcuts.png");
-            AppFixture.Sees(Shows("[ShortCutsLandingPagePopUp]", "Medicines"), "[ShortCutsLandingPagePopUp]", "Medicines");
+            AppFixture.Sees(app.Shows("[ShortCutsLandingPagePopUp]", "Medicines"), "[ShortCutsLandingPagePopUp]", "Medicines");
             AppFixture.Sees(app.Tap("Medicines"), "[MedicinesList]");
         }
 
@@ -141,7 +133,7 @@ namespace Fendavo.Tests
             AppFixture.Sees(Home(), "[Dashboard]");
             app.Tap("shortcuts.png");
             app.Tap("PlusButtonEditShortcutsTitle");
-            AppFixture.Sees(Shows("[EditShortcuts]", "(6/6)"), "[EditShortcuts]", "(6/6)");
+            AppFixture.Sees(app.Shows("[EditShortcuts]", "(6/6)"), "[EditShortcuts]", "(6/6)");
             // The first favourite goes to the more list; five can't be saved.
             var screen = app.Tap("IconExclusion2");
             AppFixture.Sees(screen, "(5/6)", "IconAdd");

@@ -196,8 +196,9 @@ namespace Fendavo.Tests
         public void Step5_J20_RecordsAreViewedAsPdfAndImage()
         {
             Folder("Scans");
-            var screen = app.Tap("Chest scan");
-            // M04: the PDF viewer module shows the record's one page, rendered.
+            app.Tap("Chest scan");
+            // M04: the PDF viewer module shows the record's one page, rendered (it loads the file off the UI thread).
+            var screen = app.Shows("<SfPdfViewer> pages: 1", "[picture]");
             Assert.Contains("[MedicalViewerPage]", screen);
             Assert.Contains("<SfPdfViewer> pages: 1", screen);
             Assert.Contains("[picture]", screen.Substring(screen.IndexOf("<SfPdfViewer>")));

@@ -114,7 +114,7 @@ namespace Fendavo.Tests
                 AppFixture.Sees(app.Tap(Tile("dentistNote")), "[DentalNotes]", "Note on " + name);
                 app.Tap("IconFolder");
                 // A viewer loads its file while it shows.
-                Assert.True(SpinWait.SpinUntil(() => app.Screen().Contains(viewer), 5000), app.Screen());
+                AppFixture.Sees(app.Shows(viewer), viewer);
                 AppFixture.Sees(app.Tap("Close"), "[DentalNotes]");
             }
 

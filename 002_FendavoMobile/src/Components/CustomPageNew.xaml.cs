@@ -141,6 +141,7 @@ public partial class CustomPageNew : ContentPage, INotifyPropertyChanged
         // ToolbarItems1 is read after InitializeComponent, so the toolbar gets the property's
         // default item unless a value was set before this point.
         InitializeComponent();
+        _navigationService = App.RetrieveService<INavigationService>();
 
         thisCustomContentPage.ToolbarItems.Clear();
         thisCustomContentPage.ToolbarItems.Add(ToolbarItems1);

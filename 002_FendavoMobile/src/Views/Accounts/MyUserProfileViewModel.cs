@@ -97,6 +97,10 @@ namespace Fendavo.Mobile.Views.Accounts
         /// </summary>
         public ICommand ExcludeCommand { get { return new Command(async (item) => await Exclude(item)); } }
         public ICommand Toggled24Format { get { return new Command(async (item) => await Format24Hour(item)); } }
+        public ICommand ToggledNotification { get { return new Command(async (item) => await Notification(item)); } }
+        public ICommand ToggledAlwaysNotification { get { return new Command(async (item) => await AlwaysNotificatio(item)); } }
+        public ICommand SelectedTimeFromNotification { get { return new Command(async (item) => await TimeFromNotification(item)); } }
+        public ICommand SelectedTimeToNotification { get { return new Command(async (item) => await TimeToNotification(item)); } }
         public ICommand LogoutCommand { get { return new Command(async () => await Logout()); } }
         public ICommand HelpCommand { get { return new Command(async () => await HelpEmail()); } }
         public ICommand AboutCommand { get { return new Command(async () => await AboutFendavo()); } }

@@ -565,8 +565,8 @@ public partial class Dashboard : CustomPageNew
         // Single selection is bound two-way to the item; the command fires on each change, so
         // reselecting the same action raises nothing unless the item clears VSBigTileSelectedItem.
         actions.SetBinding(SelectableItemsView.SelectedItemProperty, "VSBigTileSelectedItem");
-        // The command is the dashboard's, handed the chosen action.
-        actions.SetBinding(SelectableItemsView.SelectionChangedCommandProperty, new Binding("BindingContext.VSTileActionCommand", source: this));
+        // The command is the one the chosen action carries (the dashboard's DentalTileActionCommand), handed that action.
+        actions.SetBinding(SelectableItemsView.SelectionChangedCommandProperty, new Binding("SelectedItem.DentalTileActionCommand", source: actions));
         actions.SetBinding(SelectableItemsView.SelectionChangedCommandParameterProperty, new Binding(nameof(SelectableItemsView.SelectedItem), source: actions));
         // The width comes from the item, overriding the centred layout; with no value bound the
         // list sizes itself.

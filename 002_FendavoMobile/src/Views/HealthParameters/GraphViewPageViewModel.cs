@@ -204,6 +204,7 @@ namespace Fendavo.Mobile.Views.HealthParameters
         public override async void OnNavigatedFrom(Prism.Navigation.INavigationParameters parameters)
         {
             WebViewURL = null;
+            CacheStorageHelper.IsVSOpen = false;
             parameters.Add("ClassName", this);
             base.OnNavigatedFrom(parameters);
         }

@@ -1004,10 +1004,8 @@ public class EditMedicineViewModel : ViewModelBase, INotifyPropertyChanged
         try
         {
             AppCenterHelper.AddTrackEvent("Duplicate button Clicked In Edit Medicine");
-            // The round trip through ToString turns a null end date into DateTime.MinValue.
-            // Parsing the empty string fails and leaves the default value.
-            DateTime.TryParse(medicine.EndDate.ToString(), out DateTime enddate);
-            medicine.EndDate = enddate;
+            // A missing end date stays missing (the medicines list hands it on as DateTime.MinValue).
+            medicine.EndDate = DateTime.TryParse(medicine.EndDate.ToString(), out DateTime enddate) && enddate != DateTime.MinValue ? enddate : null;
             // Edits go into the instance passed in, which is ModelItem when called from the
             // commands. MedicineFrequency is the picker index + 1, as Save sends it.
             medicine.MedicineFrequency = MedicineFrequencySelected + 1;
@@ -1141,7 +1139,7 @@ public class EditMedicineViewModel : ViewModelBase, INotifyPropertyChanged
             {
                 await _navigationService.NavigateAsync("SetMedicineReminder", new NavigationParameters()
             {
-                { "medicineId",MedicineId},
+                { "medicineId",MedicineId.ToString()},
                  { "reminders", StartDate.Value.TimeOfDay },
                 { "Title", Name },
                 { "Category", "Medicine"},

@@ -98,7 +98,7 @@ namespace Backend
                 dentalNotes = c.A.Of("records", c.Acc).Where(r => J.Same(J.S(r, "medicalCaseName"), "Dentist Notes")).OrderByDescending(r => J.Date(r, "dateOfRecord")).Select(r => new
                 {
                     id = J.S(r, "id"), fileName = J.S(r, "fileName"), firstName = J.S(r, "firstName"), lastName = J.S(r, "lastName"),
-                    fileUri = J.S(r, "fileUri"), note = J.S(r, "note"), dateOfNote = J.Date(r, "dateOfRecord"), dateOfNoteStr = J.Date(r, "dateOfRecord")?.ToString("dd/MM/yyyy"),
+                    fileUri = J.S(r, "fileUri"), note = J.S(r, "note"), dateOfNote = J.Date(r, "dateOfRecord"), dateOfNoteStr = J.Date(r, "dateOfRecord")?.ToString("yyyy-MM-dd"),
                 }).ToList(),
             });
             Get(A + "Dental/CheckIfDentalRecordFileExists", c => new { exists = c.A.Of("records", c.Acc).Any(r => J.Same(J.S(r, "fileUri"), c.Q("fileUri"))) && FileBytes(c.Q("fileUri")) != null });
@@ -144,8 +144,14 @@ namespace Backend
             });
             Get(A + "Shortcuts/GetUserShortcuts", c =>
             {
-                var chosen = (J.P(c.A.Doc("shortcuts:" + c.Acc), "shortcutIds") as JsonArray)?.Select(x => x?.ToString()).ToList();
-                return new { shortcuts = Seed["shortcuts"].AsArray().Select(s => { var o = (JsonObject)s.DeepClone(); o["isSelected"] = chosen?.Any(x => J.Same(x, J.S(s, "id"))) ?? true; return o; }).ToList() };
+                // The saved shortcuts in the order saved, then the others; never saved: the seed's first six.
+                var all = Seed["shortcuts"].AsArray().Select(s => (JsonObject)s.DeepClone()).ToList();
+                var chosen = (J.P(c.A.Doc("shortcuts:" + c.Acc), "shortcutIds") as JsonArray)?.Select(x => x?.ToString()).ToList()
+                    ?? all.Take(6).Select(s => J.S(s, "id")).ToList();
+                int At(JsonObject s) => chosen.FindIndex(x => J.Same(x, J.S(s, "id")));
+                var ordered = all.OrderBy(s => At(s) < 0 ? int.MaxValue : At(s)).ToList();
+                for (var i = 0; i < ordered.Count; i++) { ordered[i]["isSelected"] = At(ordered[i]) >= 0; ordered[i]["order"] = i + 1; }
+                return new { shortcuts = ordered };
             });
             Post(A + "Shortcuts/SaveUserShortcuts", c =>
             {

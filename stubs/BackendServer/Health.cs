@@ -229,6 +229,8 @@ namespace Backend
             Get("/OrganDonations/api/TransplantRegistry/V2/{acc}", c =>
             {
                 var saved = c.A.Doc("transplant:" + c.R("acc"));
+                // The server's copy of the person: the profile's blood group (1 to 8, A+ to O-) and the latest weight, in whole units as the app reads it.
+                var weight = c.A.Of("vitalrecords", c.R("acc")).Where(r => J.Same(J.S(r, "code"), "weight")).MaxBy(r => J.Date(r, "datetime"));
                 return new
                 {
                     organsList = Seed["organs"], hepatitisTypes = Seed["hepatitisTypes"],
@@ -238,6 +240,8 @@ namespace Backend
                     hasHepatitis = J.Same(J.S(saved, "hasHepatitis"), "true") || J.Same(J.S(saved, "hasHepatitis"), "yes"),
                     userHepatitisType = J.P(saved, "userHepatitisType")?.DeepClone() ?? new JsonArray(),
                     gender = J.P(saved, "gender")?.DeepClone(), countryId = J.S(saved, "country"),
+                    bloodGroup = Array.IndexOf(new[] { "A+", "A-", "B+", "B-", "AB+", "AB-", "O+", "O-" }, J.S(Person(c, c.R("acc")), "BloodGroup")) + 1,
+                    weight = weight == null ? null : new { value = (int)Math.Round(double.Parse(Quantity(weight, "value"), System.Globalization.CultureInfo.InvariantCulture), MidpointRounding.AwayFromZero), unit = Quantity(weight, "unit") },
                 };
             });
             Put("/OrganDonations/api/TransplantRegistry/{acc}", c => { J.Merge(c.A.Doc("transplant:" + c.R("acc")), c.Body); return null; });

@@ -269,7 +269,7 @@ namespace PhoneHost
 
         private Task<FileResult> Next()
         {
-            var path = phone.NextFiles.Count > 0 ? phone.NextFiles.Dequeue() : null;
+            var path = phone.NextFiles.TryDequeue(out var next) ? next : null;
             return Task.FromResult(path == null ? null : new FileResult(path, ContentType(path)));
         }
 

@@ -41,14 +41,23 @@ namespace PhoneHost
         /// <summary>What the phone was asked to open in other apps (browser, mail, dialer, share).</summary>
         public List<string> Opened { get; } = new();
         /// <summary>The files the user will pick or shoot next.</summary>
-        public Queue<string> NextFiles { get; } = new();
+        public ConcurrentQueue<string> NextFiles { get; } = new();
 
-        /// <summary>The user will pick or shoot this file next, whichever picker the app opens.</summary>
-        public void GiveFile(string path)
+        /// <summary>The user will pick or shoot this file next, whichever picker the app opens (on the UI thread, where pickers take them).</summary>
+        public void GiveFile(string path) => Post(() =>
         {
             NextFiles.Enqueue(path);
             Plugin.FilePicker.CrossFilePicker.Files.Enqueue(path);
             Plugin.Media.CrossMedia.Files.Enqueue(path);
+        });
+
+        // Each picker takes from its own queue, all given the same files: a file one picker took, the others drop.
+        private void DropTakenFiles()
+        {
+            var queues = new[] { NextFiles, Plugin.FilePicker.CrossFilePicker.Files, Plugin.Media.CrossMedia.Files };
+            var left = queues.Min(q => q.Count);
+            foreach (var queue in queues)
+                while (queue.Count > left && queue.TryDequeue(out _)) { }
         }
         /// <summary>System dialogs the app shows and the user has not answered yet.</summary>
         public List<Dialog> Dialogs { get; } = new();
@@ -65,7 +74,7 @@ namespace PhoneHost
             {
                 try { action(); }
                 catch (Exception ex) { Console.WriteLine($"[phone] the app failed: {ex}"); }
-                finally { Interlocked.Decrement(ref busy); }
+                finally { DropTakenFiles(); Interlocked.Decrement(ref busy); }
             }
         }
 

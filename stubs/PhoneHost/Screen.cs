@@ -5,6 +5,7 @@ using System.Reflection;
 using System.Runtime.CompilerServices;
 using System.Text;
 using System.Text.RegularExpressions;
+using Syncfusion.Maui.Picker;
 
 namespace PhoneHost
 {
@@ -62,13 +63,15 @@ namespace PhoneHost
             Editor editor => $"[Editor '{editor.Text}' placeholder '{editor.Placeholder}']",
             SearchBar search => $"[Search '{search.Text}' placeholder '{search.Placeholder}']",
             CheckBox check => $"[{(check.IsChecked ? "x" : " ")}]",
-            Switch toggle => $"[switch {(toggle.IsToggled ? "on" : "off")}]",
-            Picker picker => $"[Picker '{picker.Title}': {picker.SelectedItem}] items: {string.Join(" | ", picker.GetItemsAsArray())}",
+            Switch toggle => $"[switch {(toggle.IsToggled ? "on" : "off")}{(toggle.IsEnabled ? "" : " disabled")}]",
+            SfPicker wheels => $"[SfPicker '{wheels.HeaderView?.Text}': {string.Join(", ", Chosen(wheels))}] wheels: {string.Join(" / ", Wheels(wheels).Select(w => string.Join(" | ", w.Cast<object>())))}{(wheels.FooterView?.ShowOkButton == true ? " [Button 'OK'] [Button 'Cancel']" : "")}",
+            Picker picker => $"[Picker '{picker.Title}': {(picker.SelectedIndex >= 0 && picker.SelectedIndex < Items(picker).Count ? Items(picker)[picker.SelectedIndex] : "")}] items: {string.Join(" | ", Items(picker))}",
             DatePicker date => $"[Date {date.Date:d}]",
             TimePicker time => $"[Time {time.Time}]",
             WebView web => $"[WebView {(web.Source as UrlWebViewSource)?.Url ?? PlainText((web.Source as HtmlWebViewSource)?.Html)}]",
             ActivityIndicator { IsRunning: true } => "[busy]",
             Image { Source: StreamImageSource } => "[picture]",
+            Image { Source: UriImageSource address } => $"[image {address.Uri?.OriginalString}]",
             Image { Source: FontImageSource icon } => $"[icon '{IconName(icon)}']",
             _ when element.GetType().Namespace?.StartsWith("Microsoft.Maui") == false && element is View view
                 => $"<{element.GetType().Name}>{Shown(element)}{(HasTap(view) ? " (tap)" : "")}",
@@ -90,6 +93,17 @@ namespace PhoneHost
 
         private static object Value(object item, string path) =>
             path?.Split('.').Aggregate(item, (value, name) => value?.GetType().GetProperty(name)?.GetValue(value));
+
+        // A picker's items as it shows them: by its ItemDisplayBinding's path where it has one.
+        private static List<string> Items(Picker picker) => picker.ItemsSource is IList source && picker.ItemDisplayBinding is Binding { Path: { Length: > 0 } path }
+            ? source.Cast<object>().Select(i => Value(i, path)?.ToString()).ToList()
+            : picker.GetItemsAsArray().ToList();
+
+        // A Syncfusion picker's wheels (the stand-in's own layout of its columns) and the value chosen on each.
+        [UnsafeAccessor(UnsafeAccessorKind.Method, Name = "Wheels")]
+        private static extern List<IList> Wheels(SfPicker picker);
+
+        private static IList<object> Chosen(SfPicker picker) => picker.SelectedItem as IList<object> ?? Array.Empty<object>();
 
         // A page given as HTML, by the text it shows.
         private static string PlainText(string html) => html == null ? null
@@ -162,7 +176,9 @@ namespace PhoneHost
         private static bool Shows(Element element, string text) => element switch
         {
             Label label => string.Equals(TextOf(label)?.Trim(), text, StringComparison.OrdinalIgnoreCase),
-            Button button => string.Equals(button.Text?.Trim(), text, StringComparison.OrdinalIgnoreCase) || ShowsImage(button.ImageSource, text),
+            // a button without text inside an input layout is tapped by the layout's hint
+            Button button => string.Equals(button.Text?.Trim(), text, StringComparison.OrdinalIgnoreCase) || ShowsImage(button.ImageSource, text)
+                || string.IsNullOrEmpty(button.Text) && string.Equals(Hint(button), text, StringComparison.OrdinalIgnoreCase),
             // A read-only entry (a drop-down's box) is tapped by the text it shows, or by its input layout's hint.
             Entry { IsReadOnly: true } entry => string.Equals(entry.Text?.Trim(), text, StringComparison.OrdinalIgnoreCase)
                 || string.Equals(Hint(entry), text, StringComparison.OrdinalIgnoreCase),
@@ -193,13 +209,25 @@ namespace PhoneHost
             var toolbar = page.ToolbarItems.FirstOrDefault(t => string.Equals(t.Text, text, StringComparison.OrdinalIgnoreCase) || t.AutomationId == text || ShowsImage(t.IconImageSource, text));
             if (toolbar != null)
             {
+                if (!toolbar.IsEnabled)
+                    throw new InvalidOperationException($"'{text}' is disabled.");
                 ((IMenuItemController)toolbar).Activate();
                 return;
             }
             var matches = All(page).Where(e => Shows(e, text) || e.StyleId == text || e.AutomationId == text).ToList();
-            // a drop-down's box before its input layout's hint label
-            var target = matches.OfType<Entry>().FirstOrDefault() ?? matches.FirstOrDefault()
+            // a Syncfusion picker's footer buttons
+            if (matches.Count == 0 && All(page).OfType<SfPicker>().FirstOrDefault(p => p.FooterView?.ShowOkButton == true) is { } footer
+                && (string.Equals(text, "OK", StringComparison.OrdinalIgnoreCase) || string.Equals(text, "Cancel", StringComparison.OrdinalIgnoreCase)))
+            {
+                if (string.Equals(text, "OK", StringComparison.OrdinalIgnoreCase)) footer.PressOk(); else footer.PressCancel();
+                return;
+            }
+            // a drop-down's box, or a button without text, before its input layout's hint label
+            var target = matches.OfType<Entry>().FirstOrDefault() ?? matches.OfType<Button>().FirstOrDefault(b => string.IsNullOrEmpty(b.Text) && Hint(b) != null) ?? matches.FirstOrDefault()
                 ?? throw new InvalidOperationException($"Nothing on the screen shows '{text}'.");
+            // a phone ignores a touch on a disabled control, or on anything inside a disabled one
+            if (Disabled(target))
+                throw new InvalidOperationException($"'{text}' is disabled.");
             if (target is Button button)
             {
                 button.SendClicked();
@@ -210,11 +238,12 @@ namespace PhoneHost
                 ((IButtonController)imageButton).SendClicked();
                 return;
             }
-            // a label beside a switch in the same row of a grid flips that switch
-            if (target is Label { Parent: Grid row } label && !HasTap(label)
-                && row.Children.OfType<Switch>().SingleOrDefault(t => row.GetRow(t) == row.GetRow(label)) is { } rowSwitch)
+            // a label beside a switch in the same row of a grid, or in the same horizontal stack, flips that switch
+            if (target is Label label && !HasTap(label) && SwitchBeside(label) is { } besideSwitch)
             {
-                rowSwitch.IsToggled = !rowSwitch.IsToggled;
+                if (!besideSwitch.IsEnabled)
+                    throw new InvalidOperationException($"'{text}' is disabled.");
+                besideSwitch.IsToggled = !besideSwitch.IsToggled;
                 return;
             }
             for (Element e = target; e != null && e != page; e = e.Parent)
@@ -234,6 +263,21 @@ namespace PhoneHost
             }
             throw new InvalidOperationException($"'{text}' can't be tapped.");
         }
+
+        private static bool Disabled(Element element)
+        {
+            for (var e = element; e != null; e = e.Parent)
+                if (e is VisualElement { IsEnabled: false })
+                    return true;
+            return false;
+        }
+
+        private static Switch SwitchBeside(Label label) => label.Parent switch
+        {
+            Grid row => row.Children.OfType<Switch>().SingleOrDefault(t => row.GetRow(t) == row.GetRow(label)),
+            StackLayout { Orientation: StackOrientation.Horizontal } or HorizontalStackLayout => ((Layout)label.Parent).Children.OfType<Switch>().SingleOrDefault(),
+            _ => null,
+        };
 
         /// <summary>Selects the list item that a view stands for, in whatever list shows it (ListView, CollectionView, or a list control with SelectedItem).</summary>
         private static bool Select(Element row)
@@ -296,9 +340,19 @@ namespace PhoneHost
                     time.Time = clock;
                     return;
                 }
+                // a Syncfusion picker: the wheel showing that value turns to it, the others keep theirs
+                if (element is SfPicker sfPicker && Wheels(sfPicker) is var wheels
+                    && wheels.FindIndex(w => w.Cast<object>().Any(i => string.Equals(i?.ToString(), text, StringComparison.OrdinalIgnoreCase))) is var wheel and >= 0)
+                {
+                    var chosen = Chosen(sfPicker);
+                    var indexes = wheels.Select((w, i) => w.IndexOf(i < chosen.Count ? chosen[i] : null)).ToArray();
+                    indexes[wheel] = wheels[wheel].Cast<object>().ToList().FindIndex(i => string.Equals(i?.ToString(), text, StringComparison.OrdinalIgnoreCase));
+                    sfPicker.Select(indexes);
+                    return;
+                }
                 if (element is Picker picker)
                 {
-                    var index = picker.GetItemsAsArray().ToList().FindIndex(i => string.Equals(i?.ToString(), text, StringComparison.OrdinalIgnoreCase));
+                    var index = Items(picker).FindIndex(i => string.Equals(i, text, StringComparison.OrdinalIgnoreCase));
                     if (index >= 0)
                     {
                         picker.SelectedIndex = index;

@@ -85,6 +85,11 @@ namespace Fendavo.Tests
             Assert.Contains("web/dashboard/#/dashboard?tokenId=", screen);
             Assert.Contains("accountId=" + ada.Id, screen);
 
+            // A vital-sign tile opens its graph; left with the phone's back, another tile then opens its own.
+            AppFixture.Sees(app.Web(app.Server.BaseUrl + "web/dashboard/#/vitalSignClicked?vitalSignCode=weight"), "[GraphViewPage]", "observationId=weight&");
+            AppFixture.Sees(app.Do(w => PhoneHost.Screen.Back(w).Wait(0)), "[Dashboard]");
+            AppFixture.Sees(app.Web(app.Server.BaseUrl + "web/dashboard/#/vitalSignClicked?vitalSignCode=bloodPressure"), "[GraphViewPage]", "observationId=bloodPressure&");
+
             lock (ada)
             {
                 ada.Add("feeds", new JsonObject { ["read"] = false }, ada.Id);

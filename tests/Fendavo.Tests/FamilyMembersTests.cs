@@ -1,4 +1,3 @@
-using Fendavo.Mobile.Helper;
 using Fendavo.Mobile.Views.Dashboard;
 using Fendavo.Mobile.Views.MyFamily;
 using Fendavo.Mobile.Views.MyFamily.MemberDetails;
@@ -144,8 +143,13 @@ namespace Fendavo.Tests
 
             AppFixture.Sees(app.Tap("IconAdd"), "(6/6)");
             AppFixture.Sees(app.Tap("DoneHealthReminder"), "[Dashboard]");
-            var saved = app.Phone.Run(async () => (await new IO.Swagger.Api.ShortcutsApi().GetUserShortcutsAsyncWithHttpInfo(Guid.Parse(CacheStorageHelper.SelectedProfileId()))).Data);
-            Assert.Equal(6, saved.Shortcuts.Count(s => s.IsSelected == true));
+            // The popup lists the six saved, in the order saved, and opens the one added.
+            app.Tap("shortcuts.png");
+            screen = app.Shows("[ShortCutsLandingPagePopUp]", "\"Reminders\"");
+            var at = new[] { "Medicines", "Health Reminder", "My Family", "Add Measurements", "Add Dental Record", "Reminders" }.Select(n => screen.IndexOf($"\"{n}\"")).ToList();
+            Assert.True(at.All(i => i >= 0) && at.SequenceEqual(at.Order()), screen);
+            Assert.DoesNotContain("\"Medical Records\"", screen);
+            AppFixture.Sees(app.Tap("Reminders"), "[RemindersWebView]");
         }
     }
 }

@@ -48,6 +48,8 @@ namespace Fendavo.Tests
             AppFixture.Sees(app.Tap("QuickShare"), "[QSWebView]", app.Server.BaseUrl + "web/quickshare/#/?tokenId=");
             app.Web(app.Server.BaseUrl + "web/quickshare/Share?message=Our%20clinic");
             Assert.Contains(app.Phone.Opened, o => o.StartsWith("share: ") && o.Contains("Our clinic"));
+            // After sharing the page goes back by itself (three seconds later on Android).
+            AppFixture.Sees(app.Shows("[Dashboard]"), "[Dashboard]");
         }
 
         /// <summary>A picture of a QR code holding this text, as a PNG file.</summary>
@@ -72,15 +74,16 @@ namespace Fendavo.Tests
             // An account of its own (J35 leaves the class's account on a family profile).
             app.Home("scan@example.org", "QRCodeScanner");
             AppFixture.Sees(app.Tap("hamburgericonblack.png"), "Connectdevice");
-            var screen = app.Tap("Connectdevice");
-            AppFixture.Sees(screen, "[QRScannerPage]");
+            app.Tap("Connectdevice");
+            AppFixture.Sees(app.Shows("[QRScannerPage]"), "[QRScannerPage]");
 
             ShowToCamera(QrPicture("https://www.fendavo.example/"));
             Assert.Contains(app.Phone.Dialogs, d => d.ToString().Contains("Wrong QR"));
             app.Phone.Answer("OK");
 
             const string clinic = "https://halzaprod.example/clinic?id=42&desk=3";
-            screen = ShowToCamera(QrPicture(clinic));
+            ShowToCamera(QrPicture(clinic));
+            var screen = app.Shows("[QRMessgaePage]");
             AppFixture.Sees(screen, "[QRMessgaePage]", "web/clinicqr/?tokenId=", "&parameters=" + System.Net.WebUtility.UrlEncode(clinic));
             AppFixture.Sees(app.Web(app.Server.BaseUrl + "web/clinicqr/#/goToHome"), "[Dashboard]");
         }

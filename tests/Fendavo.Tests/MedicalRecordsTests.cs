@@ -206,8 +206,7 @@ namespace Fendavo.Tests
             // The viewer's list switches to the image record.
             screen = app.Tap("Blood test");
             Assert.DoesNotContain("<SfPdfViewer>", screen);
-            var image = app.Vm<MedicalViewerPageViewModel>();
-            Assert.Equal(J.S(Records.Single(r => J.S(r, "displayName") == "Blood test"), "fileUri"), image.BrowseImageUrl);
+            AppFixture.Sees(screen, $"[image {J.S(Records.Single(r => J.S(r, "displayName") == "Blood test"), "fileUri")}]");
         }
 
 
@@ -239,6 +238,8 @@ namespace Fendavo.Tests
             Assert.Contains("[MedicalCasesList]", screen);
             var lab = J.S(Backend.List("folders").First(f => J.S(f, "name") == "Lab Results"), "id");
             Assert.Equal(lab, J.S(Backend.Find("records", blood), "medicalCaseId"));
+            // The list, now the only page, goes back to the dashboard with its back arrow.
+            AppFixture.Sees(app.Tap("back.png"), "[Dashboard]");
             Assert.Contains("\"Blood count\"", Folder("LabResults"));
 
             // Delete one, after confirming.

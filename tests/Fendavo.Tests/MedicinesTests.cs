@@ -62,7 +62,8 @@ namespace Fendavo.Tests
             app.Tap("Monday");
             screen = app.Tap("SaveButton");
             Assert.Contains("[AddMedicine]", screen);
-            Assert.Contains("\"8:30\"", screen);
+            // (the page starts with a row at the current time once the account has other medicine reminders)
+            Assert.Contains("\"8:30", screen);
             screen = app.Tap("Save");
             Assert.Contains("\"Metformin\"", screen);
             Assert.Contains("\"Aspirin\"", screen);
@@ -119,6 +120,19 @@ namespace Fendavo.Tests
             Assert.Contains("\"400\"", screen);
             Assert.Equal(400, (int)Stored("medicines", "Ibuprofen")[0]["dosage"]);
 
+            // Ibuprofen's reminder page shows its own reminder (none yet); one set there leaves Omeprazole's as it was.
+            app.Tap("Ibuprofen");
+            screen = app.Tap("SetReminder");
+            AppFixture.Sees(screen, "[SetMedicineReminder]");
+            Assert.DoesNotContain("[x]", screen);
+            app.Tap("AddAnotherTime");
+            app.Tap("Monday");
+            AppFixture.Sees(app.Tap("SaveButton"), "[EditMedicine]");
+            AppFixture.Sees(app.Tap("Save"), "[MedicinesList]");
+            string Day(string name) => Stored("newreminders", name).Single()["repeatFrequency"]["repeatWeekDays"][0]["name"].ToString();
+            Assert.Equal("Friday", Day("Omeprazole"));
+            Assert.Equal("Monday", Day("Ibuprofen"));
+
             app.Tap("Ibuprofen");
             app.Tap("Archivedmedicine");
             screen = TapButton(1);
@@ -140,7 +154,8 @@ namespace Fendavo.Tests
             Assert.False((bool)copies[1]["isArchived"]);
             Assert.Equal(3, (int)copies[1]["medicineFrequency"]);
 
-            app.Tap("pills_icon.png");
+            // The copy of a medicine without an end date has none either.
+            Assert.DoesNotContain("1/1/0001", app.Tap("pills_icon.png"));
             app.Tap("Omeprazole");
             screen = app.Tap("RemoveMedicine");
             Assert.Contains("[DeleteConfirmationPopUp]", screen);

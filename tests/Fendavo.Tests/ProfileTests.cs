@@ -97,6 +97,11 @@ namespace Fendavo.Tests
 
             Toggle("Use24HourFormat");
             Assert.True((bool)Backend("api/Accounts/GetSettings?accountId=" + Me)["use24HourFormat"]);
+            // The push-notification switch is sent to the server; the biometric switch only shows what is stored.
+            app.Tap("RequestAccessPushNotification1");
+            lock (app.Server.AccountOf(Email)) Assert.True((bool)app.Server.AccountOf(Email).Doc("settings:" + Me)["shouldReceivePushNotifications"]);
+            Assert.Throws<InvalidOperationException>(() => app.Tap("Biometric"));
+            AppFixture.Sees(app.Screen(), "\"Biometric\"\n  [switch off disabled]");
 
             // M01: the watch pairing key, kept by module 001 with the profile's QR records.
             screen = app.Tap("PairingKey");
@@ -156,12 +161,23 @@ namespace Fendavo.Tests
         {
             var screen = OpenProfile();
             Assert.DoesNotContain("JoinOrganTransplantProgram", screen);
+            // The registry shows the blood group of the profile and the weight the vital-signs page recorded, as the server holds them.
+            app.Type("LastName", "Hopper");
+            app.Pick("OPositive");
+            app.Tap("Save");
+            using (var http = new HttpClient())
+            {
+                http.DefaultRequestHeaders.Authorization = new AuthenticationHeaderValue("Bearer", Preferences.Get("FendavoUserToken", ""));
+                http.PostAsync(app.Server.BaseUrl + "observation/observations/weight/records?accountId=" + Me, new StringContent(
+                    "{\"observationRecords\":[{\"effectiveDateTime\":\"2024-05-01T08:00:00Z\",\"components\":[{\"observationCode\":\"weight\",\"quantities\":[{\"value\":70.5,\"unit\":\"kg\"}]}]}]}",
+                    System.Text.Encoding.UTF8, "application/json")).Result.EnsureSuccessStatusCode();
+            }
 
             // As the server grants it after a purchase; the app reads its features when it loads again.
             app.Server.Grant(Email, "TransplantRegistry");
             screen = Relaunch();
             screen = app.Tap("JoinOrganTransplantProgram");
-            Assert.Contains("[EditOrganDonation]", screen);
+            AppFixture.Sees(screen, "[EditOrganDonation]", "[Picker 'BloodGroup': OPositive]", "\"71\"");
             app.Tap("OrganDonor");
             app.Pick("Germany");
             screen = app.Tap("Transplants");

@@ -1,6 +1,5 @@
 using System.Net.Http.Headers;
 using System.Text;
-using System.Web;
 using Fendavo.Mobile.Helper;
 using Fendavo.Mobile.Views.Dashboard;
 using Fendavo.Mobile.Views.HealthParameters;
@@ -108,9 +107,9 @@ namespace Fendavo.Tests
             for (var i = 0; i < files.Length; i++)
             {
                 var (name, ext, bytes, viewer) = files[i];
-                DentistNote(name, ext, bytes, "Note on " + name, new DateTime(2024, 3 + i, 1));
-                // The tile shows its name and the notes' files; the notes list the newest first, whose file icon opens its viewer.
-                AppFixture.Sees(DentalTab("dentistNote"), Tile("dentistNote"), name + "." + ext);
+                DentistNote(name, ext, bytes, "Note on " + name, new DateTime(2024, 3 + i, 24));
+                // The tile shows its name, the newest note's date and the notes' files; the notes list the newest first, whose file icon opens its viewer.
+                AppFixture.Sees(DentalTab("dentistNote"), Tile("dentistNote"), $"\"{3 + i}/24/2024\"", name + "." + ext);
                 AppFixture.Sees(app.Tap(Tile("dentistNote")), "[DentalNotes]", "Note on " + name);
                 app.Tap("IconFolder");
                 // A viewer loads its file while it shows.
@@ -155,24 +154,32 @@ namespace Fendavo.Tests
             Assert.Equal(before, Settings());
         }
 
-        [Fact]
-        public void J26_ATilesAddActionOpensTheValuePageWhichSavesTheValue()
+        /// <summary>Taps Add on the dental tile of this item (each tile shows its own).</summary>
+        private string Add(string code) => app.Do(w =>
         {
-            DentalTab("healthCondition");
-            var code = app.Vm<DashboardViewModel>().DashboardDentalParameters.First(t => t.DentalBigTileCarouselListItems[1].VSBigTileItemSource.Any(a => a.VSBigTileAction == "Add")).VitalCode;
-            var screen = app.Tap("Add");
-            AppFixture.Sees(screen, "[AddVitalsView]", "/#/graph/add?observationId=" + code + "&accountId=" + CacheStorageHelper.SelectedProfileId() + "&token=", "&lang=en-US&timeFormat=12");
-            var url = new Uri(app.Vm<AddVitalsViewViewModel>().WebViewURL.Replace("/#/", "/"));
-            var token = HttpUtility.ParseQueryString(url.Query)["token"];
+            var actions = PhoneHost.Screen.All(PhoneHost.Screen.Top(w)).OfType<CollectionView>()
+                .First(c => c.ItemsSource is IEnumerable<DashboardViewModel.LargeTileItemSelect> items && items.Any(a => a.id == code));
+            actions.SelectedItem = ((IEnumerable<DashboardViewModel.LargeTileItemSelect>)actions.ItemsSource).First(a => a.VSBigTileAction == "Add");
+        });
 
-            // The page saves the value with the token the app gave it, then signals the app.
-            var record = "{\"observationRecords\":[{\"effectiveDateTime\":\"2024-05-01T08:00:00Z\",\"note\":\"morning\",\"components\":[{\"observationCode\":\"" + code + "\",\"quantities\":[{\"value\":71.5,\"unit\":\"kg\"}]}]}]}";
-            Assert.StartsWith("200", Call(HttpMethod.Post, "observation/observations/" + code + "/records?accountId=" + CacheStorageHelper.SelectedProfileId(), new StringContent(record, Encoding.UTF8, "application/json"), token));
-            screen = app.Web("https://vitalsignsv2.vitalsapp.example/#/graph/saved_btn");
-            AppFixture.Sees(screen, "[Dashboard]");
-            // The tile is shown again once, refreshed.
-            Assert.Single(screen.Split('\n'), l => l.Trim() == "\"" + Tile(code) + "\"");
-            Assert.Contains("71.5", Call(HttpMethod.Get, "vitalsignv2/ObservationRecords/V3?accountId=" + CacheStorageHelper.SelectedProfileId() + "&vitalSignsCode=" + code));
+        [Fact]
+        public void J26_ADentalTilesAddOpensThePageOfItsItem()
+        {
+            // (a tile shows Add while it has no data: the dentist notes tile, which J24 fills, is left out)
+            var codes = new[] { "healthCondition", "allergy", "XRays" };
+            foreach (var (code, page) in codes.Zip(new[] { "[HealthConditionsPopup]", "[Allergies]", "[MedicalCaseRecordsList]" }))
+            {
+                DentalTab(codes);
+                AppFixture.Sees(Add(code), page);
+            }
+            AppFixture.Sees(app.Screen(), "\"XRays\"");
+
+            // The health conditions popup acts as it does from the profile: the condition chosen shows on the tile.
+            DentalTab(codes);
+            Add("healthCondition");
+            app.Tap("To add health conditions like Diabetes, High blood pressure, Pre-existing risk.");
+            app.Tap("Asthma");
+            AppFixture.Sees(app.Tap("Save"), "[Dashboard]", "\"Asthma\"");
         }
 
         [Fact]

@@ -65,7 +65,7 @@ namespace PhoneHost
             CheckBox check => $"[{(check.IsChecked ? "x" : " ")}]",
             Switch toggle => $"[switch {(toggle.IsToggled ? "on" : "off")}{(toggle.IsEnabled ? "" : " disabled")}]",
             SfPicker wheels => $"[SfPicker '{wheels.HeaderView?.Text}': {string.Join(", ", Chosen(wheels))}] wheels: {string.Join(" / ", Wheels(wheels).Select(w => string.Join(" | ", w.Cast<object>())))}{(wheels.FooterView?.ShowOkButton == true ? " [Button 'OK'] [Button 'Cancel']" : "")}",
-            Picker picker => $"[Picker '{picker.Title}': {(picker.SelectedIndex >= 0 && picker.SelectedIndex < Items(picker).Count ? Items(picker)[picker.SelectedIndex] : "")}] items: {string.Join(" | ", Items(picker))}",
+            Picker picker => $"[Picker '{picker.Title}': {Items(picker).ElementAtOrDefault(picker.SelectedIndex)}] items: {string.Join(" | ", Items(picker))}",
             DatePicker date => $"[Date {date.Date:d}]",
             TimePicker time => $"[Time {time.Time}]",
             WebView web => $"[WebView {(web.Source as UrlWebViewSource)?.Url ?? PlainText((web.Source as HtmlWebViewSource)?.Html)}]",
@@ -225,6 +225,9 @@ namespace PhoneHost
             // a drop-down's box, or a button without text, before its input layout's hint label
             var target = matches.OfType<Entry>().FirstOrDefault() ?? matches.OfType<Button>().FirstOrDefault(b => string.IsNullOrEmpty(b.Text) && Hint(b) != null) ?? matches.FirstOrDefault()
                 ?? throw new InvalidOperationException($"Nothing on the screen shows '{text}'.");
+            // a label beside a switch in the same row of a grid, or in the same horizontal stack, flips that switch
+            if (target is Label label && !HasTap(label) && SwitchBeside(label) is { } besideSwitch)
+                target = besideSwitch;
             // a phone ignores a touch on a disabled control, or on anything inside a disabled one
             if (Disabled(target))
                 throw new InvalidOperationException($"'{text}' is disabled.");
@@ -236,14 +239,6 @@ namespace PhoneHost
             if (target is ImageButton imageButton)
             {
                 ((IButtonController)imageButton).SendClicked();
-                return;
-            }
-            // a label beside a switch in the same row of a grid, or in the same horizontal stack, flips that switch
-            if (target is Label label && !HasTap(label) && SwitchBeside(label) is { } besideSwitch)
-            {
-                if (!besideSwitch.IsEnabled)
-                    throw new InvalidOperationException($"'{text}' is disabled.");
-                besideSwitch.IsToggled = !besideSwitch.IsToggled;
                 return;
             }
             for (Element e = target; e != null && e != page; e = e.Parent)

@@ -26,7 +26,7 @@ namespace Backend
 
         public JsonObject Find(string list, string id) => List(list).FirstOrDefault(x => J.Same(J.S(x, "id"), id));
 
-        /// <summary>Stores a copy of the item with a fresh id (when it has none) and a creation time.</summary>
+        /// <summary>Stores a copy of the item with a fresh id (when it has none) and a creation and modification time.</summary>
         public JsonObject Add(string list, JsonNode item, string accountId = null)
         {
             var o = item as JsonObject ?? new JsonObject();
@@ -39,6 +39,9 @@ namespace Backend
                 J.Set(o, "accountId", accountId);
             if (J.P(o, "createdOn") == null)
                 J.Set(o, "createdOn", DateTime.UtcNow);
+            // As a backend's records do, a new item was last modified when it was created.
+            if (J.P(o, "modifiedOn") == null)
+                J.Set(o, "modifiedOn", J.P(o, "createdOn").DeepClone());
             List(list).Add(o);
             return o;
         }

@@ -23,6 +23,7 @@ namespace Mopups.Services
         sealed class PopupNavigation : IPopupNavigation
         {
             readonly List<PopupPage> _stack = new();
+            readonly Dictionary<PopupPage, Task> _closing = new();
 
             public IReadOnlyList<PopupPage> PopupStack
             {
@@ -56,7 +57,32 @@ namespace Mopups.Services
                     await Remove(page, animate);
             }
 
+            // A popup that is closing stays on top of the stack until its close has run its course; a second
+            // close of it closes nothing more and ends with the first.
             async Task Remove(PopupPage page, bool animate)
+            {
+                if (_closing.TryGetValue(page, out var closing))
+                {
+                    await closing;
+                    return;
+                }
+                var closed = new TaskCompletionSource(TaskCreationOptions.RunContinuationsAsynchronously);
+                _closing[page] = closed.Task;
+                try
+                {
+                    // The closing animation plays over the UI loop's next turn.
+                    if (animate)
+                        await Task.Yield();
+                    await Close(page, animate);
+                }
+                finally
+                {
+                    _closing.Remove(page);
+                    closed.SetResult();
+                }
+            }
+
+            async Task Close(PopupPage page, bool animate)
             {
                 var navigation = Host().Navigation;
                 _stack.Remove(page);

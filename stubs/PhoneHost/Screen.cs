@@ -320,9 +320,18 @@ namespace PhoneHost
         }
 
         /// <summary>Picks the item with this text in a picker or list on the screen (a date such as 2010-02-03: on the first
-        /// date picker; a time such as 08:30: on the first time picker).</summary>
+        /// date picker; a time such as 08:30: on the first time picker, 08:30 2 on the second).</summary>
         public static void Pick(Window window, string text)
         {
+            var timeAndPicker = text.Split(' ');
+            if (timeAndPicker.Length == 2 && TimeSpan.TryParseExact(timeAndPicker[0], "h\\:mm", null, out var at)
+                && int.TryParse(timeAndPicker[1], out var number))
+            {
+                var picker = All(Top(window)).OfType<TimePicker>().ElementAtOrDefault(number - 1)
+                    ?? throw new InvalidOperationException($"No time picker {number} on the screen.");
+                picker.Time = at;
+                return;
+            }
             foreach (var element in All(Top(window)))
             {
                 if (element is DatePicker date && DateTime.TryParseExact(text, "yyyy-MM-dd", null, System.Globalization.DateTimeStyles.None, out var day))

@@ -206,11 +206,18 @@ namespace Fendavo.Tests
             app.Type("Title", "Blood test");
             app.Do(w => PhoneHost.Screen.All(PhoneHost.Screen.Top(w)).OfType<DatePicker>().First().Date = tomorrow);
             app.Do(w => PhoneHost.Screen.All(PhoneHost.Screen.Top(w)).OfType<TimePicker>().First().Time = new TimeSpan(7, 45, 0));
+            // Every second year: the frequency popup's OK hands its choice to the page under it.
+            app.Tap("Frequency");
+            app.Pick("2");
+            app.Pick("ReminderActiveRemindersSortingCategories3");
+            app.Tap("OK");
+            AppFixture.Sees(app.Shows("[AddHealthReminder]"), "\"2 ReminderActiveRemindersSortingCategories3\"", "\"ReminderAddReminderEndDate\"\n  [switch off]\n");
             screen = app.Tap("DoneHealthReminder");
             Assert.Contains("[GraphViewPage]", screen);
             var reminder = Assert.Single(Stored("newreminders", "Blood test"));
             Assert.Equal("Blood test", reminder["name"].ToString());
             Assert.Equal("Health", reminder["category"].ToString());
+            Assert.Equal("{\"frequencyNumber\":2,\"frequencyUnit\":\"Year\",\"repeatWeekDays\":null}", reminder["repeatFrequency"].ToJsonString());
 
             // The reminders web page asks the app to refresh the device's notifications.
             app.Web(app.Server.BaseUrl + "web/vital-signs/#/goBack");
@@ -232,6 +239,7 @@ namespace Fendavo.Tests
             screen = app.Web(app.Server.BaseUrl + "web/vital-signs/graph?message=HealthReminder&vscode=weight&eventId=" + reminder["id"]);
             Assert.Contains("[EditHealthReminder]", screen);
             Assert.Contains("[Entry 'Blood test'", screen);
+            Assert.Contains("\"2 Year\"", screen);
             app.Type("EditTitle", "Blood test at the lab");
             app.Do(w => PhoneHost.Screen.All(PhoneHost.Screen.Top(w)).OfType<TimePicker>().First().Time = new TimeSpan(9, 5, 0));
             app.Tap("DoneHealthReminder");

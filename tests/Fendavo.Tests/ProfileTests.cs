@@ -1,5 +1,6 @@
 using System.Net.Http.Headers;
 using System.Text.Json.Nodes;
+using Backend;
 
 namespace Fendavo.Tests
 {
@@ -94,12 +95,22 @@ namespace Fendavo.Tests
             Assert.Contains("[Entry 'Arlington' placeholder 'City']", screen);
             Assert.Contains("[Picker 'Nationality': Germany]", screen);
             Assert.Contains("[Picker 'GenderIdentity': Trans-Male] items: Non-Binary | Trans-Female | Trans-Male | Agender", screen);
+            Assert.Contains("[Entry '' placeholder 'InsurancePolicyExpiryDate']", screen);
+            Assert.DoesNotContain("BMI", screen);
 
             Toggle("Use24HourFormat");
             Assert.True((bool)Backend("api/Accounts/GetSettings?accountId=" + Me)["use24HourFormat"]);
             // The push-notification switch is sent to the server; the biometric switch only shows what is stored.
             app.Tap("RequestAccessPushNotification1");
-            lock (app.Server.AccountOf(Email)) Assert.True((bool)app.Server.AccountOf(Email).Doc("settings:" + Me)["shouldReceivePushNotifications"]);
+            app.Pick("08:30");
+            app.Pick("22:00 2");
+            lock (app.Server.AccountOf(Email))
+            {
+                var settings = app.Server.AccountOf(Email).Doc("settings:" + Me);
+                Assert.True((bool)settings["shouldReceivePushNotifications"]);
+                Assert.Equal(new TimeSpan(8, 30, 0), J.Date(settings, "receiveNotificationsFrom")?.TimeOfDay);
+                Assert.Equal(new TimeSpan(22, 0, 0), J.Date(settings, "receiveNotificationsTo")?.TimeOfDay);
+            }
             Assert.Throws<InvalidOperationException>(() => app.Tap("Biometric"));
             AppFixture.Sees(app.Screen(), "\"Biometric\"\n  [switch off disabled]");
 
@@ -114,6 +125,10 @@ namespace Fendavo.Tests
             screen = OpenProfile();
             Assert.Contains($"\"{key}\"", screen);
             Assert.Contains("[switch on]", screen);
+
+            app.Type("InsurancePolicyExpiryDate", "12/31/2027");
+            app.Tap("Save");
+            Assert.Contains("[Entry '12/31/2027 ", OpenProfile());
         }
 
         [Fact]

@@ -180,6 +180,14 @@ namespace Fendavo.Tests
             app.Tap("To add health conditions like Diabetes, High blood pressure, Pre-existing risk.");
             app.Tap("Asthma");
             AppFixture.Sees(app.Tap("Save"), "[Dashboard]", "\"Asthma\"");
+
+            // An allergy added from its tile shows there, dated the day it was added.
+            DentalTab(codes);
+            Add("allergy");
+            app.Type("Drug", "Penicillin");
+            var screen = app.Tap("Save");
+            AppFixture.Sees(screen, "[Dashboard]", "\"Penicillin\"");
+            Assert.Matches($"\"{Tile("allergy")}\"\\s+\"{DateTime.Today:M'/'d'/'yyyy}\"", screen);
         }
 
         [Fact]

@@ -631,9 +631,9 @@ namespace Fendavo.Mobile.Views.Accounts
                 details.Occupation = UserProfileDetails.Occupation;
                 details.InsurancePolicyNumber = InsuriencePolicyNumber;
                 // Convert.ToDateTime parses with the current culture, matching the ToString used
-                // when the value was loaded. A null string gives DateTime.MinValue, while an empty
-                // or unparsable string throws, and the catch then ends the save without a request.
-                details.InsurancePolicyExpiryDate = Convert.ToDateTime(InsuriencePolicyExpiryDate);
+                // when the value was loaded. A missing date stays missing, while an unparsable
+                // string throws, and the catch then ends the save without a request.
+                details.InsurancePolicyExpiryDate = string.IsNullOrEmpty(InsuriencePolicyExpiryDate) ? null : Convert.ToDateTime(InsuriencePolicyExpiryDate);
                 details.InsuranceCompany = InsurienceCompany;
                 details.WorkInfos = new List<WorkInfo>();
                 details.WorkInfos = UserProfileDetails.WorkInfos;
@@ -1476,7 +1476,7 @@ namespace Fendavo.Mobile.Views.Accounts
         {
             try
             {
-                if (ReceiveNotificationsFrom != SettingsModel.ReceiveNotificationsFrom.Value.TimeOfDay)
+                if (ReceiveNotificationsFrom != SettingsModel.ReceiveNotificationsFrom?.TimeOfDay)
                 {
                     SettingsModel.ReceiveNotificationsFrom = DateTime.UtcNow.Date.Add(ReceiveNotificationsFrom);
                     SettingsModel.ApId = CurrentAccountId;
@@ -1498,7 +1498,7 @@ namespace Fendavo.Mobile.Views.Accounts
         {
             try
             {
-                if (ReceiveNotificationsTo != SettingsModel.ReceiveNotificationsTo.Value.TimeOfDay)
+                if (ReceiveNotificationsTo != SettingsModel.ReceiveNotificationsTo?.TimeOfDay)
                 {
                     SettingsModel.ReceiveNotificationsTo = DateTime.UtcNow.Date.Add(ReceiveNotificationsTo);
                     SettingsModel.ApId = CurrentAccountId;

@@ -526,7 +526,9 @@ namespace Fendavo.Mobile.Views.Reminders
                 {
                     return;
                 }
-                SetProperty(ref FreqPickerVal, value);
+                // This class's own PropertyChanged is the one the page listens to (the base's SetProperty raises the base's).
+                FreqPickerVal = value;
+                OnPropertyChanged();
                 // Raising TextUnfocused makes bindings read its getter again, which hands out a
                 // new Command.
                 OnPropertyChanged(nameof(TextUnfocused));

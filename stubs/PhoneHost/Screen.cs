@@ -324,12 +324,12 @@ namespace PhoneHost
         public static void Pick(Window window, string text)
         {
             var timeAndPicker = text.Split(' ');
-            if (timeAndPicker.Length == 2 && TimeSpan.TryParseExact(timeAndPicker[0], "h\\:mm", null, out var at)
-                && int.TryParse(timeAndPicker[1], out var number))
+            var number = 1;
+            if (timeAndPicker.Length <= 2 && TimeSpan.TryParseExact(timeAndPicker[0], "h\\:mm", null, out var clock)
+                && (timeAndPicker.Length == 1 || int.TryParse(timeAndPicker[1], out number))
+                && All(Top(window)).OfType<TimePicker>().ElementAtOrDefault(number - 1) is { } timePicker)
             {
-                var picker = All(Top(window)).OfType<TimePicker>().ElementAtOrDefault(number - 1)
-                    ?? throw new InvalidOperationException($"No time picker {number} on the screen.");
-                picker.Time = at;
+                timePicker.Time = clock;
                 return;
             }
             foreach (var element in All(Top(window)))
@@ -337,11 +337,6 @@ namespace PhoneHost
                 if (element is DatePicker date && DateTime.TryParseExact(text, "yyyy-MM-dd", null, System.Globalization.DateTimeStyles.None, out var day))
                 {
                     date.Date = day;
-                    return;
-                }
-                if (element is TimePicker time && TimeSpan.TryParseExact(text, "h\\:mm", null, out var clock))
-                {
-                    time.Time = clock;
                     return;
                 }
                 // a Syncfusion picker: the wheel showing that value turns to it, the others keep theirs

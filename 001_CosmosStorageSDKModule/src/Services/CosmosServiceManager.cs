@@ -57,6 +57,7 @@ namespace CosmosStorageSDK.Module.Services
             catch (Exception ex)
             {
                 String str=ex.Message;
+                throw;
             }
             return QrRecord.Paringkey;
         }
@@ -82,7 +83,7 @@ namespace CosmosStorageSDK.Module.Services
             catch (Exception ex)
             {
                 _ = ex;
-                return await Task.FromResult(new QrDataModel());
+                throw;
             }
             
         }

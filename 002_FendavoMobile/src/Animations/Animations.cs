@@ -26,10 +26,9 @@ namespace Fendavo.Mobile.Animations
         {
             view.BackgroundColor = Microsoft.Maui.Graphics.Color.FromHex(Hexcolor);
             view.Opacity = 0;
-            // The view ends at scale 0 and stays there, because nothing in this method scales it
-            // back up.
+            // The view shrinks to scale 0, then grows back to full size while it fades in.
             await view.ScaleTo(0, 250);
-            await Task.WhenAll(view.FadeTo(1, 150, Microsoft.Maui.Easing.SinIn));
+            await Task.WhenAll(view.FadeTo(1, 150, Microsoft.Maui.Easing.SinIn), view.ScaleTo(1, 250));
             view.BackgroundColor = Microsoft.Maui.Graphics.Color.FromHex("#FFFF");
         }
         public async void Dynamic(Microsoft.Maui.Controls.Compatibility.Layout<Microsoft.Maui.Controls.View> LayoutView, string Hexcolor)
@@ -37,7 +36,7 @@ namespace Fendavo.Mobile.Animations
             LayoutView.BackgroundColor = Microsoft.Maui.Graphics.Color.FromHex(Hexcolor);
             LayoutView.Opacity = 0;
             await LayoutView.ScaleTo(0, 250);
-            await Task.WhenAll(LayoutView.FadeTo(1, 150, Microsoft.Maui.Easing.SinIn));
+            await Task.WhenAll(LayoutView.FadeTo(1, 150, Microsoft.Maui.Easing.SinIn), LayoutView.ScaleTo(1, 250));
             LayoutView.BackgroundColor = Microsoft.Maui.Graphics.Color.FromHex("#FFFF");
         }
         public void DynamicTranslationY(Microsoft.Maui.Controls.View view,int startPoint,int endPoint,Microsoft.Maui.Easing easing,uint length = 2000)
@@ -64,8 +63,8 @@ namespace Fendavo.Mobile.Animations
         }
         /// <summary>
         /// This overload runs in order: set the opacity, shrink the view to scale 0 over 250 ms,
-        /// fade it to full opacity over 150 ms, then start the slide. The slide begins only after
-        /// the fade finishes.
+        /// fade it to full opacity over 150 ms while it grows back to scale 1 over 250 ms, then
+        /// start the slide. The slide begins only after the fade and the growth finish.
         /// </summary>
         public async void DynamicTranslationY(Microsoft.Maui.Controls.View view, int startPoint, int endPoint, Microsoft.Maui.Easing easing, uint length = 2000 ,int Opacity =0)
         {
@@ -73,7 +72,7 @@ namespace Fendavo.Mobile.Animations
             // 1, only 0 and 1 mean anything here.
             view.Opacity = Opacity;
             await view.ScaleTo(0, 250);
-            await Task.WhenAll(view.FadeTo(1, 150, Microsoft.Maui.Easing.SinIn));
+            await Task.WhenAll(view.FadeTo(1, 150, Microsoft.Maui.Easing.SinIn), view.ScaleTo(1, 250));
 
 
             Microsoft.Maui.Controls.Animation Animation = new();
@@ -86,7 +85,7 @@ namespace Fendavo.Mobile.Animations
         {
             LayoutView.Opacity = Opacity;
             await LayoutView.ScaleTo(0, 250);
-            await Task.WhenAll(LayoutView.FadeTo(1, 150, Microsoft.Maui.Easing.SinIn));
+            await Task.WhenAll(LayoutView.FadeTo(1, 150, Microsoft.Maui.Easing.SinIn), LayoutView.ScaleTo(1, 250));
 
             Microsoft.Maui.Controls.Animation Animation = new();
             Microsoft.Maui.Controls.Animation translate = new(d => LayoutView.TranslationY = d, startPoint, endPoint, easing);
@@ -113,7 +112,7 @@ namespace Fendavo.Mobile.Animations
         {
             view.Opacity = Opacity;
             await view.ScaleTo(0, 250);
-            await Task.WhenAll(view.FadeTo(1, 150, Microsoft.Maui.Easing.SinIn));
+            await Task.WhenAll(view.FadeTo(1, 150, Microsoft.Maui.Easing.SinIn), view.ScaleTo(1, 250));
 
             Microsoft.Maui.Controls.Animation Animation = new();
             Microsoft.Maui.Controls.Animation translate = new(d => view.TranslationX = d, startPoint, endPoint, easing);
@@ -125,7 +124,7 @@ namespace Fendavo.Mobile.Animations
         {
             LayoutView.Opacity = Opacity;
             await LayoutView.ScaleTo(0, 250);
-            await Task.WhenAll(LayoutView.FadeTo(1, 150, Microsoft.Maui.Easing.SinIn));
+            await Task.WhenAll(LayoutView.FadeTo(1, 150, Microsoft.Maui.Easing.SinIn), LayoutView.ScaleTo(1, 250));
 
             Microsoft.Maui.Controls.Animation Animation = new();
             Microsoft.Maui.Controls.Animation translate = new(d => LayoutView.TranslationX = d, startPoint, endPoint, easing);

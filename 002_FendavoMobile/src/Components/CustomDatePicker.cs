@@ -174,11 +174,21 @@ public class CustomDatePicker : DatePicker
         }
     }
 
+    private bool _updatingDate;
+
     private void UpdateDate()
     {
         // With no date, Date falls back to the DatePicker default, since the base Date cannot hold
         // null.
-        Date = NullableDate ?? (DateTime)DateProperty.DefaultValue;
+        _updatingDate = true;
+        try
+        {
+            Date = NullableDate ?? (DateTime)DateProperty.DefaultValue;
+        }
+        finally
+        {
+            _updatingDate = false;
+        }
     }
 
     /// <summary>
@@ -205,8 +215,9 @@ public class CustomDatePicker : DatePicker
         else if (propertyName == DateProperty.PropertyName)
         {
             // Any Date change, including a user pick, fills NullableDate and so ends the no-date
-            // state.
-            NullableDate = Date;
+            // state, except the change UpdateDate makes from NullableDate itself.
+            if (!_updatingDate)
+                NullableDate = Date;
         }
         else if (propertyName == NullableDateProperty.PropertyName)
         {

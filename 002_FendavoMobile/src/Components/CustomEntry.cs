@@ -397,10 +397,10 @@ public class CustomEntry : Entry
             // A lone "-" is kept so a negative number can still be typed. When parsing fails only
             // the last character is dropped, so one pasted bad character goes in one pass. "12a"
             // becomes "12", and "1a2" becomes "1a" and then "1" on the re-entrant call.
-            if (newText != "-" && !double.TryParse(newText, out _))
+            if (newText.Length > 0 && newText != "-" && !double.TryParse(newText, out _))
             {
-                // The range slice needs at least one character. That holds here because empty text
-                // is filtered out above and Trim leaves a non-empty string that fails to parse.
+                // The range slice needs at least one character. That holds here because the
+                // condition above requires the trimmed text to be non-empty.
                 newText = newText[..^1];
             }
 

@@ -300,11 +300,12 @@ public partial class CustomFilePicker : AbsoluteLayout
                                                                   translator1.GetTranslation("SelectImage"),
                                                                   translator1.GetTranslation("SelectFile"));
 
-        // Null, empty or the translated Cancel text all count as no choice; FileBytes is cleared
-        // so the host sees no data from an earlier pick.
+        // Null, empty or the translated Cancel text all count as no choice; an earlier completed
+        // pick is kept, otherwise FileBytes is cleared.
         if (string.IsNullOrEmpty(action) || action.Equals(translator1.GetTranslation("Cancel")))
         {
-            FileBytes = null;
+            if (!IsUploaded)
+                FileBytes = null;
             UserCanAct = true;
             
             return;

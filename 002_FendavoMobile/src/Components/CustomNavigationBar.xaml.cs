@@ -88,6 +88,8 @@ public partial class CustomNavigationBar : ContentView, INotifyPropertyChanged
         // are only changed on the UI thread even when the caller is on a background thread.
         MainThread.BeginInvokeOnMainThread(() =>
         {
+            rightButtons.Children.Clear();
+            leftButtons.Children.Clear();
             RenderRightToolbarItems(rightToolbarItems);
             RenderLeftToolbarItems(leftToolbarItems);
             InvalidateLayout();
@@ -126,8 +128,8 @@ public partial class CustomNavigationBar : ContentView, INotifyPropertyChanged
 
         if (ShowBackButton)
         {
-            // Rendering only adds children and never clears them, so each call adds another back
-            // button and another copy of the items.
+            // Both containers are cleared before rendering, so each call shows one back button and
+            // one copy of the items.
             leftButtons.Children.Add(
                 new CustomToolbarItem
                 {

@@ -81,14 +81,13 @@ public partial class CustomPage : ContentPage, INotifyPropertyChanged
     #region ToolbarItems
 
     /// <summary>
-    /// This is an instance field, not static, and its default list is created once and shared by
-    /// every page that leaves it unset. Items added to that default show up on all such pages.
+    /// This field is static, and each page that leaves it unset gets its own default list.
     /// </summary>
-    public BindableProperty LeftToolbarItemsProperty = BindableProperty.Create(
+    public static readonly BindableProperty LeftToolbarItemsProperty = BindableProperty.Create(
         nameof(LeftToolbarItems),
         typeof(List<CustomToolbarItem>),
         typeof(CustomPage),
-        defaultValue: new List<CustomToolbarItem>(),
+        defaultValueCreator: _ => new List<CustomToolbarItem>(),
         defaultBindingMode: BindingMode.TwoWay);
 
     public List<CustomToolbarItem> LeftToolbarItems
@@ -104,11 +103,11 @@ public partial class CustomPage : ContentPage, INotifyPropertyChanged
         }
     }
 
-    public BindableProperty RightToolbarItemsProperty = BindableProperty.Create(
+    public static readonly BindableProperty RightToolbarItemsProperty = BindableProperty.Create(
         nameof(RightToolbarItems),
         typeof(List<CustomToolbarItem>),
         typeof(CustomPage),
-        defaultValue: new List<CustomToolbarItem>(),
+        defaultValueCreator: _ => new List<CustomToolbarItem>(),
         defaultBindingMode: BindingMode.TwoWay);
 
     public List<CustomToolbarItem> RightToolbarItems

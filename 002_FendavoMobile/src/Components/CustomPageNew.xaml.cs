@@ -110,18 +110,31 @@ public partial class CustomPageNew : ContentPage, INotifyPropertyChanged
         set => SetValue(PageStyleProperty, value);
     }
 
-    public BindableProperty ToolbarItemsProperty = BindableProperty.Create("ToolbarItems1", typeof(ToolbarItem), typeof(CustomPageNew), new ToolbarItem());
+    public static readonly BindableProperty ToolbarItems1Property = BindableProperty.Create(nameof(ToolbarItems1), typeof(ToolbarItem), typeof(CustomPageNew), null,
+        propertyChanged: OnToolbarItemsChanged, defaultValueCreator: _ => new ToolbarItem());
+
+    private static void OnToolbarItemsChanged(BindableObject bindable, object oldValue, object newValue)
+    {
+        if (bindable is CustomPageNew page && page.thisCustomContentPage != null)
+        {
+            page.thisCustomContentPage.ToolbarItems.Clear();
+            if (newValue is ToolbarItem item)
+            {
+                page.thisCustomContentPage.ToolbarItems.Add(item);
+            }
+        }
+    }
 
     public ToolbarItem ToolbarItems1
     {
-        get => (ToolbarItem)GetValue(ToolbarItemsProperty);
+        get => (ToolbarItem)GetValue(ToolbarItems1Property);
         set
         {
             if (Equals(ToolbarItems1, value))
             {
                 return;
             }
-            SetValue(ToolbarItemsProperty, value);
+            SetValue(ToolbarItems1Property, value);
             OnPropertyChanged(nameof(ToolbarItems1));
         }
     }
@@ -138,8 +151,8 @@ public partial class CustomPageNew : ContentPage, INotifyPropertyChanged
 
     public CustomPageNew()
     {
-        // ToolbarItems1 is read after InitializeComponent, so the toolbar gets the property's
-        // default item unless a value was set before this point.
+        // ToolbarItems1 is read after InitializeComponent; values set later are applied by the
+        // property's change callback.
         InitializeComponent();
         _navigationService = App.RetrieveService<INavigationService>();
 

@@ -94,7 +94,7 @@ public partial class CustomProfileHeader : Grid
         };
 
 
-        textHolderStackLayout.SetBinding(IsVisibleProperty, nameof(ShowNickname));
+        textHolderStackLayout.SetBinding(IsVisibleProperty, new Binding { Source = this, Path = nameof(IsVisible) });
 
         FullNameLabel = new Label
         {
@@ -234,14 +234,13 @@ public partial class CustomProfileHeader : Grid
                     var colorResourcePercentageName = !negativePercentage
                         ? "CircleStatusPercentageColorPositive"
                         : "CircleStatusPercentageColorNegative";
-                    control.CircleStatus.CircleColor = (Color)Application.Current.Resources[colorResourcePercentageName];
-
                     // Stores the magnitude so the text carries no minus sign: -5 becomes 5 and
                     // shows as "5%". This assignment runs this callback again with the positive
                     // value.
                     control.CircleStatusIncreasePercentage = negativePercentage
                         ? -control.CircleStatusIncreasePercentage
                         : control.CircleStatusIncreasePercentage;
+                    control.CircleStatus.CircleColor = (Color)Application.Current.Resources[colorResourcePercentageName];
                 }
 
                 control.CircleStatus.UpdateCircleColor();

@@ -255,7 +255,9 @@ namespace Fendavo.Mobile.Components
                 if (file != null)
                 {
                     // The local preview and the bytes are set before the upload, so the new
-                    // picture shows even if the request later fails; nothing here rolls them back.
+                    // picture shows while the request runs; they are restored if it fails.
+                    var previousSource = ImageSource;
+                    var previousBytes = ImageBytes;
                     ImageSource = file.FileSource;
                     ImageBytes = file.FileBytes;
                     // The request carries the bytes just assigned, so the upload matches what is
@@ -264,9 +266,17 @@ namespace Fendavo.Mobile.Components
                     // The profile id is read at upload time, so the image goes to whichever
                     // profile is selected at that moment.
                     Model.ApId = CacheStorageHelper.SelectedProfileId();
-                    // The response is not inspected; any exception from the call propagates out of
-                    // the async command lambda.
-                    await _accountsApi.EditImageAsyncWithHttpInfo(Model);
+                    // The response is not inspected; an exception from the call restores the
+                    // previous preview and bytes instead of leaving the async command lambda.
+                    try
+                    {
+                        await _accountsApi.EditImageAsyncWithHttpInfo(Model);
+                    }
+                    catch (Exception)
+                    {
+                        ImageSource = previousSource;
+                        ImageBytes = previousBytes;
+                    }
                 }
             }
         }

@@ -42,7 +42,7 @@ public partial class FloatingActionButton : ContentView
 
     public string Image
     {
-        get => GetValue(ImageProperty).ToString();
+        get => GetValue(ImageProperty)?.ToString();
         set
         {
             if (string.Equals(Image, value))
@@ -58,6 +58,6 @@ public partial class FloatingActionButton : ContentView
         var control = (FloatingActionButton)bindable;
         // A string converts implicitly to an ImageSource: an absolute non-file URI becomes a
         // remote source, anything else a file source.
-        control.FAB.Source = (ImageSource)newValue.ToString();
+        control.FAB.Source = newValue is null ? null : (ImageSource)newValue.ToString();
     }
 }

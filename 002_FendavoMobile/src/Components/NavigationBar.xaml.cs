@@ -75,7 +75,7 @@ public partial class NavigationBar : ContentView
     public static readonly BindableProperty ImageProperty = BindableProperty.Create(nameof(Image), typeof(string), typeof(NavigationBar), "", BindingMode.TwoWay, propertyChanged: ImageSourcePropertyChanged);
     public string Image
     {
-        get { return GetValue(ImageProperty).ToString(); }
+        get { return GetValue(ImageProperty)?.ToString(); }
 
         set
         {
@@ -92,6 +92,6 @@ public partial class NavigationBar : ContentView
     /// </summary>
     private static void ImageSourcePropertyChanged(BindableObject bindable, object oldValue, object newValue)
     {
-        (bindable as NavigationBar).ActionImage.Source = ImageSource.FromFile(newValue.ToString());
+        (bindable as NavigationBar).ActionImage.Source = newValue == null ? null : ImageSource.FromFile(newValue.ToString());
     }
 }

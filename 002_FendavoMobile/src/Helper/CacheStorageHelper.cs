@@ -408,7 +408,7 @@ namespace Fendavo.Mobile.Helper
         public static string? NavigatingIdURLs(string url, string parameterNameOfTheId)
         {
             // The value runs up to the first '&' after the name. "?id=42&t=1" gives "42", while
-            // "?id=42" with nothing after it gives "". Null is returned only when the name is
+            // "?id=42" with nothing after it gives "42". Null is returned only when the name is
             // absent.
             var index = url.LastIndexOf(parameterNameOfTheId);
             if (index != -1)
@@ -416,7 +416,7 @@ namespace Fendavo.Mobile.Helper
                 string part = url.Substring(index).Replace(parameterNameOfTheId + "=", "");
                 int endIndex = part.IndexOf('&');
                 string replaceString = string.Empty;
-                replaceString = endIndex != -1 ? replaceString = part.Substring(0, endIndex) : replaceString = string.Empty;
+                replaceString = endIndex != -1 ? replaceString = part.Substring(0, endIndex) : replaceString = part;
                 return replaceString;
             }
             else

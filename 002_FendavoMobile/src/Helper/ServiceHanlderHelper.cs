@@ -160,6 +160,7 @@ namespace Fendavo.Mobile.Helper
                 var EncodeRequestModel = JsonConvert.SerializeObject(model);
 
 
+                string conditionalTag = null;
                 if (IsUrlFoundInCache && IsExpierd)
                 {
                     try
@@ -175,13 +176,18 @@ namespace Fendavo.Mobile.Helper
                     // header is sent for it.
                     if (TagFromMonkeyCahce != "none")
                     {
-                        _client.DefaultRequestHeaders.TryAddWithoutValidation("If-None-Match", TagFromMonkeyCahce);
+                        conditionalTag = TagFromMonkeyCahce;
                     }
                 }
 
                 AppCenterHelper.AddTrackEvent(AppCenterHelper.HTTPClientEvent, Url, $"UseCacheData=false");
 
-                var response = await _client.PostAsync(Url, new StringContent(EncodeRequestModel, Encoding.UTF8, "application/json"));
+                var request = new HttpRequestMessage(HttpMethod.Post, Url) { Content = new StringContent(EncodeRequestModel, Encoding.UTF8, "application/json") };
+                if (conditionalTag != null)
+                {
+                    request.Headers.TryAddWithoutValidation("If-None-Match", conditionalTag);
+                }
+                var response = await _client.SendAsync(request);
                 // 304 means the stored body is still valid and only its lifetime is refreshed.
                 if (response.StatusCode == HttpStatusCode.NotModified)
                 {
@@ -323,6 +329,7 @@ namespace Fendavo.Mobile.Helper
                     }
 
 
+                    string conditionalTag = null;
                     if (UrlFoundInCache & IsExpierd)
                     {
                         try
@@ -337,7 +344,7 @@ namespace Fendavo.Mobile.Helper
 
                         if (TagFromMonkeyCache != "none")
                         {
-                            _client.DefaultRequestHeaders.TryAddWithoutValidation("If-None-Match", TagFromMonkeyCache);
+                            conditionalTag = TagFromMonkeyCache;
                         }
                     }
                         AppCenterHelper.AddTrackEvent(AppCenterHelper.HTTPClientEvent, Url, $"UseCacheData=false");
@@ -348,10 +355,23 @@ namespace Fendavo.Mobile.Helper
                                     // keeping it out of the shared client defaults.
                                     if (headerParameter != null)
                                     {
-                                        httpResponseMessage = await _client.GetWithHeadersAsync(CacheUrlKey, new Dictionary<string, string>()
+                                        var requestHeaders = new Dictionary<string, string>()
                                         {
                                             {"Parameters", headerParameter}
-                                        });
+                                        };
+                                        if (conditionalTag != null)
+                                        {
+                                            requestHeaders.Add("If-None-Match", conditionalTag);
+                                        }
+                                        httpResponseMessage = await _client.GetWithHeadersAsync(CacheUrlKey, requestHeaders);
+                                    }
+                                    else if (conditionalTag != null)
+                                    {
+                                        using (var request = new HttpRequestMessage(HttpMethod.Get, CacheUrlKey))
+                                        {
+                                            request.Headers.TryAddWithoutValidation("If-None-Match", conditionalTag);
+                                            httpResponseMessage = await _client.SendAsync(request);
+                                        }
                                     }
                                     else
                                     {
@@ -507,14 +527,13 @@ namespace Fendavo.Mobile.Helper
                 AppCenterHelper.AddTrackEvent(AppCenterHelper.HTTPClientEvent, Url, $"UseCacheData=false");
                 var EncodeRequestModel = JsonConvert.SerializeObject(model);
 
-                var response = _client.PatchAsync(Url, new StringContent(EncodeRequestModel, Encoding.UTF8, "application/json"));
-                // Result blocks on the pending task instead of awaiting it, which can stall the
-                // calling thread.
-                if (response.Result.IsSuccessStatusCode)
+                var response = await _client.PatchAsync(Url, new StringContent(EncodeRequestModel, Encoding.UTF8, "application/json"));
+                // The pending request is awaited before its status is checked.
+                if (response.IsSuccessStatusCode)
                 {
 
                     // The body is read but never used.
-                    var jsonResponse = await response.Result.Content.ReadAsStringAsync();
+                    var jsonResponse = await response.Content.ReadAsStringAsync();
                     string pathToMessage = string.Empty;
                     List<string> urlInsights = Url.Split(new string[] { "/" }, StringSplitOptions.RemoveEmptyEntries).ToList();
                     if (urlInsights.Count > 2)
@@ -522,12 +541,12 @@ namespace Fendavo.Mobile.Helper
                         pathToMessage = urlInsights[2];
                     }
                     CacheMonkeyHelper.Current.RemoveUrlToUpdateByTag(pathToMessage);
-                    return response.Result;
+                    return response;
 
                 }
 
                 AppCenterHelper.TrackCrashes(new Exception(), "ServiceHelper.PostFunc", $"The Request Url issue :- {Url} The model issue :- {model}");
-                return response.Result;
+                return response;
 
             }
             return null;
@@ -542,11 +561,11 @@ namespace Fendavo.Mobile.Helper
         {
             if (Url != null)
             {
-                var response = _client.PatchAsync(Url, new StringContent(string.Empty, Encoding.UTF8, "application/json"));
-                if (response.Result.IsSuccessStatusCode)
+                var response = await _client.PatchAsync(Url, new StringContent(string.Empty, Encoding.UTF8, "application/json"));
+                if (response.IsSuccessStatusCode)
                 {
 
-                    var jsonResponse = await response.Result.Content.ReadAsStringAsync();
+                    var jsonResponse = await response.Content.ReadAsStringAsync();
                     string pathToMessage = string.Empty;
                     List<string> urlInsights = Url.Split(new string[] { "/" }, StringSplitOptions.RemoveEmptyEntries).ToList();
                     if (urlInsights.Count > 2)
@@ -554,11 +573,11 @@ namespace Fendavo.Mobile.Helper
                         pathToMessage = urlInsights[2];
                     }
                     CacheMonkeyHelper.Current.RemoveUrlToUpdateByTag(pathToMessage);
-                    return response.Result;
+                    return response;
                 }
 
                 AppCenterHelper.TrackCrashes(new Exception(), "ServiceHelper.PostFunc", $"The Request Url issue :- {Url}");
-                return response.Result;
+                return response;
 
             }
             return null;

@@ -121,7 +121,7 @@ namespace Fendavo.Mobile.Helper
                     if (response.IsSuccessStatusCode) return true;
                     if (response.StatusCode == HttpStatusCode.Unauthorized)
                     {
-                        App.RetrieveService<UserConfigurationsService>()?.TokenRefereshOnResume();
+                        await App.RetrieveService<UserConfigurationsService>()?.TokenRefereshOnResume();
                         response = await ServiceHanlderHelper.Instance.PostProccess(Url);
                         if (response.IsSuccessStatusCode) return true;
                     }
@@ -140,7 +140,7 @@ namespace Fendavo.Mobile.Helper
                     if (ex.Message.Contains("401"))
                     {
                         AppCenterHelper.TrackCrashes(ex, "ServiceHelper.PostFunc Refreshed token ", $"The Request Url issue :- {Url} ");
-                        App.RetrieveService<UserConfigurationsService>()?.TokenRefereshOnResume();
+                        await App.RetrieveService<UserConfigurationsService>()?.TokenRefereshOnResume();
                         var response = await ServiceHanlderHelper.Instance.PostProccess(Url);
                         if (response.IsSuccessStatusCode)
                             return true;
@@ -179,8 +179,8 @@ namespace Fendavo.Mobile.Helper
                     }
                     if (response.StatusCode == HttpStatusCode.Unauthorized)
                     {
-                        App.RetrieveService<UserConfigurationsService>()?.TokenRefereshOnResume();
-                        response = await ServiceHanlderHelper.Instance.PostProccess(Url);
+                        await App.RetrieveService<UserConfigurationsService>()?.TokenRefereshOnResume();
+                        response = await ServiceHanlderHelper.Instance.PostProccess<TPost>(model, Url);
                         if (response.IsSuccessStatusCode)
                         {
                             var post = await response.Content.ReadAsStringAsync();
@@ -204,8 +204,8 @@ namespace Fendavo.Mobile.Helper
                     if (ex.Message.Contains("401"))
                     {
                         AppCenterHelper.TrackCrashes(ex, "ServiceHelper.PostFunc Refreshed token ", $"The Request Url issue :- {Url} The model issue :- {model}");
-                        App.RetrieveService<UserConfigurationsService>()?.TokenRefereshOnResume();
-                        var response = await ServiceHanlderHelper.Instance.PostProccess(Url);
+                        await App.RetrieveService<UserConfigurationsService>()?.TokenRefereshOnResume();
+                        var response = await ServiceHanlderHelper.Instance.PostProccess<TPost>(model, Url);
                         if (response.IsSuccessStatusCode)
                         {
                             var post = await response.Content.ReadAsStringAsync();
@@ -252,7 +252,7 @@ namespace Fendavo.Mobile.Helper
                     }
                     else if (response.StatusCode == HttpStatusCode.Unauthorized)
                     {
-                        App.RetrieveService<UserConfigurationsService>()?.TokenRefereshOnResume();
+                        await App.RetrieveService<UserConfigurationsService>()?.TokenRefereshOnResume();
                         response = await ServiceHanlderHelper.Instance.PostProcess<TPost, TReturn>(model, Url);
                         if (response.IsSuccessStatusCode)
                             return await Task.FromResult(JsonConvert.DeserializeObject<TReturn>(await response.Content.ReadAsStringAsync()));
@@ -270,7 +270,7 @@ namespace Fendavo.Mobile.Helper
                     if (ex.Message.Contains("401"))
                     {
                         AppCenterHelper.TrackCrashes(ex, "ServiceHelper.PostFunc Refreshed token ", $"The Request Url issue :- {Url} The model issue :- {model}");
-                        App.RetrieveService<UserConfigurationsService>()?.TokenRefereshOnResume();
+                        await App.RetrieveService<UserConfigurationsService>()?.TokenRefereshOnResume();
                         var response = await ServiceHanlderHelper.Instance.PostProcess<TPost, TReturn>(model, Url);
                         if (response.IsSuccessStatusCode)
                             return await Task.FromResult(JsonConvert.DeserializeObject<TReturn>(await response.Content.ReadAsStringAsync()));
@@ -835,7 +835,7 @@ namespace Fendavo.Mobile.Helper
                     }
                     if (response.StatusCode == HttpStatusCode.Unauthorized)
                     {
-                         App.RetrieveService<UserConfigurationsService>()?.TokenRefereshOnResume();
+                         await App.RetrieveService<UserConfigurationsService>()?.TokenRefereshOnResume();
                         response = await ServiceHanlderHelper.Instance.PostProcess<TReturn>(Url);
                         if (response.IsSuccessStatusCode)
                             return await Task.FromResult(JsonConvert.DeserializeObject<TReturn>(await response.Content.ReadAsStringAsync()));

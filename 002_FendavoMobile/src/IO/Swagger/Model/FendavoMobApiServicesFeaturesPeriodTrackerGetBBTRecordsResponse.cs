@@ -90,6 +90,7 @@ namespace IO.Swagger.Model
                 (
                     this.Items == input.Items ||
                     this.Items != null &&
+                    input.Items != null &&
                     System.Linq.Enumerable.SequenceEqual(this.Items, input.Items)
                 );
         }

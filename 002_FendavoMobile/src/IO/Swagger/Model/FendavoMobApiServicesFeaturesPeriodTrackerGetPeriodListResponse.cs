@@ -89,7 +89,7 @@ namespace IO.Swagger.Model
             return 
                 (
                     this.Items == input.Items ||
-                    this.Items != null &&
+                    this.Items != null && input.Items != null &&
                     System.Linq.Enumerable.SequenceEqual(this.Items, input.Items)
                 );
         }

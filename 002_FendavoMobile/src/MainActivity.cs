@@ -134,9 +134,8 @@ namespace Fendavo.Mobile
         }
         static void InitThaiCalendarCrashFix()
         {
-            // Compares against the culture's ToString, which uses a hyphen in .NET culture names,
-            // so this only matches if that exact string is produced.
-            if (System.Threading.Thread.CurrentThread.CurrentCulture.ToString() == "th_TH")
+            // Compares against the culture's ToString, which uses a hyphen in .NET culture names.
+            if (System.Threading.Thread.CurrentThread.CurrentCulture.ToString() == "th-TH")
             {
                 new ThaiBuddhistCalendar();
             }
@@ -149,7 +148,7 @@ namespace Fendavo.Mobile
             // Needed in Android for MSAL (Microsoft Authenticator).
             AuthenticationContinuationHelper.SetAuthenticationContinuationEventArgs(requestCode, resultCode, data);
 
-            if (data != null)
+            if (data != null || requestCode == MyWebChromeClient.filechooser)
             {
                 // Hands the picked file back to the pending web file chooser once, then clears the
                 // callback so a later result cannot deliver to it again.

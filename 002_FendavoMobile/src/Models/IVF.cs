@@ -58,7 +58,7 @@ namespace Fendavo.Mobile.Models
 
         public string ExportTreatment(string TreatmentId)
         {
-            return BaseUrl + Helper.CacheStorageHelper.TreatmentsBaseUrl + "//treatments/" + TreatmentId + "/export";
+            return BaseUrl + Helper.CacheStorageHelper.TreatmentsBaseUrl + "/treatments/" + TreatmentId + "/export";
         }
 
     }

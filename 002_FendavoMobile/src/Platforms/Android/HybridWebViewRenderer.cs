@@ -43,9 +43,15 @@ namespace Fendavo.Mobile.Platforms.Android
             base.OnElementChanged(e);
 
 
+#if DEBUG
             global::Android.Webkit.WebView.SetWebContentsDebuggingEnabled(true);
+#endif
 
             _customElement = (Element as HybridWebView);
+            if (_customElement == null)
+            {
+                return;
+            }
             // The native WebView is created once; the settings below are reapplied on every
             // element change.
             if (Control == null)
@@ -157,9 +163,9 @@ namespace Fendavo.Mobile.Platforms.Android
         {
             if (requestCode == 22224)
             {
-                // A cancelled chooser with a null intent returns before the callback is answered
-                // or cleared, so the pending callback stays set.
-                if (mUploadMessage == null || intent == null)
+                // A cancelled chooser with a null intent still answers the callback with null
+                // and clears it.
+                if (mUploadMessage == null)
                 {
                     return;
                 }

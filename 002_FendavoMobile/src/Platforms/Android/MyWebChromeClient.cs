@@ -37,7 +37,12 @@ namespace Fendavo.Mobile.Platforms.Android
         {
             mActivity.RunOnUiThread(() =>
             {
-                request.Grant(request.GetResources());
+                new AlertDialog.Builder(mActivity)
+                    .SetMessage(request.Origin + " requests access to: " + string.Join(", ", request.GetResources()))
+                    .SetPositiveButton("Allow", (s, e) => request.Grant(request.GetResources()))
+                    .SetNegativeButton("Deny", (s, e) => request.Deny())
+                    .SetCancelable(false)
+                    .Show();
             });
             Helper.CacheStorageHelper.IsRefreshWebView = false;
         }

@@ -112,6 +112,8 @@ namespace Fendavo.Mobile.Platforms.Android
             {
                 try
                 {
+                    MessagingCenter.Unsubscribe<object, bool>(this, "VitalSign_plusButton_Pressed");
+                    MessagingCenter.Unsubscribe<object, bool>(this, "OverViewReload");
                     MessagingCenter.Subscribe<object, bool>(this, "VitalSign_plusButton_Pressed", (sender, args) =>
                     {
                         try
@@ -144,6 +146,18 @@ namespace Fendavo.Mobile.Platforms.Android
                 }
             }
 
+            MessagingCenter.Unsubscribe<object, bool>(this, "plusButton_Pressed");
+            MessagingCenter.Unsubscribe<object, bool>(this, "MedicationDone");
+            MessagingCenter.Unsubscribe<object, bool>(this, "plusButton_Pressed_Vaccine");
+            MessagingCenter.Unsubscribe<object, bool>(this, "plusButton_Pressed_GB");
+            MessagingCenter.Unsubscribe<object, bool>(this, "plusButton_Pressed_IF");
+            MessagingCenter.Unsubscribe<object, bool>(this, "AddMoods");
+            MessagingCenter.Unsubscribe<object, string>(this, "AddJournals");
+            MessagingCenter.Unsubscribe<object, bool>(this, "AddSymptoms");
+            MessagingCenter.Unsubscribe<object, bool>(this, "PostButton_Clicked");
+            MessagingCenter.Unsubscribe<object, string>(this, "SubscriptionMessage");
+            MessagingCenter.Unsubscribe<object, bool>(this, "plusButton_Pressed_Reminders");
+            MessagingCenter.Unsubscribe<object, bool>(this, "plusButton_Pressed_Reminders_Physician");
             MessagingCenter.Subscribe<object, bool>(this, "plusButton_Pressed", (sender, args) =>
             {
                 try

@@ -26,13 +26,15 @@ namespace Fendavo.Mobile.Services
             {
                 
                 _client.DefaultRequestHeaders.Authorization = new AuthenticationHeaderValue("Bearer", authtoken);
+                _client.DefaultRequestHeaders.Remove("Ocp-Apim-Subscription-Key");
                 _client.DefaultRequestHeaders.Add("Ocp-Apim-Subscription-Key", "YOUR_APIM_SUBSCRIPTION_KEY");
                 var response = await _client.GetAsync(url, HttpCompletionOption.ResponseHeadersRead, token);
+                response.EnsureSuccessStatusCode();
 
                 // The file name from Content-Disposition wins over the caller's name.
                 // Path.GetFileName later strips any directory part, so the file stays inside the
                 // storage folder.
-                var fileName = response.Content.Headers?.ContentDisposition?.FileName ?? filename;
+                var fileName = response.Content.Headers?.ContentDisposition?.FileName?.Trim('"') ?? filename;
                 // -1 marks an unknown length. It turns progress reporting off rather than dividing
                 // by an unknown total.
                 long totalData = response.Content.Headers.ContentLength ?? -1L;

@@ -315,11 +315,9 @@ namespace Fendavo.Mobile.Services
 
                     int length = int.Parse(stream.Length.ToString());
 
-                    // FileBytes holds the file's bytes as read from disk, and the array's size
-                    // comes from that file. The Read below writes at most length bytes over the
-                    // start of the array, so when the compressed stream is longer than the file it
-                    // throws.
-                    imageDetails.FileBytes = System.IO.File.ReadAllBytes(file.Path);
+                    // FileBytes is sized from the stream's length, and the Read below fills it
+                    // with the stream's bytes.
+                    imageDetails.FileBytes = new byte[length];
 
                     stream.Read(imageDetails.FileBytes, 0, length);
 
@@ -453,9 +451,9 @@ namespace Fendavo.Mobile.Services
                 }
                 var content = new MultipartFormDataContent();
 
-                // Opens fileData.FileName as a path on disk. The stream is read during PostAsync
+                // Opens the picked file's stream. The stream is read during PostAsync
                 // and is not explicitly disposed here.
-                var fileContent = new StreamContent(System.IO.File.OpenRead(fileData.FileName));
+                var fileContent = new StreamContent(new MemoryStream(fileData.DataArray));
                 content.Add(fileContent, "file", Path.GetFileName(fileData.FileName));
                 var Base_URL = "https://records-api.example/api/v1/MedicalCases/AddRecordNew";
 
@@ -468,9 +466,13 @@ namespace Fendavo.Mobile.Services
 
                     HttpResponseMessage msg = await _client.PostAsync(Base_URL, content);
 
-                    // The response body is read but not checked. The details are returned whatever
-                    // status the server sent.
+                    // The response body is read but not checked. Null is returned when the server
+                    // sent an error status.
                     result = await msg.Content.ReadAsStringAsync();
+                    if (!msg.IsSuccessStatusCode)
+                    {
+                        return null;
+                    }
 
                     documentDetails.FileBytes = fileData.DataArray;
                     documentDetails.FileSource = "download.png";

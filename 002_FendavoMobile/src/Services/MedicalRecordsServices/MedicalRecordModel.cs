@@ -378,13 +378,14 @@ namespace Fendavo.Mobile.Services.MedicalRecordsServices
 
         }
 
+        private ICommand _selectedCommand;
         public ICommand SelectedCommand
         {
-
-            set => new Command<object>((item) =>
+            get => _selectedCommand ??= new Command<object>((item) =>
             {
                 SelectedAction(item);
             });
+            set => _selectedCommand = value;
 
         }
 

@@ -65,7 +65,7 @@ namespace Fendavo.Mobile.Services.ReminersAlarmService
                                 notificationManager.SendNotification(trigger.Title, trigger.Message, trigger.Id, trigger
                                         , new DateTime((trigger.Year == 0 ? DateTime.Now.Year : trigger.Year)
                                         , (trigger.Month == 0 ? DateTime.Now.Month : trigger.Month)
-                                        , (trigger.Day == 0 ? DateTime.Now.Day : trigger.Day)
+                                        , (trigger.Day == 0 ? Math.Min(DateTime.Now.Day, DateTime.DaysInMonth((trigger.Year == 0 ? DateTime.Now.Year : trigger.Year), (trigger.Month == 0 ? DateTime.Now.Month : trigger.Month))) : trigger.Day)
                                         , (trigger.Hour == 0 ? DateTime.Now.Hour : trigger.Hour)
                                         , (trigger.Minute == 0 ? DateTime.Now.Minute : trigger.Minute)
                                         , 0));
@@ -95,7 +95,7 @@ namespace Fendavo.Mobile.Services.ReminersAlarmService
                             notificationManager.SendNotification(trigger.Title, trigger.Message, trigger.Id, trigger
                                     , new DateTime((trigger.Year == 0 ? DateTime.Now.Year : trigger.Year)
                                     , (trigger.Month == 0 ? DateTime.Now.Month : trigger.Month)
-                                    , (trigger.Day == 0 ? DateTime.Now.Day : trigger.Day)
+                                    , (trigger.Day == 0 ? Math.Min(DateTime.Now.Day, DateTime.DaysInMonth((trigger.Year == 0 ? DateTime.Now.Year : trigger.Year), (trigger.Month == 0 ? DateTime.Now.Month : trigger.Month))) : trigger.Day)
                                     , (trigger.Hour == 0 ? DateTime.Now.Hour : trigger.Hour)
                                     , (trigger.Minute == 0 ? DateTime.Now.Minute : trigger.Minute)
                                     , 0));

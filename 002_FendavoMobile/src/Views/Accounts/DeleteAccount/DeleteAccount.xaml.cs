@@ -34,6 +34,7 @@ namespace Fendavo.Mobile.Views.Accounts.DeleteAccount
                         Html = jsText
                     };
                 }
+                webview.Navigating -= WebViewControl_Navigating;
                 webview.Navigating += WebViewControl_Navigating;
             }
         }
@@ -72,8 +73,8 @@ namespace Fendavo.Mobile.Views.Accounts.DeleteAccount
                 {
                     try
                     {
-                        await Launcher.OpenAsync(new Uri(e.Url));
                         e.Cancel = true;
+                        await Launcher.OpenAsync(new Uri(e.Url));
                     }
                     catch (Exception ex)
                     {
@@ -85,8 +86,8 @@ namespace Fendavo.Mobile.Views.Accounts.DeleteAccount
             {
                 try
                 {
-                    await Launcher.OpenAsync(new Uri(e.Url));
                     e.Cancel = true;
+                    await Launcher.OpenAsync(new Uri(e.Url));
                 }
                 catch (Exception ex)
                 {

@@ -128,7 +128,17 @@ public class FriendProfileViewModel : ViewModelBase, INotifyPropertyChanged
             UserCanAct = false;
             CacheStorageHelper.IsProfileWebview = string.Empty;
             UserCanAct = false;
-            var response = await _accountsApi.GetFriendProfileAsyncWithHttpInfo(_userId);
+            ApiResponse<FendavoMobApiServicesFeaturesAccountsGetFriendProfileResponse> response;
+            try
+            {
+                response = await _accountsApi.GetFriendProfileAsyncWithHttpInfo(_userId);
+            }
+            catch (Exception ex)
+            {
+                AppCenterHelper.TrackCrashes(ex, nameof(FriendProfileViewModel), nameof(GeHealthParameters));
+                UserCanAct = true;
+                return;
+            }
             // The whole response, status code included, is cached under "FriendProfile" plus the
             // user id before the status is checked, so a non-200 response is stored too.
             string json = JsonConvert.SerializeObject(response);

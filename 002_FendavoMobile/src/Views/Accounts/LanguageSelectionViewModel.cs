@@ -217,8 +217,8 @@ namespace Fendavo.Mobile.Views.Accounts
         {
             try
             {                
-                // Blocks the user while the list loads. If the call throws, this stays false
-                // because the reset below is skipped.
+                // Blocks the user while the list loads. If the call throws, the catch below
+                // unblocks the user again.
                 this.UserCanAct = false;
                 IO.Swagger.Client.ApiResponse<FendavoMobApiServicesFeaturesLanguagesGetAllLanguagesResponse> Languages = await this.LanguagesApi.GetAllAsyncWithHttpInfo();
 
@@ -247,6 +247,7 @@ namespace Fendavo.Mobile.Views.Accounts
             catch (Exception ex)
             {
                 AppCenterHelper.TrackCrashes(ex, "LanguageSelectionViewModel", "GetLanguages");
+                this.UserCanAct = true;
             }
         }
             

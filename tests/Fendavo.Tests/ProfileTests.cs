@@ -169,6 +169,13 @@ namespace Fendavo.Tests
             Assert.Equal(new[] { "Penicillin", "Aspirin" }, allergies["drugAllergies"].AsArray().Select(a => a["allergiesNames"].ToString()));
             Assert.Equal("Peanuts", allergies["foodAllergies"][0]["allergiesNames"].ToString());
             Assert.Contains("\"Penicillin,Aspirin,Peanuts,\"", screen);
+
+            // Without drugs, coming back to the profile shows the food allergies once.
+            app.Tap("Allergies");
+            app.Tap("AddImageButton");
+            app.Type("Drug", "");
+            screen = app.Tap("Save");
+            Assert.Contains("\"Peanuts,\"", screen);
         }
 
         [Fact]

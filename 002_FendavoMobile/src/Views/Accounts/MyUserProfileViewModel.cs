@@ -441,6 +441,7 @@ namespace Fendavo.Mobile.Views.Accounts
 
                 if (getallAllergies != null)
                 {
+                    this.allergies = getallAllergies;
                     HaveAllergies = false;
                     if (getallAllergies.drugAllergies != null && getallAllergies.drugAllergies.Count > 0)
                     {
@@ -452,7 +453,7 @@ namespace Fendavo.Mobile.Views.Accounts
                         }
 
                         // Plain assignment resets the text from an earlier load; the food and
-                        // other groups append to it.
+                        // other groups append to text set earlier in this load.
                         this.Allergies = String.Join(",", allAllergies.ToArray()) + ",";
                         HaveAllergies = true;
                     }
@@ -465,7 +466,7 @@ namespace Fendavo.Mobile.Views.Accounts
                         {
                             allAllergies.Add(allergy.allergiesNames);
                         }
-                        this.Allergies += String.Join(",", allAllergies.ToArray()) + ",";
+                        this.Allergies = (HaveAllergies ? this.Allergies : string.Empty) + String.Join(",", allAllergies.ToArray()) + ",";
                         HaveAllergies = true;
                     }
 
@@ -477,7 +478,7 @@ namespace Fendavo.Mobile.Views.Accounts
                         {
                             allAllergies.Add(allergy.allergiesNames);
                         }
-                        this.Allergies += String.Join(",", allAllergies.ToArray());
+                        this.Allergies = (HaveAllergies ? this.Allergies : string.Empty) + String.Join(",", allAllergies.ToArray());
                         HaveAllergies = true;
                     }
 
@@ -878,7 +879,7 @@ namespace Fendavo.Mobile.Views.Accounts
             {
                 AppCenterHelper.AddTrackEvent("Change nick name image Clicked in Profile");
 
-                var fileTypeResponse = await Shell.Current.Navigation.NavigationStack.First().DisplayActionSheet("", translator1.GetTranslation("Cancel"), null, new[] {
+                var fileTypeResponse = await Application.Current.MainPage.DisplayActionSheet("", translator1.GetTranslation("Cancel"), null, new[] {
                                                                                                      translator1.GetTranslation("SelectImage"),
                                                                                                      translator1.GetTranslation("TakePhoto")});
 

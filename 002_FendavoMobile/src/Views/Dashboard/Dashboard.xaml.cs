@@ -97,18 +97,20 @@ public partial class Dashboard : CustomPageNew
             Preferences.Remove("dental");
         }
         // The stored dental flag decides which tab opens, so the page comes back on the tab the
-        // user last chose. IsDental and SwitchText are not set here, so the next toggle tap starts
-        // from the property's own value.
+        // user last chose. IsDental is set here too, so the next toggle tap starts from the stored
+        // choice; SwitchText is not set here.
         if (CacheStorageHelper.IsDental())
         {
             ToggleIcon.Source = "dentalimage.png";
             tabView.SelectedIndex = 1;
+            IsDental = true;
             AppCenterHelper.AddTrackEvent("Dental  in Dashboard ");
         }
         else
         {
             ToggleIcon.Source = "vitalsigns.png";
             tabView.SelectedIndex = 0;
+            IsDental = false;
             AppCenterHelper.AddTrackEvent("Vital Signs  in Dashboard");
         }
         switch (CacheStorageHelper.VSListType())

@@ -1384,7 +1384,7 @@ namespace Fendavo.Mobile.Views.Dashboard
                             var path = link.Contains("?") ? link.Substring(0, link.IndexOf('?')) : link;
 
                             // cut path from link and remove question mark to reserve link parameters
-                            var parameters = navigateURL.Replace(path + "?", string.Empty);
+                            var parameters = link.Replace(path + "?", string.Empty);
                             
                             if (parameters == link)
                             {
@@ -1949,7 +1949,7 @@ namespace Fendavo.Mobile.Views.Dashboard
                                         _IsNoDataTileVisible = false;
                                     }
 
-                                    _note = temp.ToList() != null
+                                    _note = temp.Length > 0
                                         ? temp.ToList().Select(i => i.DisplayName)
                                             .Aggregate((i, j) => i + delimiter + j)
                                         : string.Empty;
@@ -2778,6 +2778,7 @@ namespace Fendavo.Mobile.Views.Dashboard
             catch (Exception ex)
             {
                 AppCenterHelper.TrackCrashes(ex, "DashboardViewModel", "Logout");
+                UserCanAct = true;
             }
         }
 

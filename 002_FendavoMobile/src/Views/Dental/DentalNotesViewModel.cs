@@ -129,12 +129,13 @@ public class DentalNotesViewModel : ViewModelBase, INotifyPropertyChanged
         catch (Exception e)
         {
             AppCenterHelper.TrackCrashes(e, "DentalNotesViewModel", "LoadNotes");
+            UserCanAct = true;
         }
     }
     public override async void OnNavigatedTo(INavigationParameters parameters)
     {
         parameters.Add("ClassName", this);
-        base.OnNavigatedFrom(parameters);
+        base.OnNavigatedTo(parameters);
         // Notes are reloaded on every arrival, so coming back from a viewer shows the current
         // list.
         await LoadNotes();
@@ -219,6 +220,7 @@ public class DentalNotesViewModel : ViewModelBase, INotifyPropertyChanged
         catch (Exception e)
         {
             AppCenterHelper.TrackCrashes(e, "DentalNotesViewModel", "OpenFile");
+            UserCanAct = true;
         }
     }
 }

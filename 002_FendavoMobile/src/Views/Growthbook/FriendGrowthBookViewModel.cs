@@ -10,6 +10,7 @@ namespace Fendavo.Mobile.Views.Growthbook
   using System.Collections.Generic;
   using System.Collections.ObjectModel;
   using System.ComponentModel;
+  using System.Globalization;
   using System.Linq;
   using System.Threading.Tasks;
   using System.Windows.Input;
@@ -627,30 +628,38 @@ namespace Fendavo.Mobile.Views.Growthbook
       // UserCanAct is cleared while the request runs and restored once both the success and
       // go-back paths finish.
       this.UserCanAct = false;
-      var response = await this.GrowthBookApi.GetFriendGrowthBookAsyncWithHttpInfo(this.Property, this._friendId);
-
-      if (response.StatusCode == 200)
+      try
       {
-        this.GrowthBookDetails = new FendavoMobApiServicesFeaturesGrowthBookGetFriendGrowthBookResponse();
-        this.GrowthBookDetails = response.Data;
+        var response = await this.GrowthBookApi.GetFriendGrowthBookAsyncWithHttpInfo(this.Property, this._friendId);
 
-        if (this.GrowthBookDetails.HealthParameterReadingGroups
-                                   .Any())
+        if (response.StatusCode == 200)
         {
-          // Groups are matched by the text of GroupNumber. A null GroupNumber prints as an empty
-          // string, so when no group exists, SelectedGroup stays empty and only records without a
-          // group number match it.
-          this.SelectedGroup = this.GrowthBookDetails.HealthParameterReadingGroups
-                                   .FirstOrDefault()
-                                   .GroupNumber.ToString();
-        }
+          this.GrowthBookDetails = new FendavoMobApiServicesFeaturesGrowthBookGetFriendGrowthBookResponse();
+          this.GrowthBookDetails = response.Data;
 
-        this.GetGroupSegments();
-        this.InitializeChart();
+          if (this.GrowthBookDetails.HealthParameterReadingGroups
+                                     .Any())
+          {
+            // Groups are matched by the text of GroupNumber. A null GroupNumber prints as an empty
+            // string, so when no group exists, SelectedGroup stays empty and only records without a
+            // group number match it.
+            this.SelectedGroup = this.GrowthBookDetails.HealthParameterReadingGroups
+                                     .FirstOrDefault()
+                                     .GroupNumber.ToString();
+          }
+
+          this.GetGroupSegments();
+          this.InitializeChart();
+        }
+        else
+        {
+          // A non-200 reply leaves the page instead of showing stale charts.
+          await this._navigationService.GoBackAsync();
+        }
       }
-      else
+      catch (Exception)
       {
-        // A non-200 reply leaves the page instead of showing stale charts.
+        // A failed request also leaves the page instead of showing stale charts.
         await this._navigationService.GoBackAsync();
       }
 
@@ -712,8 +721,8 @@ namespace Fendavo.Mobile.Views.Growthbook
       {
         var filteredList = this.GrowthBookDetails.HealthParameterReadingRecords.Where(
                                                                                       x => x.GroupNumber.ToString() == this.SelectedGroup
-                                                                                      && Convert.ToDouble(x.Age) <= this.SelectedTo
-                                                                                      && Convert.ToDouble(x.Age) >= this.SelectedFrom);
+                                                                                      && Convert.ToDouble(x.Age, CultureInfo.InvariantCulture) <= this.SelectedTo
+                                                                                      && Convert.ToDouble(x.Age, CultureInfo.InvariantCulture) >= this.SelectedFrom);
 
         // When no record falls inside the age window, the previous date bounds are left as they
         // were.
@@ -775,7 +784,7 @@ namespace Fendavo.Mobile.Views.Growthbook
         foreach (var healthParameterReadingRecord in this.GrowthBookDetails.HealthParameterReadingRecords.Where(
                                                                                                                  x => x.HealthParameterReadingId
                                                                                                                       == healthParameterReading.Id)
-                                                                                                     .OrderBy(x => x.Value)
+                                                                                                     .OrderBy(x => Convert.ToDouble(x.Age, CultureInfo.InvariantCulture))
                                                                                                      .ToList())
         {
           // Id, Value, DateOfRecord, RecordNumber and HealthParameterReadingId must be non-null.
@@ -790,7 +799,7 @@ namespace Fendavo.Mobile.Views.Growthbook
               GroupNumber = healthParameterReadingRecord.GroupNumber,
               HealthParameterReadingId = healthParameterReadingRecord.HealthParameterReadingId.Value,
               UnitOfMeasurement = healthParameterReadingRecord.UnitOfMeasurement,
-              Age = Convert.ToDouble(healthParameterReadingRecord.Age),
+              Age = Convert.ToDouble(healthParameterReadingRecord.Age, CultureInfo.InvariantCulture),
               HealthParameterName = healthParameterReading.Name,
               ReferenceCommand = ReferenceCommand
 

@@ -195,12 +195,12 @@ namespace Fendavo.Mobile.Views.Growthbook
             {
                 // The "dd MMM yyyy" format gives a two-digit day, the current culture's
                 // abbreviated month name and a four-digit year.
-                LastChecked = Model.LastCheckedDateWho.Value.ToString("dd MMM yyyy");
+                LastChecked = Model.LastCheckedDateWho?.ToString("dd MMM yyyy");
                 ReferenceSelected = 0; // WHO                
             }
             else
             {
-                LastChecked = Model.LastCheckedDateCdc.Value.ToString("dd MMM yyyy");
+                LastChecked = Model.LastCheckedDateCdc?.ToString("dd MMM yyyy");
                 ReferenceSelected = 1; // CDC
             }
 
@@ -214,11 +214,11 @@ namespace Fendavo.Mobile.Views.Growthbook
             // Any index other than 0 shows the CDC date, matching what Submit sends.
             if (ReferenceSelected == 0)
             {
-                LastChecked = Model.LastCheckedDateWho.Value.ToString("dd MMM yyyy");
+                LastChecked = Model.LastCheckedDateWho?.ToString("dd MMM yyyy");
             }
             else
             {
-                LastChecked = Model.LastCheckedDateCdc.Value.ToString("dd MMM yyyy");
+                LastChecked = Model.LastCheckedDateCdc?.ToString("dd MMM yyyy");
             }
 
             UserCanAct = true;
@@ -229,21 +229,30 @@ namespace Fendavo.Mobile.Views.Growthbook
             AppCenterHelper.AddTrackEvent("OK selected from Reference for Growth Chart");
 
             UserCanAct = false;
-            var growthRequest = new FendavoMobApiServicesFeaturesGrowthBookSelectReferenceRequest();
-            growthRequest.ApId = CurrentAccountId;
-            // Index 0 is sent as true (WHO). Any other index is sent as false (CDC).
-            growthRequest.IsGrowthWHO = ReferenceSelected == 0;
-            var response = await GrowthBookApi.SelectReferenceAsyncWithHttpInfo(growthRequest);
-            // The page goes back only after a 200 reply. Otherwise it stays open and controls are
-            // re-enabled.
-            if (response.StatusCode == 200)
+            try
             {
-                var param = new Prism.Navigation.NavigationParameters();
-                param.Add("healthParameterName", HealthParameterName);
-                param.Add("refresh", true);
-                await _navigationService.GoBackAsync(param);
+                var growthRequest = new FendavoMobApiServicesFeaturesGrowthBookSelectReferenceRequest();
+                growthRequest.ApId = CurrentAccountId;
+                // Index 0 is sent as true (WHO). Any other index is sent as false (CDC).
+                growthRequest.IsGrowthWHO = ReferenceSelected == 0;
+                var response = await GrowthBookApi.SelectReferenceAsyncWithHttpInfo(growthRequest);
+                // The page goes back only after a 200 reply. Otherwise it stays open and controls are
+                // re-enabled.
+                if (response.StatusCode == 200)
+                {
+                    var param = new Prism.Navigation.NavigationParameters();
+                    param.Add("healthParameterName", HealthParameterName);
+                    param.Add("refresh", true);
+                    await _navigationService.GoBackAsync(param);
+                }
             }
-            UserCanAct = true;
+            catch (System.Exception)
+            {
+            }
+            finally
+            {
+                UserCanAct = true;
+            }
         }
     }
 }

@@ -518,6 +518,9 @@ namespace Fendavo.Mobile.Views.HealthParameters
             {
                 Loading = true;
                 AllHealthParameters.Clear();
+                SelectedHealthParameters.Clear();
+                SelectedVSListToDelete.Clear();
+                PaidParameterList.Clear();
                 AllHealthParametersSearchList.Clear();
                 AllDentalParameters.Clear();
                 AllDentalParametersSearchList.Clear();

@@ -126,7 +126,7 @@ public class ConsentPopUpViewModel : ViewModelBase, INotifyPropertyChanged
                     ErrorMessage = translator1.GetTranslation("EnterParentGuardiansEmail");
                     return;
                 }
-                Regex regex = new("^([\\w\\.\\-]+)@([\\w\\-]+)((\\.(\\w){2,3})+)$");
+                Regex regex = new("^([\\w\\.\\-]+)@([\\w\\-]+)((\\.(\\w){2,})+)$");
                 if (regex.Match(EmailAddress).Success)
                 {
                     // The error state is cleared before the service call, so a failed call leaves

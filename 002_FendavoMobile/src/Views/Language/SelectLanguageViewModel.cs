@@ -123,8 +123,15 @@ namespace Fendavo.Mobile.Views.Language
         /// </summary>
         public override async void OnNavigatedTo(INavigationParameters parameters)
         {
-            await GetAccountSettings();
-            await GetLanguages();
+            try
+            {
+                await GetAccountSettings();
+                await GetLanguages();
+            }
+            catch (Exception ex)
+            {
+                AppCenterHelper.TrackCrashes(ex, "SelectLanguageViewModel", "OnNavigatedTo");
+            }
             parameters.Add("ClassName", this);
             base.OnNavigatedTo(parameters);
         }

@@ -361,9 +361,15 @@ namespace Fendavo.Mobile.Views
                 catch (Exception)
                 {
                 }
-                // If this server call throws, none of the local clearing below runs. The catch
-                // only logs it.
-                await _accountsApi.LogoutAccountDevicesAsyncWithHttpInfo(new FendavoMobApiServicesFeaturesAccountsLogoutAccountDevicesRequest(null) { DeviceId = device.GetDeviceID() });
+                // If this server call throws, it is logged and the local clearing below still runs.
+                try
+                {
+                    await _accountsApi.LogoutAccountDevicesAsyncWithHttpInfo(new FendavoMobApiServicesFeaturesAccountsLogoutAccountDevicesRequest(null) { DeviceId = device.GetDeviceID() });
+                }
+                catch (Exception ex)
+                {
+                    AppCenterHelper.TrackCrashes(ex, "LoadingPageViewModel", "Logout");
+                }
                 await _authenticationService.SignOutAsyncForNewPolicy();
                 await AuthService.ClearCurrentAccountBasics();
                 CacheStorageHelper.IsFaceTouchIdEnabled(false);

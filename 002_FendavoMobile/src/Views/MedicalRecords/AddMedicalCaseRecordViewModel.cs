@@ -200,7 +200,7 @@ namespace Fendavo.Mobile.Views.MedicalRecords
             }
         }
         /// <summary>
-        /// Id of the uploaded file, found by matching DisplayName after an inbox upload.
+        /// Id of the uploaded file, found by matching DisplayName after an upload.
         /// SaveTagging uses it as the record vertex id and in both record connections. It stays
         /// empty until a match is found.
         /// </summary>
@@ -389,6 +389,11 @@ namespace Fendavo.Mobile.Views.MedicalRecords
                                     }
                                 }
                             }
+                            else
+                            {
+                                UserCanAct = true;
+                                return;
+                            }
 
                         }
                         finally
@@ -411,7 +416,24 @@ namespace Fendavo.Mobile.Views.MedicalRecords
                         };
                         try
                         {
-                            await ServiceManager.Instance.MedicalRecordService.UploadMedicalFile(formData);
+                            bool status = await ServiceManager.Instance.MedicalRecordService.UploadMedicalFile(formData);
+                            if (!status)
+                            {
+                                UserCanAct = true;
+                                return;
+                            }
+                            recordId1 = string.Empty;
+                            Files[] files1 = await ServiceManager.Instance.MedicalRecordService.GetMedicalFiles(CurrentAccountId, Model.MedicalCaseId.ToString());
+                            if (files1 != null && files1.Length > 0)
+                            {
+                                foreach (Files oFile in files1)
+                                {
+                                    if (oFile.DisplayName == Model.DisplayName)
+                                    {
+                                        recordId1 = oFile.Id;
+                                    }
+                                }
+                            }
                         }
                         finally
                         {
@@ -424,8 +446,8 @@ namespace Fendavo.Mobile.Views.MedicalRecords
                     {
                         Helper.CacheMonkeyHelper.Current.RemoveUrlToUpdateByTag("Dental");
                         Helper.CacheMonkeyHelper.Current.RemoveUrlToUpdateByTag("DentalParameters");
-                        // SaveTagging links to recordId1, which only the inbox branch sets.
-                        if (!string.IsNullOrEmpty(VitalSignCode))
+                        // SaveTagging links to recordId1, which each upload branch sets on a match.
+                        if (!string.IsNullOrEmpty(VitalSignCode) && !string.IsNullOrEmpty(recordId1))
                         {
                             await SaveTagging();
                         }

@@ -169,6 +169,7 @@ namespace Fendavo.Mobile.Views.MedicalRecords
             catch (Exception ex)
             {
                 AppCenterHelper.TrackCrashes(ex, "AddMedicalCaseViewModel", "AddMedicalCase");
+                UserCanAct = true;
             }
         }
 

@@ -229,9 +229,16 @@ namespace Fendavo.Mobile.Views.MedicalRecords
                 {
 
                     // This content is not disposed on its own. It is added to formData, and
-                    // disposing formData disposes it and FileStream with it, so the stream cannot
-                    // be read again for a retry.
-                    var streamContent = new StreamContent(FileStream);
+                    // disposing formData disposes it and the buffered copy, while FileStream stays
+                    // open so it can be read again for a retry.
+                    if (FileStream.CanSeek)
+                    {
+                        FileStream.Position = 0;
+                    }
+                    var fileBuffer = new MemoryStream();
+                    await FileStream.CopyToAsync(fileBuffer);
+                    fileBuffer.Position = 0;
+                    var streamContent = new StreamContent(fileBuffer);
                     streamContent.Headers.ContentDisposition = new ContentDispositionHeaderValue("form-data")
                     {
                         Name = "file",
@@ -293,13 +300,13 @@ namespace Fendavo.Mobile.Views.MedicalRecords
                         await _navigationService.GoBackAsync(par);
                     }
                 }
-
-                UserCanAct = true;
             }
             catch (Exception ex)
             {
                 AppCenterHelper.TrackCrashes(ex, "EditMedicalCaseRecordViewModel", nameof(RemoveFile));
             }
+
+            UserCanAct = true;
         }
     }
 }

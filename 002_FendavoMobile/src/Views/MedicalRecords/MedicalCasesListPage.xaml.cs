@@ -434,7 +434,7 @@ namespace Fendavo.Mobile.Views.MedicalRecords
                         // New collections replace the old ones so each setter notifies bindings
                         // once rather than per item.
                         MedicalCases = new ObservableCollection<Folders>(MedicalCases.OrderBy(mc => mc.Title));
-                        MedicalCasesList = new ObservableCollection<Folders>(MedicalCases.OrderBy(mc => mc.Title));
+                        MedicalCasesList = new ObservableCollection<Folders>(MedicalCasesList.OrderBy(mc => mc.Title));
                         break;
                     case 2:
                         MedicalCases = new ObservableCollection<Folders>(MedicalCases.OrderByDescending(mc => mc.CreatedOn));
@@ -526,6 +526,7 @@ namespace Fendavo.Mobile.Views.MedicalRecords
             }
             catch (Exception ex)
             {
+                UserCanAct = true;
                 AppCenterHelper.TrackCrashes(ex, GetType().Name, nameof(GeMedicalCases));            
             }
         }

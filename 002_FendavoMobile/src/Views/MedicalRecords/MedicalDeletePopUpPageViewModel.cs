@@ -66,9 +66,9 @@ namespace Fendavo.Mobile.Views.MedicalRecords
                 {
                     await ServiceManager.Instance.MedicalRecordService.DeleteMedicalFile(file.Id);
                 }
-                // Link removal depends only on vital-sign entries having been passed in; with
-                // none, neither those links nor the profile link are removed.
-                if (_vitalSignsSelectionList.Count > 0)
+                // Link removal applies to selected files and needs vital-sign entries to have been
+                // passed in; with none, neither those links nor the profile link are removed.
+                if (file != null && file.Selected && _vitalSignsSelectionList.Count > 0)
                 {
                     foreach (var item in _vitalSignsSelectionList)
                     {

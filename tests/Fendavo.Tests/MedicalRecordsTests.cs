@@ -207,6 +207,14 @@ namespace Fendavo.Tests
             screen = app.Tap("Blood test");
             Assert.DoesNotContain("<SfPdfViewer>", screen);
             AppFixture.Sees(screen, $"[image {J.S(Records.Single(r => J.S(r, "displayName") == "Blood test"), "fileUri")}]");
+
+            // After the tagged record, the untagged one's tag page chooses nothing: Done links it to no vital sign.
+            app.Tap("Heart trace");
+            app.Tap("Blood test");
+            Assert.Contains("[VitalSignTags]", app.Tap("Taggedto"));
+            app.Tap("DoneButton");
+            var blood = J.S(Records.Single(r => J.S(r, "displayName") == "Blood test"), "id");
+            Assert.Equal(new[] { Backend.Id }, Backend.List("connections").Where(c => J.S(c, "to") == blood).Select(c => J.S(c, "from")));
         }
 
 

@@ -766,6 +766,7 @@ namespace Fendavo.Mobile.Views.MedicalRecords
 			else
 			{
 				// A null or empty result clears the displayed tags.
+				VitalSignsSelectionList = null;
 				VitalSignsAdded = string.Empty;
 			}
 		}
@@ -894,7 +895,10 @@ namespace Fendavo.Mobile.Views.MedicalRecords
 			UserCanAct = false;
 			Fendavo.Mobile.Services.MedicalRecordsServices.Files MedicalFile = OriginalMedicalFilesList.FirstOrDefault(ofile => ofile.Id == CurrentFileId);
 
-			await _navigationService.NavigateAsync("EditMedicalCaseRecord", new NavigationParameters() { { "medicalCaseRecord", MedicalFile } });
+			if (MedicalFile != null)
+			{
+				await _navigationService.NavigateAsync("EditMedicalCaseRecord", new NavigationParameters() { { "medicalCaseRecord", MedicalFile } });
+			}
 			UserCanAct = true;
 		}
 

@@ -218,6 +218,7 @@ public class MovingFilesPageViewModel : ViewModelBase, INotifyPropertyChanged
         catch (Exception ex)
         {
             AppCenterHelper.TrackCrashes(ex, "MovingFilesPageViewModel", "GeMedicalCases");
+            UserCanAct = true;
         }
     }
 

@@ -216,9 +216,7 @@ public partial class SelectRecordType : CustomPageNew
                 VaccineAddButton.IsVisible = true;
                 MRPage.ToolbarItems.Clear();
                 MRPage.ToolbarItems.Add(VaccineToolAction);
-                webview = new HybridWebView();
-                webview.Source = vm.ReloadWebviewUrl();
-                webview.Uri = vm.ReloadWebviewUrl();
+                vm.ReloadWebviewUrl();
                 webview.Reload();
             };
             // When the view model marks the select item as available, the toolbar is emptied on

@@ -754,8 +754,15 @@ public class AddMedicineViewModel : ViewModelBase, INotifyPropertyChanged
 					// Tags are built only when the screen was opened with a treatment plan.
 					if (selectedstageID != string.Empty)
 						stageID = selectedstageID;
-					else
+					else if (SelectedMedicineObject != null)
 						stageID = SelectedMedicineObject.Id.ToString();
+					else
+					{
+						this.Loading = false;
+						UserCanAct = true;
+						await Microsoft.Maui.Controls.Application.Current.MainPage.DisplayAlert("Fendavo", "to proceed you have to choose a phase", "Ok");
+						return;
+					}
 					localTag = new List<Tag>
 					{
 						new Tag { Name ="TreatmentId",  Value=TreatmentPlanID},
@@ -1180,6 +1187,7 @@ public class AddMedicineViewModel : ViewModelBase, INotifyPropertyChanged
 		}
 		catch (Exception ex)
 		{
+			UserCanAct = true;
 			AppCenterHelper.TrackCrashes(ex, "AddMedicineViewModel", "SetReminder");
 		}
 	}

@@ -422,9 +422,8 @@ public class EditMedicineViewModel : ViewModelBase, INotifyPropertyChanged
             Medicine[] archivedmedicineResponses = await ServiceManager.Instance.MedicineService.GetMedicinesByAccountId(CurrentAccountId, 1);
             var allMedicine = OngoingmedicineResponses.Concat(archivedmedicineResponses).ToList();
             // Medicines from both calls (status 0 and 1) are searched together, and the first with
-            // any tag value equal to the request id wins. A medicine with null Tags throws, and
-            // the catch logs it.
-            Medicine medicne = allMedicine.ToList().Where(s => s.Tags.Any(p => p.Value == pushNotificationRequestId)).FirstOrDefault();
+            // any tag value equal to the request id wins. A medicine with null Tags is skipped.
+            Medicine medicne = allMedicine.ToList().Where(s => s.Tags != null && s.Tags.Any(p => p.Value == pushNotificationRequestId)).FirstOrDefault();
             if (medicne != null)
             {  
                 // This path sets neither IsOngoingItem nor IsArchivedItem. It runs before the
@@ -877,8 +876,10 @@ public class EditMedicineViewModel : ViewModelBase, INotifyPropertyChanged
     private async Task SetTaggedIn()
     {
         AppCenterHelper.AddTrackEvent("Set Tag Clicked in Edit Medicine");
-        // CreatedOn drops seconds and converts to local time. StartDate.Value throws when no start
-        // date is loaded.
+        // CreatedOn drops seconds and converts to local time. Nothing opens when no start date is
+        // loaded.
+        if (StartDate == null)
+            return;
         await this._navigationService.NavigateAsync("VitalSignTags", new NavigationParameters()
             {
                 {"VSType", "Medicine"},
@@ -1234,12 +1235,12 @@ public class EditMedicineViewModel : ViewModelBase, INotifyPropertyChanged
                 StartDate = StartDate
             };
 
-            // Both image fields start as MedicineImage. A .png or .jpg name marks it as a file
+            // Both image fields start as MedicineImage. A .png or .jpg name, or an absolute URI, marks it as a file
             // reference rather than inline content, so ImageContent is emptied. On load, a
             // non-null ImageContent is decoded as base64 before ImageUri is looked at.
             if (!string.IsNullOrEmpty(MedicineImage))
             {
-                if (MedicineImage.Contains(".png") || MedicineImage.Contains(".jpg"))
+                if (MedicineImage.Contains(".png") || MedicineImage.Contains(".jpg") || Uri.IsWellFormedUriString(MedicineImage, UriKind.Absolute))
                 {
                     medicines.ImageContent = string.Empty;
                 }

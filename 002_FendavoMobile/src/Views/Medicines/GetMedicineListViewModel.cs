@@ -264,7 +264,7 @@ namespace Fendavo.Mobile.Views.Medicines
 
         #region Method
         /// <summary>
-        /// Adds to the existing bound collection rather than replacing it, and a null or empty
+        /// Refills the existing bound collection rather than replacing it, and a null or empty
         /// result leaves the list as it was.
         /// </summary>
         async Task GetMedicineLists()
@@ -275,6 +275,7 @@ namespace Fendavo.Mobile.Views.Medicines
 
             if (medicineDetailsList != null && medicineDetailsList.Count > 0)
             {
+                AllMedicineParametersSearchList.Clear();
                 foreach (var item in medicineDetailsList)
                 {
                     MedicineDetails medicinedetail = new MedicineDetails();

@@ -519,7 +519,7 @@ namespace Fendavo.Mobile.Views.Medicines
         {
             OngoingMedicines.Clear();
 
-            foreach (var listModelItem in SearchOngoingMedicinesList.Where(x => x.Name.ToLowerInvariant().Contains(SearchTextInArchivedMedicines.ToLowerInvariant())))
+            foreach (var listModelItem in SearchOngoingMedicinesList.Where(x => x.Name.ToLowerInvariant().Contains(SearchTextInOngoingMedicines.ToLowerInvariant())))
             {
                 OngoingMedicines.Add(listModelItem);
             }
@@ -551,6 +551,7 @@ namespace Fendavo.Mobile.Views.Medicines
             }
             catch (Exception e)
             {
+                UserCanAct = true;
                 AppCenterHelper.TrackCrashes(e, "MedicinesListViewModel", "SearchOngoingMedicines");
             }
         }
@@ -573,6 +574,7 @@ namespace Fendavo.Mobile.Views.Medicines
             }
             catch (Exception e)
             {
+                UserCanAct = true;
                 AppCenterHelper.TrackCrashes(e, "MedicinesListViewModel", "SearchOngoingMedicines");
             }
         }

@@ -696,6 +696,7 @@ namespace Fendavo.Mobile.Views.Medicines
             catch (Exception ex)
             {
                 AppCenterHelper.TrackCrashes(ex, nameof(SetMedicineReminderViewModel), "Save");
+                UserCanAct = true;
             }
         }
     }

@@ -171,6 +171,7 @@ namespace Fendavo.Mobile.Views.Medicines
             catch (Exception e)
             {
                 AppCenterHelper.TrackCrashes(e, nameof(ShareMedicinesViewMoel), nameof(Submit));
+                UserCanAct = true;
             }
         }
 
@@ -203,6 +204,7 @@ namespace Fendavo.Mobile.Views.Medicines
             catch (Exception e)
             {
                 AppCenterHelper.TrackCrashes(e, nameof(ShareMedicinesViewMoel), nameof(GetFriendCircles));
+                UserCanAct = true;
             }
         }
         #endregion methods

@@ -270,10 +270,15 @@ namespace Fendavo.Mobile.Views.MyFamily
                 IsMemberSelected = true;
         }
         /// <summary>
-        /// Only FormatException is turned into false; the parsed address is discarded.
+        /// An empty address is valid, as the e-mail is optional. Only FormatException is turned
+        /// into false; the parsed address is discarded.
         /// </summary>
         public bool IsEamilValid(string emailaddress)
         {
+            if (string.IsNullOrEmpty(emailaddress))
+            {
+                return true;
+            }
             try
             {
                 var m = new System.Net.Mail.MailAddress(emailaddress);

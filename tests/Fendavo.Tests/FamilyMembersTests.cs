@@ -105,6 +105,8 @@ namespace Fendavo.Tests
             var hana = app.Elsewhere("hana@example.org", "Hana Manager");
             app.Server.JoinFamily(hana, Email);
             AppFixture.Sees(Await(() => app.Vm<DashboardViewModel>().NavigateToFamilyPage()), "[MyFamily]", "Hana");
+            // The manager's entry stays closed to a member the server gives no access.
+            AppFixture.Sees(app.Tap("Hana Manager"), "[MyFamily]");
 
             // On their own details a member (not a manager) can only leave.
             var screen = app.Tap("Members");

@@ -655,10 +655,10 @@ namespace Fendavo.Mobile.Views.MyFamily
                 {
                     if (results.persons.Count > 0)
                     {
-                        PersonModel currentPerson = results.persons.Where(op => op.relation == "FamilyManager").FirstOrDefault();
+                        PersonModel currentPerson = results.persons.Where(op => op.accountId == LoggedInAccountId).FirstOrDefault();
                         // This must be set before RefreshPersonsList runs, because every access
                         // decision there reads IsCurrentAccountManager.
-                        IsCurrentAccountManager = currentPerson.relation != null ? currentPerson.relation == "FamilyManager" ? true : false : false;
+                        IsCurrentAccountManager = currentPerson?.relation != null ? currentPerson.relation == "FamilyManager" ? true : false : false;
                         // The server list is stored before the split. RefreshPersonsList receives
                         // a List copy of it.
                         _oPersons = results.persons;
@@ -818,7 +818,7 @@ namespace Fendavo.Mobile.Views.MyFamily
                 }
                 // Only an entry with relation FamilyManager supplies the id. Admin entries never
                 // do. The id is passed on to the add popup and to the access details page.
-                FamilyManagerId = FamilyManagersList.Where(op => op.Relation == "FamilyManager").FirstOrDefault().FamilyMemberAccountId;
+                FamilyManagerId = FamilyManagersList.Where(op => op.Relation == "FamilyManager").FirstOrDefault()?.FamilyMemberAccountId;
                 #endregion
 
                 #region Family Members

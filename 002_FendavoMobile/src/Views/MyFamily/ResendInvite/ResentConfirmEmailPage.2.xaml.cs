@@ -202,7 +202,7 @@ public class ResentConfirmEmailPageViewModel : ViewModelBase, INotifyPropertyCha
         }
         else
         {
-            string patternemail = @"^([\w\.\-]+)@([\w\-]+)((\.(\w){2,3})+)$";
+            string patternemail = @"^([\w\.\-]+)@([\w\-]+)((\.(\w){2,})+)$";
             Regex mailvalidate = new Regex(patternemail);
             if (mailvalidate.Match(EmailAddress).Success)
             {

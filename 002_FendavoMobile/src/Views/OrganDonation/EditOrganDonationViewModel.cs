@@ -475,7 +475,7 @@ namespace Fendavo.Mobile.Views.OrganDonation
             GetInfo.BloodGroup = (FendavoMobApiServicesFeaturesOrganDonorsGetOrganDonorDetailsResponse.BloodGroupEnum)
               resultOrg.bloodGroup;
             // The country id is parsed only when present. A value that is not a Guid throws, and
-            // the empty catch below stops the load with only the fields set so far.
+            // the catch below stops the load and leaves the page.
             if (resultOrg.countryId != null)
               GetInfo.CountryId = new Guid(resultOrg.countryId.ToString());
             GetInfo.Countries = resultOrg.countries;
@@ -577,6 +577,8 @@ namespace Fendavo.Mobile.Views.OrganDonation
           }
           catch (System.Exception e)
           {
+            AppCenterHelper.TrackCrashes(e, "EditOrganDonationViewModel", "OnNavigatedTo");
+            await _navigationService.GoBackAsync();
           }
         }
       }

@@ -36,11 +36,13 @@ public class ContractionsTimerNotificationPageViewModel : ViewModelBase, INotify
         if (parameters is not null && parameters.ContainsKey("OneHourInfo"))
         {
             // Only a bool value counts. A missing key or a non-bool value falls back to disclaimer
-            // 1, true picks disclaimer 2, and false leaves the current text unchanged.
+            // 1, true picks disclaimer 2, and false also picks disclaimer 1.
             if (parameters["OneHourInfo"] is bool hourInfo)
             {
                 if (hourInfo)
                     NotificationText = translator1.GetTranslation("Contractiontimerdisclaimer2");
+                else
+                    NotificationText = translator1.GetTranslation("Contractiontimerdisclaimer1");
             }
             else
                 NotificationText = translator1.GetTranslation("Contractiontimerdisclaimer1");

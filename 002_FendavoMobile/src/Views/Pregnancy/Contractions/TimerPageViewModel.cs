@@ -41,6 +41,8 @@ public class TimerPageViewModel : ViewModelBase, INotifyPropertyChanged
     private ObservableCollection<SeriesViewModel> _TimerListItems;
     public bool excuteTimer = false;
     public bool excuteStopTimer = false;
+    private int timerRunId;
+    private int stopTimerRunId;
     private Color _TimerButtonColor = Color.FromArgb("#42BFB5");
     private ChartSeriesCollection Updatechart = new ChartSeriesCollection();
     private string _TimerButtonText;
@@ -348,11 +350,13 @@ public class TimerPageViewModel : ViewModelBase, INotifyPropertyChanged
         try
         {
             var oneTimeCountElemnt = default(TimeSpan);
-            // The callback returns false once its flag is cleared, and that ends this timer on its
-            // next tick. Stop and reset rely on this rather than cancelling the timer.
+            var runId = ++timerRunId;
+            // The callback returns false once its flag is cleared or a newer run has started, and
+            // that ends this timer on its next tick. Stop and reset rely on this rather than
+            // cancelling the timer.
             Device.StartTimer(new TimeSpan(0, 0, 1), () =>
             {
-                if (excuteTimer)
+                if (excuteTimer && runId == timerRunId)
                 {
                     chartTimeCount++;
                     // oneTimeCountElemnt is always zero, so each tick adds exactly one second.
@@ -386,9 +390,10 @@ public class TimerPageViewModel : ViewModelBase, INotifyPropertyChanged
         try
         {
             var oneTimeCountElemnt = default(TimeSpan);
+            var runId = ++stopTimerRunId;
             Device.StartTimer(new TimeSpan(0, 0, 1), () =>
             {
-                if (excuteStopTimer)
+                if (excuteStopTimer && runId == stopTimerRunId)
                 {
                     chartStopTimeCount++;
                     TotalFrequencyTime += oneTimeCountElemnt.Add(new TimeSpan(0, 0, 1));

@@ -228,8 +228,8 @@ namespace Fendavo.Mobile.Views.ProjectPlus
         {
             try
             {
-                // UserCanAct only becomes true again when the call returns without throwing; an
-                // exception leaves it false.
+                // UserCanAct becomes true again once the call finishes, whether or not it
+                // throws.
                 UserCanAct = false;
                 var result = await _shortcutsApi.GetUserShortcutsAsyncWithHttpInfo(Guid.Parse(CurrentAccountId));
                 if (result.StatusCode == 200)
@@ -280,6 +280,7 @@ namespace Fendavo.Mobile.Views.ProjectPlus
             }
             catch (Exception ex)
             {
+                UserCanAct = true;
                 AppCenterHelper.TrackCrashes(ex, nameof(EditShortcutsViewModel), "GetShortcuts");
             }
         }

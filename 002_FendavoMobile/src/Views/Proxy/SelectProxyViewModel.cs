@@ -206,8 +206,8 @@ namespace Fendavo.Mobile.Views.Proxy
             Items.Clear();
 
             foreach (FendavoMobApiServicesFeaturesFriendshipsFriendsListResponseItem item in Model.Items.Where(x =>
-                         x.FirstName.ToLowerInvariant().Contains(SearchString.ToLowerInvariant()) ||
-                         x.LastName.ToLowerInvariant().Contains(SearchString.ToLowerInvariant())))
+                         (x.FirstName ?? string.Empty).ToLowerInvariant().Contains(SearchString.ToLowerInvariant()) ||
+                         (x.LastName ?? string.Empty).ToLowerInvariant().Contains(SearchString.ToLowerInvariant())))
             {
                 Items.Add(new ListItem(item));
             }
@@ -222,8 +222,8 @@ namespace Fendavo.Mobile.Views.Proxy
             Items.Clear();
 
             foreach (FendavoMobApiServicesFeaturesFriendshipsFriendsListResponseItem item in Model.Items.Where(x =>
-                         x.FirstName.ToLowerInvariant().Contains(SearchString.ToLowerInvariant()) ||
-                         x.LastName.ToLowerInvariant().Contains(SearchString.ToLowerInvariant()) ||
+                         (x.FirstName ?? string.Empty).ToLowerInvariant().Contains(SearchString.ToLowerInvariant()) ||
+                         (x.LastName ?? string.Empty).ToLowerInvariant().Contains(SearchString.ToLowerInvariant()) ||
                          string.IsNullOrEmpty(SearchString)))
             {
                 Items.Add(new ListItem(item));
@@ -253,7 +253,16 @@ namespace Fendavo.Mobile.Views.Proxy
             base.OnNavigatedTo(parameters);
 
             // The friends list is reloaded every time this page is navigated to.
-            await GetAllFriends();
+            try
+            {
+                await GetAllFriends();
+            }
+            catch (Exception e)
+            {
+                UserCanAct = true;
+                AppCenterHelper.TrackCrashes(e, nameof(SelectProxyViewModel),
+                    nameof(OnNavigatedTo));
+            }
         }
 
         public override async void OnNavigatedFrom(INavigationParameters parameters)

@@ -60,31 +60,41 @@ namespace Fendavo.Mobile.Views.Proxy
 			// Bindings can use this to block input while the request runs; on a non-200 status the
 			// previous list stays as it was.
 			UserCanAct = false;
-			var response = await _friendshipsApi.GetAllFriendsAsyncWithHttpInfo();
-			if(response.StatusCode == 200)
+			try
 			{
-				Items.Clear();
-				Model = response.Data;
-				// Take the proxy out of the candidates so the same friend cannot be both proxy and
-				// verifying party.
-				Model.Items.Remove(Model.Items.FirstOrDefault(x => x.Id == _selectedProxy.Id));
-				foreach(var item in Model.Items)
-					Items.Add(new ListItem(item));
+				var response = await _friendshipsApi.GetAllFriendsAsyncWithHttpInfo();
+				if(response.StatusCode == 200)
+				{
+					Items.Clear();
+					Model = response.Data;
+					// Take the proxy out of the candidates so the same friend cannot be both proxy and
+					// verifying party.
+					Model.Items.Remove(Model.Items.FirstOrDefault(x => x.Id == _selectedProxy.Id));
+					foreach(var item in Model.Items)
+						Items.Add(new ListItem(item));
+				}
 			}
-			UserCanAct = true;
+			catch (Exception ex)
+			{
+				AppCenterHelper.TrackCrashes(ex, nameof(SelectVerifyingPartyViewModel), nameof(GetAllFriends));
+			}
+			finally
+			{
+				UserCanAct = true;
+			}
 		}
 		private void SearchFriends()
 		{
 			Items.Clear();
 			// Case-insensitive match on first or last name; an empty search matches everyone
 			// because Contains("") is true.
-			foreach(var item in Model.Items.Where(x => x.FirstName.ToLowerInvariant().Contains(SearchString.ToLowerInvariant()) || x.LastName.ToLowerInvariant().Contains(SearchString.ToLowerInvariant())))
+			foreach(var item in Model.Items.Where(x => (x.FirstName ?? string.Empty).ToLowerInvariant().Contains(SearchString.ToLowerInvariant()) || (x.LastName ?? string.Empty).ToLowerInvariant().Contains(SearchString.ToLowerInvariant())))
 				Items.Add(new ListItem(item));
 		}
 		private void Clear()
 		{
 			Items.Clear();
-			foreach(var item in Model.Items.Where(x => x.FirstName.ToLowerInvariant().Contains(SearchString.ToLowerInvariant()) || x.LastName.ToLowerInvariant().Contains(SearchString.ToLowerInvariant()) || string.IsNullOrEmpty(SearchString)))
+			foreach(var item in Model.Items.Where(x => (x.FirstName ?? string.Empty).ToLowerInvariant().Contains(SearchString.ToLowerInvariant()) || (x.LastName ?? string.Empty).ToLowerInvariant().Contains(SearchString.ToLowerInvariant()) || string.IsNullOrEmpty(SearchString)))
 				Items.Add(new ListItem(item));
 		}
 		private async Task AddVerifyingParty(ListItem item)
@@ -135,7 +145,7 @@ namespace Fendavo.Mobile.Views.Proxy
 		public override async void OnNavigatedTo(INavigationParameters parameters)
 		{
 			parameters.Add("ClassName", this);
-			base.OnNavigatedFrom(parameters);
+			base.OnNavigatedTo(parameters);
 			// The screen only works with a proxy passed in; without one it returns to the root
 			// page instead of loading friends.
 			if(parameters is not null && parameters.ContainsKey("selectedProxy"))

@@ -89,23 +89,30 @@ namespace Fendavo.Mobile.Views.Proxy
             // Disables the action while the dialog and request run, blocking a second tap. It is
             // turned back on at the end whether the user answers Yes or Cancel.
             UserCanAct = false;
-            var user = await _authService.GetCurrentAccountBasicsAsync();
-            // DisplayAlert returns true only for Yes, and Cancel skips the request.
-            if (await Application.Current.MainPage.DisplayAlert(null, translator1.GetTranslation("AssignVerifyingPartyConfirmation"), translator1.GetTranslation("Yes"), translator1.GetTranslation("Cancel")))
+            try
             {
-                var response = await _accountsApi.CreateProxyAsyncWithHttpInfo(new FendavoMobApiServicesFeaturesAccountsCreateProxyRequest(null, null, null)
+                var user = await _authService.GetCurrentAccountBasicsAsync();
+                // DisplayAlert returns true only for Yes, and Cancel skips the request.
+                if (await Application.Current.MainPage.DisplayAlert(null, translator1.GetTranslation("AssignVerifyingPartyConfirmation"), translator1.GetTranslation("Yes"), translator1.GetTranslation("Cancel")))
                 {
-                    ApId = user.Id,
-                    ProxyId = _selectedProxy.Id,
-                    VerifyPartyId = _selectedVerifyingParty.Id
-                });
+                    var response = await _accountsApi.CreateProxyAsyncWithHttpInfo(new FendavoMobApiServicesFeaturesAccountsCreateProxyRequest(null, null, null)
+                    {
+                        ApId = user.Id,
+                        ProxyId = _selectedProxy.Id,
+                        VerifyPartyId = _selectedVerifyingParty.Id
+                    });
 
-                // Only a 200 leaves for the root. Any other status keeps this page open with the
-                // action enabled again.
-                if (response.StatusCode == 200)
-                {
-                    await _navigationService.GoBackToRootAsync();
+                    // Only a 200 leaves for the root. Any other status keeps this page open with the
+                    // action enabled again.
+                    if (response.StatusCode == 200)
+                    {
+                        await _navigationService.GoBackToRootAsync();
+                    }
                 }
+            }
+            catch (Exception ex)
+            {
+                AppCenterHelper.TrackCrashes(ex, "VerifyingPartyDetailsViewModel", "Done");
             }
             UserCanAct = true;
         }
@@ -114,7 +121,7 @@ namespace Fendavo.Mobile.Views.Proxy
         public override async void OnNavigatedTo(INavigationParameters parameters)
         {
             parameters.Add("ClassName", this);
-            base.OnNavigatedFrom(parameters);
+            base.OnNavigatedTo(parameters);
             // Both friend items must arrive under these keys with this type. Anything else returns
             // to the root.
             if (parameters != null && parameters.ContainsKey("selectedProxy")
@@ -124,13 +131,22 @@ namespace Fendavo.Mobile.Views.Proxy
             {
                 _selectedProxy = selectedProxy;
                 _selectedVerifyingParty = selectedVerifyingParty;
-                var response = await _accountsApi.GetProxyProfileDetailsAsyncWithHttpInfo(_selectedVerifyingParty.Id);
-                if (response.StatusCode == 200)
+                bool loaded = false;
+                try
                 {
-                    Model = response.Data;
-                    Circles = _selectedVerifyingParty.CircleName;
+                    var response = await _accountsApi.GetProxyProfileDetailsAsyncWithHttpInfo(_selectedVerifyingParty.Id);
+                    if (response.StatusCode == 200)
+                    {
+                        Model = response.Data;
+                        Circles = _selectedVerifyingParty.CircleName;
+                        loaded = true;
+                    }
                 }
-                else
+                catch (Exception ex)
+                {
+                    AppCenterHelper.TrackCrashes(ex, "VerifyingPartyDetailsViewModel", "OnNavigatedTo");
+                }
+                if (!loaded)
                 {
                     // Hands the proxy back so the previous page keeps that selection when the
                     // details can't load.

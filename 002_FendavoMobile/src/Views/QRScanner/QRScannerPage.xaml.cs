@@ -10,6 +10,8 @@ namespace Fendavo.Mobile.Views.QRScanner;
 
 public partial class QRScannerPage : CustomPageNew
 {
+    private bool isWrongQrAlertShown;
+
     public QRScannerPage()
 	{
         InitializeComponent();
@@ -55,11 +57,25 @@ public partial class QRScannerPage : CustomPageNew
         }
         else
         {
+            if (isWrongQrAlertShown)
+            {
+                return;
+            }
+
+            isWrongQrAlertShown = true;
+
             // The detection event is raised off the UI thread, so the alert is marshalled onto the
             // main thread before touching the page.
-            MainThread.BeginInvokeOnMainThread(() =>
+            MainThread.BeginInvokeOnMainThread(async () =>
             {
-                Application.Current.MainPage.DisplayAlert("Wrong QR", "Please try to scan a QR of FENDAVO", "OK");
+                try
+                {
+                    await Application.Current.MainPage.DisplayAlert("Wrong QR", "Please try to scan a QR of FENDAVO", "OK");
+                }
+                finally
+                {
+                    isWrongQrAlertShown = false;
+                }
                 return;
             });
         }

@@ -33,6 +33,7 @@ namespace Fendavo.Mobile.Views.QRScanner
         }
 
         string reloadURL = string.Empty;
+        private int messagePagePushPending;
         /// <summary>
         /// This method loads at the time of loading the page.
         /// </summary>
@@ -76,7 +77,8 @@ namespace Fendavo.Mobile.Views.QRScanner
                 // Skips the push when the top page is already the message page, so repeated calls
                 // do not stack duplicates. The check matches the full type name, so renaming that
                 // class or namespace stops it matching.
-                if (!history[history.Count - 1].BindingContext.GetType().ToString().Equals("Fendavo.Mobile.Views.QRScanner.QRMessgaePageViewModel"))
+                if (!history[history.Count - 1].BindingContext.GetType().ToString().Equals("Fendavo.Mobile.Views.QRScanner.QRMessgaePageViewModel")
+                    && System.Threading.Interlocked.Exchange(ref messagePagePushPending, 1) == 0)
                 {
                     // Navigation is queued on the UI thread and not awaited. The returned task
                     // completes before navigation happens, and failures inside the lambda never
@@ -84,7 +86,14 @@ namespace Fendavo.Mobile.Views.QRScanner
                     Microsoft.Maui.ApplicationModel.MainThread.BeginInvokeOnMainThread(async () =>
                     {
                         // URL is passed undecoded. QRMessgaePageViewModel URL-decodes it.
-                        await _navigationService.NavigateAsync("QRMessgaePage", new NavigationParameters { { "QRText", URL } });
+                        try
+                        {
+                            await _navigationService.NavigateAsync("QRMessgaePage", new NavigationParameters { { "QRText", URL } });
+                        }
+                        finally
+                        {
+                            System.Threading.Interlocked.Exchange(ref messagePagePushPending, 0);
+                        }
                     });
                 }
             }

@@ -190,8 +190,8 @@ namespace Fendavo.Mobile.Views.Reminders
                         {
                             IsEndDateEnabled = true;
                             EndDatePickerVisibility = true;
-                            // Midnight of the stored end date, converted to local time.
-                            EndDateValue = setting.EndDate.Value.Date.ToLocalTime();
+                            // Midnight of the stored end date, shown as received.
+                            EndDateValue = setting.EndDate.Value.Date;
                         }
                         else
                         {

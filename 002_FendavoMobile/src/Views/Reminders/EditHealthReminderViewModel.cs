@@ -397,8 +397,8 @@ public class EditHealthReminderViewModel : ViewModelBase, INotifyPropertyChanged
         {
             AppCenterHelper.AddTrackEvent("Save Clicked From Edit Health Reminder");
 
-            // Blocks further input while saving. It is set back to true only when the update call
-            // returns without throwing, whether or not the server accepted it.
+            // Blocks further input while saving. It is set back to true once the save finishes,
+            // whether or not it succeeded.
             UserCanAct = false;
             // Set before the server call, so the flag is raised even if the update later fails.
             CacheStorageHelper.RefreshReminderNotification = true;
@@ -502,6 +502,7 @@ public class EditHealthReminderViewModel : ViewModelBase, INotifyPropertyChanged
         }
         catch (Exception e)
         {
+            UserCanAct = true;
             AppCenterHelper.TrackCrashes(e, nameof(EditHealthReminderViewModel), nameof(Done));
         }
     }
@@ -546,9 +547,9 @@ public class EditHealthReminderViewModel : ViewModelBase, INotifyPropertyChanged
                     {
                         IsEndDateEnabled = true;
                         EndDatePickerVisibility = true;
-                        // The time of day is dropped before conversion to local time.
+                        // The time of day is dropped; the date is shown as received.
                         var data = helthReminder.EndDate.Value.Date;
-                        EndDateValue = data.ToLocalTime();
+                        EndDateValue = data;
                     }
                     else
                     {
@@ -649,7 +650,7 @@ public class EditHealthReminderViewModel : ViewModelBase, INotifyPropertyChanged
                 this.IsEndDateEnabled = true;
                 EndDatePickerVisibility = true;
                 var data = response.EndDate.Value.Date;
-                EndDateValue = data.ToLocalTime();
+                EndDateValue = data;
             }
             else
             {

@@ -131,7 +131,7 @@ namespace Fendavo.Mobile.Views.Reminders
 
                     // Setting null first forces a change notification, because the setter skips a
                     // Uri equal to the current one.
-                    if (!string.IsNullOrEmpty(reloadURL))
+                    if (!string.IsNullOrEmpty(reloadURL) && !reloadURL.Equals("IFURL"))
                     {                             
                         WebViewURL = null;
                         WebViewURL = new Uri(reloadURL);
@@ -180,7 +180,7 @@ namespace Fendavo.Mobile.Views.Reminders
                     // reloadURL back.
                     WebViewURL = new Uri($"{WebEnvironmentBuilderService.WebEnvironmentBuilderServices.webEnvironmentBuilder.Reminders}/?tokenId={accountDetail.AuthToken}&accountId={accountDetail.Id}&lang={language}&timeFormat={timeFormat}&buildDate={buildDate}"); 
 
-                    if (!string.IsNullOrEmpty(reloadURL) )
+                    if (!string.IsNullOrEmpty(reloadURL) && !reloadURL.Equals("IFURL"))
                     {                         
                         WebViewURL = null;
                         WebViewURL = new Uri(reloadURL);

@@ -46,6 +46,8 @@ namespace Fendavo.Tests
             Assert.Contains("LockedScreenRecords", screen);
             Assert.Contains("[Button 'LockedScreenButtonUpgrade']", screen);
             Assert.Contains("[SubscriptionWebView]", app.Tap("LockedScreenButtonUpgrade"));
+            // The phone's back leaves the plans page for the records page only.
+            AppFixture.Sees(app.Do(w => PhoneHost.Screen.Back(w).Wait(0)), "[SelectRecordType]", "LockedScreenRecords");
 
             Home();
             screen = app.Tap("Records");

@@ -19,8 +19,8 @@ public partial class SubscriptionWebView
     {
         (BindingContext as SubscriptionWebviewViewModel).GoBack();
 
-        // Returning false lets the default back handling run as well.
-        return false;
+        // Returning true keeps the default back handling from running as well.
+        return true;
     }
     private async void WebView_Navigating(object sender, WebNavigatingEventArgs e)
     {

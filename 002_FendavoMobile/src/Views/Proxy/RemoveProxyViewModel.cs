@@ -84,13 +84,20 @@ public class RemoveProxyViewModel : ViewModelBase, INotifyPropertyChanged
 
         if (isConfirmRemoveUserFromProxy)
         {
-            // The delete uses the current account's Id, not a selected row.
-            var deleteProxy = await _accountsApi.DeleteProxyAsyncWithHttpInfo(user.Id);
-
-            // Only a 200 closes the screen; any other status keeps it open.
-            if(deleteProxy.StatusCode == 200)
+            try
             {
-                await _navigationService.GoBackAsync();
+                // The delete uses the current account's Id, not a selected row.
+                var deleteProxy = await _accountsApi.DeleteProxyAsyncWithHttpInfo(user.Id);
+
+                // Only a 200 closes the screen; any other status keeps it open.
+                if(deleteProxy.StatusCode == 200)
+                {
+                    await _navigationService.GoBackAsync();
+                }
+            }
+            catch (Exception exception)
+            {
+                AppCenterHelper.TrackCrashes(exception: exception, className: "RemoveProxyViewModel", methodName: "RemoveProxy");
             }
         }
     }

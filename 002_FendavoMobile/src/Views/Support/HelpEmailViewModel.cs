@@ -122,14 +122,21 @@ public class HelpEmailViewModel : ViewModelBase, INotifyPropertyChanged
 
         UserCanAct = false;
 
-        var response = await _supportApi.SendHelpAsyncWithHttpInfo(Model);
-        if (response.StatusCode == 200)
+        try
         {
-            await Application.Current.MainPage.DisplayAlert("", translator1.GetTranslation("EmailSent"), translator1.GetTranslation("Ok"));
-            // Runs after the alert is dismissed, so the text stays visible until then.
-            Model.Message = string.Empty;
+            var response = await _supportApi.SendHelpAsyncWithHttpInfo(Model);
+            if (response.StatusCode == 200)
+            {
+                await Application.Current.MainPage.DisplayAlert("", translator1.GetTranslation("EmailSent"), translator1.GetTranslation("Ok"));
+                // Runs after the alert is dismissed, so the text stays visible until then.
+                Model.Message = string.Empty;
 
-            await _navigationService.GoBackAsync();
+                await _navigationService.GoBackAsync();
+            }
+        }
+        catch (Exception exception)
+        {
+            AppCenterHelper.TrackCrashes(exception: exception, className: "HelpEmailViewModel", methodName: "SendEmail");
         }
 
         // Reached on any non-200 status and after going back.

@@ -1146,8 +1146,8 @@ namespace Syncfusion.Maui.PdfViewer
 
                             (Parent as PdfPageView)?.OnFormFieldTapped(tappedView.Widget);
                             // OnTap receives the point relative to the widget's top-left, built
-                            // from the raw tap point rather than scaledPoint.
-                            var tappedPoint = new Point(e.TapPoint.X - tappedView.Bounds.X, e.TapPoint.Y - tappedView.Bounds.Y);
+                            // from scaledPoint so it matches the widget bounds.
+                            var tappedPoint = new Point(scaledPoint.X - tappedView.Bounds.X, scaledPoint.Y - tappedView.Bounds.Y);
                             tappedView.OnTap(tappedPoint);
                             SetComboBoxListViewZIndex(tappedView);
                             ResetListBoxFormFieldState(scaledPoint);

@@ -131,7 +131,7 @@ namespace Syncfusion.Maui.PdfViewer
                             }
                             else
                                 lineAnnotation = pdfAnnotation as PdfLineAnnotation;
-                            lineAnnotation!.lineBorder.BorderWidth = (int)line.BorderWidth;
+                            lineAnnotation!.LineBorder.BorderWidth = (int)line.BorderWidth;
                             lineAnnotation.LinePoints = points;
                             // Only Open maps to a square ending; every other style writes None.
                             // Loaded lines never have their ending style rewritten.

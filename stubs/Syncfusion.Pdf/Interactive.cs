@@ -84,7 +84,7 @@ namespace Syncfusion.Pdf.Interactive
     public class PdfLineAnnotation : PdfAnnotation
     {
         public PdfLineAnnotation(RectangleF bounds) { Bounds = bounds; }
-        public LineBorder lineBorder { get; set; } = new LineBorder();
+        public LineBorder LineBorder { get; set; } = new LineBorder();
         public PdfLineEndingStyle EndLineStyle { get; set; }
         public int[] LinePoints { get; set; }
     }

@@ -57,11 +57,12 @@ public class ListBoxFormField : FormField
             {
                 // The previous selection is copied before it is replaced, so the notification
                 // carries its old contents even if the caller later edits it.
-                oldSelectedItems = new ObservableCollection<string>(selectedItems!);
+                oldSelectedItems = selectedItems != null ? new ObservableCollection<string>(selectedItems) : new ObservableCollection<string>();
                 selectedItems = value;
                 // Every assigned collection is subscribed so in-place edits also raise a change;
                 // the old collection keeps its subscription.
-                selectedItems!.CollectionChanged += SelectedItems_CollectionChanged;
+                if (selectedItems != null)
+                    selectedItems.CollectionChanged += SelectedItems_CollectionChanged;
                 OnPropertyChanged(nameof(SelectedItems), oldSelectedItems, selectedItems);
             }
         }

@@ -103,8 +103,8 @@ public class RadioButtonFormField : FormField
     internal override void Reset()
     {
         base.Reset();
-        // Reset selects the first item; a group with no items throws here.
-        SelectedItem = Items[0];
+        // Reset clears the selection so that no item is selected.
+        SelectedItem = string.Empty;
     }
 
     internal override void Save()

@@ -3808,6 +3808,12 @@ namespace Syncfusion.Maui.PdfViewer
                         }
 
                         break;
+
+                    case PointerActions.Released:
+                        eraserPressed = false;
+                        if (ScrollView != null)
+                            ScrollView.IsScrolling = false;
+                        break;
                 }
             }
         }

@@ -115,13 +115,29 @@ public class SignatureFormField : FormField
         {
             List<List<float>> transformedPoints = new List<List<float>>();
 
+            if (!Signature.PointsCollection.SelectMany(list => list).Any())
+            {
+                return;
+            }
+
             // Find min and max values for x and y to normalize
             float minX = Signature.PointsCollection.SelectMany(list => list.Where((x, index) => index % 2 == 0)).Min();
-            // With no points, Min and Max throw; a zero width or height makes the ratios below
-            // divide by zero.
+            // With no points the method returns above; a zero width or height is widened below so
+            // the ratios stay finite.
             float minY = Signature.PointsCollection.SelectMany(list => list.Where((y, index) => index % 2 != 0)).Min();
             float maxX = Signature.PointsCollection.SelectMany(list => list.Where((x, index) => index % 2 == 0)).Max();
             float maxY = Signature.PointsCollection.SelectMany(list => list.Where((y, index) => index % 2 != 0)).Max();
+            if (maxX == minX)
+            {
+                minX -= 0.5f;
+                maxX += 0.5f;
+            }
+
+            if (maxY == minY)
+            {
+                minY -= 0.5f;
+                maxY += 0.5f;
+            }
 
             // Normalize the points to fit within the specified bounds
             foreach (var pointList in Signature.PointsCollection)

@@ -61,9 +61,9 @@ namespace Syncfusion.Maui.PdfViewer
         /// </summary>
         internal StampAnnotationView(StampAnnotation stampAnnotation, AnnotationSettings annotationSettings) : base(stampAnnotation.Opacity)
         {
-            // This dereferences View before the null check below, so a stamp without a view fails
-            // here.
-            stampAnnotation.View.Opacity = stampAnnotation.Opacity;
+            // The view opacity follows the annotation opacity when a view is present.
+            if (stampAnnotation.View != null)
+                stampAnnotation.View.Opacity = stampAnnotation.Opacity;
             this.Annotation = stampAnnotation;            
             this.annotationSettings = annotationSettings;
             SetAutomationId();

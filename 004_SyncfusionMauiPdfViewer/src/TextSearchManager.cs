@@ -50,12 +50,12 @@ namespace Syncfusion.Maui.PdfViewer
                     // Moving past the last match on a page advances to the next page that has
                     // matches, wrapping to 0. Setting the item index to -1 lets the increment
                     // below land on 0.
-                    CurrentInstancePageIndex = (CurrentInstancePageIndex < MatchCollection.Count - 1) ? CurrentInstancePageIndex + 1 : 0;
+                    CurrentInstancePageIndex = (CurrentInstancePageIndex < GetLastPageIndex()) ? CurrentInstancePageIndex + 1 : 0;
                     // Terminates only if some page holds matches, which TotalMatchesCount > 1
                     // ensures.
                     while (!MatchCollection.ContainsKey(CurrentInstancePageIndex) || MatchCollection[CurrentInstancePageIndex] == null)
                     {
-                        if (CurrentInstancePageIndex == MatchCollection.Count - 1)
+                        if (CurrentInstancePageIndex >= GetLastPageIndex())
                             CurrentInstancePageIndex = 0;
                         else
                             CurrentInstancePageIndex++;
@@ -77,11 +77,11 @@ namespace Syncfusion.Maui.PdfViewer
                 // Moving back from the first match goes to the previous page with matches,
                 // wrapping to the last page. The item index is set to Count so the decrement lands
                 // on that page's last match.
-                CurrentInstancePageIndex = (CurrentInstancePageIndex > 0) ? CurrentInstancePageIndex - 1 : MatchCollection.Count - 1;
+                CurrentInstancePageIndex = (CurrentInstancePageIndex > 0) ? CurrentInstancePageIndex - 1 : GetLastPageIndex();
                 while (!MatchCollection.ContainsKey(CurrentInstancePageIndex) || MatchCollection[CurrentInstancePageIndex] == null)
                 {
-                    if (CurrentInstancePageIndex == 0)
-                        CurrentInstancePageIndex = MatchCollection.Count - 1;
+                    if (CurrentInstancePageIndex <= 0)
+                        CurrentInstancePageIndex = GetLastPageIndex();
                     else
                         CurrentInstancePageIndex--;
                 }
@@ -131,6 +131,9 @@ namespace Syncfusion.Maui.PdfViewer
             // SearchEnded fires even if no search ran.
             SearchEnded?.Invoke(this, System.EventArgs.Empty);
         }
+        // MatchCollection is filled on the search thread, so its keys are not enumerated here.
+        private int GetLastPageIndex() => (m_documentManager?.PageCount ?? MatchCollection.Count) - 1;
+
         private void UpdatePreviousData()
         {
             PreviousInstanceItemIndex = CurrentInstanceItemIndex;

@@ -5,7 +5,7 @@ using Microsoft.Maui.Networking;
 namespace Fendavo.Tests
 {
     /// <summary>
-    /// J03–J07 on one phone: onboarding, forced update and no internet, the dashboard and its deep links, the menu
+    /// On one phone: onboarding, forced update and no internet, the dashboard and its deep links, the menu
     /// toggles and logging out. Each test signs in whom it needs.
     /// </summary>
     public class DashboardTests : IClassFixture<AppFixture>
@@ -177,7 +177,7 @@ namespace Fendavo.Tests
         }
     }
 
-    /// <summary>J08 on a phone of its own (it ends on the guardian's consent, which a minor can't leave).</summary>
+    /// <summary>The blocked account on a phone of its own (it ends on the guardian's consent, which a minor can't leave).</summary>
     public class BlockedAccountTests : IClassFixture<AppFixture>
     {
         private readonly AppFixture app;

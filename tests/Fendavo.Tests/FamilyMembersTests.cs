@@ -6,7 +6,7 @@ using Fendavo.Mobile.Views.MyFamily.ResendInvite;
 
 namespace Fendavo.Tests
 {
-    /// <summary>J36 family members and J40 dashboard shortcuts.</summary>
+    /// <summary>Family members and dashboard shortcuts.</summary>
     public class FamilyMembersTests : IClassFixture<AppFixture>
     {
         const string Email = "members@example.org";
@@ -25,7 +25,7 @@ namespace Fendavo.Tests
         }
 
         [Fact]
-        public void J36_WithoutANameTheAddPopupStaysAndSendsNothing()
+        public void WithoutANameTheAddPopupStaysAndSendsNothing()
         {
             AppFixture.Sees(Home(), "[Dashboard]");
             AppFixture.Sees(Await(() => app.Vm<DashboardViewModel>().NavigateToFamilyPage()), "[MyFamily]");
@@ -47,7 +47,7 @@ namespace Fendavo.Tests
         }
 
         [Fact]
-        public void J36_TheManagerOpensAProfilesDetailsAndRemovesIt()
+        public void TheManagerOpensAProfilesDetailsAndRemovesIt()
         {
             AppFixture.Sees(Home(), "[Dashboard]");
             AppFixture.Sees(Await(() => app.Vm<DashboardViewModel>().NavigateToFamilyPage()), "[MyFamily]");
@@ -65,7 +65,7 @@ namespace Fendavo.Tests
         }
 
         [Fact]
-        public void J36_AProfileGetsAnEmailIsInvitedAgainAndOnceAcceptedBecomesAManager()
+        public void AProfileGetsAnEmailIsInvitedAgainAndOnceAcceptedBecomesAManager()
         {
             AppFixture.Sees(Home(), "[Dashboard]");
             AppFixture.Sees(Await(() => app.Vm<DashboardViewModel>().NavigateToFamilyPage()), "[MyFamily]");
@@ -99,7 +99,7 @@ namespace Fendavo.Tests
         }
 
         [Fact]
-        public void J36_AMemberLeavesTheFamilyTheyJoined()
+        public void AMemberLeavesTheFamilyTheyJoined()
         {
             AppFixture.Sees(Home(), "[Dashboard]");
             var hana = app.Elsewhere("hana@example.org", "Hana Manager");
@@ -120,7 +120,7 @@ namespace Fendavo.Tests
         }
 
         [Fact]
-        public void J40_AShortcutOpensItsPage()
+        public void AShortcutOpensItsPage()
         {
             AppFixture.Sees(Home(), "[Dashboard]");
             app.Tap("shortcuts.png");
@@ -129,7 +129,7 @@ namespace Fendavo.Tests
         }
 
         [Fact]
-        public void J40_ShortcutsAreEditedAndSavedOnlyWithSix()
+        public void ShortcutsAreEditedAndSavedOnlyWithSix()
         {
             AppFixture.Sees(Home(), "[Dashboard]");
             app.Tap("shortcuts.png");

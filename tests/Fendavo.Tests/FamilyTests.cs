@@ -10,7 +10,7 @@ using Prism.Navigation;
 
 namespace Fendavo.Tests
 {
-    /// <summary>J35–J40: family network and members, friends, the web feature pages, the clinic QR code, dashboard shortcuts.</summary>
+    /// <summary>Family network and members, friends, the web feature pages, the clinic QR code, dashboard shortcuts.</summary>
     public class FamilyTests : IClassFixture<AppFixture>
     {
         const string Email = "fam@example.org";
@@ -27,7 +27,7 @@ namespace Fendavo.Tests
                 new PersonModel { firstName = name, email = email, dateOfBirth = new DateTime(2012, 5, 1), relation = "FamilyMember", gender = "Female" })).id);
 
         [Fact]
-        public void J35_TheFamilyNetworkSwitchesToAFamilyProfile()
+        public void TheFamilyNetworkSwitchesToAFamilyProfile()
         {
             Home();
             var mia = Member("Mia", "");
@@ -42,7 +42,7 @@ namespace Fendavo.Tests
         }
 
         [Fact]
-        public void J38_AWebFeaturePageOpensItsAddressAndFollowsItsMarker()
+        public void AWebFeaturePageOpensItsAddressAndFollowsItsMarker()
         {
             Home();
             AppFixture.Sees(app.Tap("QuickShare"), "[QSWebView]", app.Server.BaseUrl + "web/quickshare/#/?tokenId=");
@@ -69,9 +69,9 @@ namespace Fendavo.Tests
             app.Do(w => PhoneHost.Screen.All(PhoneHost.Screen.Top(w)).OfType<ZXing.Net.Maui.Controls.CameraBarcodeReaderView>().First().ShowToCamera(picture));
 
         [Fact]
-        public void J39_AScannedClinicCodeOpensTheClinicPage()
+        public void AScannedClinicCodeOpensTheClinicPage()
         {
-            // An account of its own (J35 leaves the class's account on a family profile).
+            // An account of its own (the family network test leaves the class's account on a family profile).
             app.Home("scan@example.org", "QRCodeScanner");
             AppFixture.Sees(app.Tap("hamburgericonblack.png"), "Connectdevice");
             app.Tap("Connectdevice");

@@ -4,7 +4,7 @@ using Prism.Navigation;
 
 namespace Fendavo.Tests
 {
-    /// <summary>J37 friends (a friend's profile and growth book) and J38's bottom-bar web pages and wallet.</summary>
+    /// <summary>Friends (a friend's profile and growth book) and the bottom-bar web pages and wallet.</summary>
     public class FriendsTests : IClassFixture<AppFixture>
     {
         const string Email = "friends@example.org";
@@ -16,7 +16,7 @@ namespace Fendavo.Tests
         private string Home() => app.Home(Email, "Friends");
 
         [Fact]
-        public void J37_AFriendsProfileAndGrowthBookShowTheFriendsWeight()
+        public void AFriendsProfileAndGrowthBookShowTheFriendsWeight()
         {
             Home();
             // The friend signs in elsewhere and saves a weight on the vital-sign page (with the token its app gives the page).
@@ -35,7 +35,7 @@ namespace Fendavo.Tests
         }
 
         [Fact]
-        public void J38_TheBottomBarOpensTheFeedsAndEmojiBlastPages()
+        public void TheBottomBarOpensTheFeedsAndEmojiBlastPages()
         {
             Home();
             var screen = app.Tap("IconFeed");
@@ -49,7 +49,7 @@ namespace Fendavo.Tests
         }
 
         [Fact]
-        public void J38_TheWalletOpensItsListAndGoesBackOrToTheWalletApp()
+        public void TheWalletOpensItsListAndGoesBackOrToTheWalletApp()
         {
             Home();
             var screen = app.Go("WalletPage");

@@ -7,7 +7,7 @@ using Xunit.Sdk;
 namespace Fendavo.Tests
 {
     /// <summary>
-    /// J17–J23: the medical records hub, its folders, the records in a folder, the viewer, uploads, edits and the
+    /// The medical records hub, its folders, the records in a folder, the viewer, uploads, edits and the
     /// vaccination pages. One phone: the tests run in name order (Step1…), each going on from what the one before left
     /// on the server; a free account sees the gate, the account granted Medical_Records and Vaccination uses the hub.
     /// </summary>
@@ -38,7 +38,7 @@ namespace Fendavo.Tests
         }
 
         [Fact]
-        public void Step1_J17_FreeAccountIsGatedThenGrantedAccountChoosesRegionAndSeesFoldersAndVaccination()
+        public void Step1_FreeAccountIsGatedThenGrantedAccountChoosesRegionAndSeesFoldersAndVaccination()
         {
             app.ToDashboard(Free);
             var screen = app.Tap("Records");
@@ -71,7 +71,7 @@ namespace Fendavo.Tests
         }
 
         [Fact]
-        public void Step2_J18_FoldersAreCreatedRenamedAndDeleted()
+        public void Step2_FoldersAreCreatedRenamedAndDeleted()
         {
             Hub();
             foreach (var name in new[] { "Lab Results", "Scans", "Old letters" })
@@ -133,7 +133,7 @@ namespace Fendavo.Tests
         }
 
         [Fact]
-        public void Step3_J21_RecordsAreUploadedIntoAFolderAndTaggedWithAVitalSign()
+        public void Step3_RecordsAreUploadedIntoAFolderAndTaggedWithAVitalSign()
         {
             var scans = J.S(Backend.List("folders").First(f => J.S(f, "name") == "Scans"), "id");
             Assert.Contains("[MedicalCaseRecordsList]", Folder("Scans"));
@@ -164,7 +164,7 @@ namespace Fendavo.Tests
         }
 
         [Fact]
-        public void Step4_J19_FoldersAndTheirRecordsAreBrowsedAndSorted()
+        public void Step4_FoldersAndTheirRecordsAreBrowsedAndSorted()
         {
             // The hub sorted by name, then by date (newest folder first).
             var screen = Hub();
@@ -195,11 +195,11 @@ namespace Fendavo.Tests
         }
 
         [Fact]
-        public void Step5_J20_RecordsAreViewedAsPdfAndImage()
+        public void Step5_RecordsAreViewedAsPdfAndImage()
         {
             Folder("Scans");
             app.Tap("Chest scan");
-            // M04: the PDF viewer module shows the record's one page, rendered (it loads the file off the UI thread).
+            // The PDF viewer module shows the record's one page, rendered (it loads the file off the UI thread).
             var screen = app.Shows("<SfPdfViewer> pages: 1", "[picture]");
             Assert.Contains("[MedicalViewerPage]", screen);
             Assert.Contains("<SfPdfViewer> pages: 1", screen);
@@ -221,7 +221,7 @@ namespace Fendavo.Tests
 
 
         [Fact]
-        public void Step6_J22_RecordsAreEditedMovedAndDeleted()
+        public void Step6_RecordsAreEditedMovedAndDeleted()
         {
             JsonObject Record(string name) => Records.SingleOrDefault(r => J.S(r, "displayName") == name);
             var blood = J.S(Record("Blood test"), "id");
@@ -262,7 +262,7 @@ namespace Fendavo.Tests
         }
 
         [Fact]
-        public void Step7_J23_VaccinationPagesOpenAndTheirMarkersAct()
+        public void Step7_VaccinationPagesOpenAndTheirMarkersAct()
         {
             Hub();
             app.Tap("vaccineFrame");

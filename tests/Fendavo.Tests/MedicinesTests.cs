@@ -5,7 +5,7 @@ using Plugin.LocalNotification;
 
 namespace Fendavo.Tests
 {
-    /// <summary>J30–J34 and M03: medicines (list, add, edit, archive, copy, delete, share) and health reminders with their device notifications.</summary>
+    /// <summary>Medicines (list, add, edit, archive, copy, delete, share) and health reminders with their device notifications.</summary>
     public class MedicinesTests : IClassFixture<AppFixture>
     {
         private readonly AppFixture app;
@@ -31,7 +31,7 @@ namespace Fendavo.Tests
             return dialog;
         }
 
-        /// <summary>J30, J31: two medicines added from the list, one with a reminder, show in the ongoing list; an end date switched on but not chosen is refused.</summary>
+        /// <summary>Two medicines added from the list, one with a reminder, show in the ongoing list; an end date switched on but not chosen is refused.</summary>
         [Fact]
         public void AddedMedicinesShowInTheOngoingListWithTheirReminder()
         {
@@ -94,7 +94,7 @@ namespace Fendavo.Tests
             Assert.Empty(Stored("newreminders", "Insulin"));
         }
 
-        /// <summary>J32: a medicine is edited, moved to the archive, copied back from it, and its reminded companion deleted with its reminder.</summary>
+        /// <summary>A medicine is edited, moved to the archive, copied back from it, and its reminded companion deleted with its reminder.</summary>
         [Fact]
         public void MedicinesAreEditedArchivedCopiedAndDeleted()
         {
@@ -166,7 +166,7 @@ namespace Fendavo.Tests
             Assert.Empty(Stored("newreminders", "Omeprazole"));
         }
 
-        /// <summary>J33: the medicines are shared with one of the user's circles; the list names who views them.</summary>
+        /// <summary>The medicines are shared with one of the user's circles; the list names who views them.</summary>
         [Fact]
         public void MedicinesAreSharedWithAChosenCircle()
         {
@@ -191,7 +191,7 @@ namespace Fendavo.Tests
             Assert.False((bool)shares[work["id"].ToString()]);
         }
 
-        /// <summary>J34, M03: a health reminder added and edited natively; the reminders web page's refresh schedules its
+        /// <summary>A health reminder added and edited natively; the reminders web page's refresh schedules its
         /// notifications on the device and keeps them in SQLite, and the next refresh cancels the batch it replaces.</summary>
         [Fact]
         public void HealthRemindersAreAddedEditedAndScheduledOnTheDevice()

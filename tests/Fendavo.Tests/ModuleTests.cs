@@ -4,7 +4,7 @@ using LocalStorage.Module.Services;
 
 namespace Fendavo.Tests
 {
-    /// <summary>Module 003 as the program joins it: the rule its job (M03) rests on. (M01, module 001, is kept by
+    /// <summary>Module 003 as the program joins it: the rule its job rests on. (Module 001 is kept by
     /// ProfileTests: the profile page makes the pairing key and reads it back.)</summary>
     public class ModuleTests : IClassFixture<AppFixture>
     {

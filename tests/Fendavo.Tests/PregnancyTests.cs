@@ -4,8 +4,8 @@ using Xunit.Sdk;
 
 namespace Fendavo.Tests
 {
-    /// <summary>J41–J45: the IVF journey and the pregnancy hub, trackers and contraction timer (paid features).
-    /// One phone, one account: the tests run in name order, J41 buying the features the others use.</summary>
+    /// <summary>The IVF journey and the pregnancy hub, trackers and contraction timer (paid features).
+    /// One phone, one account: the tests run in name order, the first buying the features the others use.</summary>
     [TestCaseOrderer("Fendavo.Tests.NameOrder", "Fendavo.Tests")]
     public class PregnancyTests : IClassFixture<AppFixture>
     {
@@ -68,7 +68,7 @@ namespace Fendavo.Tests
         }
 
         [Fact]
-        public void J41_IvfIsSoldFirstThenItsJourneyOpensAndSharesTheQuestionnaire()
+        public void Step1_IvfIsSoldFirstThenItsJourneyOpensAndSharesTheQuestionnaire()
         {
             Home();
             app.Tap("hamburgerBtn");
@@ -103,7 +103,7 @@ namespace Fendavo.Tests
         }
 
         [Fact]
-        public void J42_IvfMedicinesAndAnAppointmentAreSavedForThePlan()
+        public void Step2_IvfMedicinesAndAnAppointmentAreSavedForThePlan()
         {
             ToIvf();
             var screen = app.Web(app.Server.BaseUrl + $"web/ivf/Appointments?treatmentPlanId={IvfPlan}");
@@ -139,7 +139,7 @@ namespace Fendavo.Tests
         }
 
         [Fact]
-        public void J43_PregnancyHubDashboardProfileAndTrackers()
+        public void Step3_PregnancyHubDashboardProfileAndTrackers()
         {
             ToIvf();
             var screen = app.Web(app.Server.BaseUrl + "web/ivf/#/enablePregnancy");
@@ -170,7 +170,7 @@ namespace Fendavo.Tests
         }
 
         [Fact]
-        public void J44_SymptomsMoodsAndJournalPagesOpenFromThePregnancyHub()
+        public void Step4_SymptomsMoodsAndJournalPagesOpenFromThePregnancyHub()
         {
             Home();
             TurnOn("Pregnancyfeature");
@@ -194,7 +194,7 @@ namespace Fendavo.Tests
         }
 
         [Fact]
-        public void J45_ContractionsAreTimedAndListed()
+        public void Step5_ContractionsAreTimedAndListed()
         {
             ToPregnancyDashboard();
             app.Tap("Careentriestab");
@@ -214,7 +214,7 @@ namespace Fendavo.Tests
         }
 
         [Fact]
-        public void R1_TheQuestionnaireFileIsSharedOnlyOnceTheQuestionnaireSavedIt()
+        public void Step6_TheQuestionnaireFileIsSharedOnlyOnceTheQuestionnaireSavedIt()
         {
             ToIvf();
             var treatment = J.S(Backend.List("treatments").Last(), "id");
@@ -233,7 +233,7 @@ namespace Fendavo.Tests
         }
 
         [Fact]
-        public void R2_AnIvfMedicineWithoutItsPhaseIsNotSaved()
+        public void Step7_AnIvfMedicineWithoutItsPhaseIsNotSaved()
         {
             ToIvf();
             app.Web(app.Server.BaseUrl + $"web/ivf/Appointments?treatmentPlanId={IvfPlan}");

@@ -4,7 +4,7 @@ using Backend;
 
 namespace Fendavo.Tests
 {
-    /// <summary>J09–J16 and M01: my profile and settings, language, conditions and allergies, organ donation, proxy,
+    /// <summary>My profile and settings, language, conditions and allergies, organ donation, proxy,
     /// deleting my account, subscriptions and help, each from the dashboard's menu.</summary>
     public class ProfileTests : IClassFixture<AppFixture>
     {
@@ -73,7 +73,7 @@ namespace Fendavo.Tests
         private static string Me => Preferences.Get("FendavoUserId", "");
 
         [Fact]
-        public void J09_MyProfileIsEditedSavedAndShownAgain_WithSettingsAndPairingKey()
+        public void MyProfileIsEditedSavedAndShownAgain_WithSettingsAndPairingKey()
         {
             var screen = OpenProfile();
             Assert.Contains("[Entry 'grace' placeholder 'Name']", screen);
@@ -114,7 +114,7 @@ namespace Fendavo.Tests
             Assert.Throws<InvalidOperationException>(() => app.Tap("Biometric"));
             AppFixture.Sees(app.Screen(), "\"Biometric\"\n  [switch off disabled]");
 
-            // M01: the watch pairing key, kept by module 001 with the profile's QR records.
+            // The watch pairing key, kept by module 001 with the profile's QR records.
             screen = app.Tap("PairingKey");
             var key = ((Fendavo.Mobile.Views.Accounts.MyUserProfileViewModel)app.Top.BindingContext).PairingKey;
             Assert.False(string.IsNullOrWhiteSpace(key));
@@ -132,7 +132,7 @@ namespace Fendavo.Tests
         }
 
         [Fact]
-        public void J11_HealthConditionsAndAllergiesAreListedAddedAndDeleted()
+        public void HealthConditionsAndAllergiesAreListedAddedAndDeleted()
         {
             OpenProfile();
             var screen = app.Tap("healthCondition");
@@ -179,7 +179,7 @@ namespace Fendavo.Tests
         }
 
         [Fact]
-        public void J12_OrganDonationIsJoinedOnceTheRegistryIsGranted()
+        public void OrganDonationIsJoinedOnceTheRegistryIsGranted()
         {
             var screen = OpenProfile();
             Assert.DoesNotContain("JoinOrganTransplantProgram", screen);
@@ -220,7 +220,7 @@ namespace Fendavo.Tests
         }
 
         [Fact]
-        public void J13_AProxyIsDesignatedWithAVerifyingPartyThenRemoved()
+        public void AProxyIsDesignatedWithAVerifyingPartyThenRemoved()
         {
             // Friends made in the friends pages (another product's): two signed-up people the server knows as mine.
             var me = app.Server.AccountOf(Email);
@@ -272,7 +272,7 @@ namespace Fendavo.Tests
         }
 
         [Fact]
-        public void J14_MyAccountIsDeletedThenTheDeletionUndone()
+        public void MyAccountIsDeletedThenTheDeletionUndone()
         {
             OpenProfile();
             var screen = app.Tap("Delete");
@@ -293,7 +293,7 @@ namespace Fendavo.Tests
         }
 
         [Fact]
-        public void J15_UpgradePromptOpensThePurchasePage_UnpaidPurchaseFails_AGrantedFeatureOpens()
+        public void UpgradePromptOpensThePurchasePage_UnpaidPurchaseFails_AGrantedFeatureOpens()
         {
             var messages = new List<string>();
             Fendavo.Mobile.Helper.MessagingCenter.Subscribe<object, string>(this, "SubscriptionMessage", (_, m) => messages.Add(m));
@@ -325,7 +325,7 @@ namespace Fendavo.Tests
         }
 
         [Fact]
-        public void J16_HelpSendsAnEmailToSupport_FAQAndAboutPagesShow()
+        public void HelpSendsAnEmailToSupport_FAQAndAboutPagesShow()
         {
             OpenProfile();
             var screen = app.Tap("Help");
@@ -358,7 +358,7 @@ namespace Fendavo.Tests
         }
 
         [Fact]
-        public void J10_TheAppLanguageIsChangedAndTheBackendTold()
+        public void TheAppLanguageIsChangedAndTheBackendTold()
         {
             OpenProfile();
             var screen = app.Tap("Language");

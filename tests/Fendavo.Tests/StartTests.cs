@@ -1,6 +1,6 @@
 namespace Fendavo.Tests
 {
-    /// <summary>J01 and J02: the first start, choosing the language, signing in and reaching the dashboard.</summary>
+    /// <summary>The first start, choosing the language, signing in and reaching the dashboard.</summary>
     public class StartTests : IClassFixture<AppFixture>
     {
         private readonly AppFixture app;

@@ -7,7 +7,7 @@ using Fendavo.Mobile.Views.MedicalRecords;
 
 namespace Fendavo.Tests
 {
-    /// <summary>What J24–J29 share: the user's dashboard and its dental tab, calls other products make to the backend.</summary>
+    /// <summary>What the vital signs tests share: the user's dashboard and its dental tab, calls other products make to the backend.</summary>
     public abstract class VitalSignsBase
     {
         protected readonly AppFixture app;
@@ -57,8 +57,10 @@ namespace Fendavo.Tests
         protected string Settings() => Call(HttpMethod.Get, "settings/vitalsignssettings/" + CacheStorageHelper.SelectedProfileId());
     }
 
-    /// <summary>J24–J29 for an account with medical records: dental notes and viewers, the dashboard's vital signs and
-    /// dental items, recording and graphs of vital signs, the fasting tracker, tags.</summary>
+    /// <summary>The tests for an account with medical records: dental notes and viewers, the dashboard's vital signs and
+    /// dental items, recording and graphs of vital signs, the fasting tracker, tags. One phone: the tests run in name
+    /// order, the dental items chosen before a dental tile's add turns another on.</summary>
+    [TestCaseOrderer("Fendavo.Tests.NameOrder", "Fendavo.Tests")]
     public class VitalSignsTests : VitalSignsBase, IClassFixture<AppFixture>
     {
         public VitalSignsTests(AppFixture app) : base(app, "vera@example.org", "Medical_Records") { }
@@ -95,7 +97,7 @@ namespace Fendavo.Tests
         }
 
         [Fact]
-        public void J24_TheDentistNotesTileOpensTheNotesAndEachFileInItsViewer()
+        public void Step4_TheDentistNotesTileOpensTheNotesAndEachFileInItsViewer()
         {
             var files = new (string Name, string Ext, byte[] Bytes, string Viewer)[]
             {
@@ -124,7 +126,7 @@ namespace Fendavo.Tests
         }
 
         [Fact]
-        public void J25_ThePlusButtonChoosesTheVitalSignsAndDentalItemsOfTheDashboard()
+        public void Step1_ThePlusButtonChoosesTheVitalSignsAndDentalItemsOfTheDashboard()
         {
             Home();
             AppFixture.Sees(app.Tap("HealthParametersButton"), "[HealthParametersList]");
@@ -142,7 +144,7 @@ namespace Fendavo.Tests
         }
 
         [Fact]
-        public void J25_WithoutADentalItemTheListAsksForOneAndSavesNothing()
+        public void Step5_WithoutADentalItemTheListAsksForOneAndSavesNothing()
         {
             Home();
             var before = Settings();
@@ -163,9 +165,9 @@ namespace Fendavo.Tests
         });
 
         [Fact]
-        public void J26_ADentalTilesAddOpensThePageOfItsItem()
+        public void Step7_ADentalTilesAddOpensThePageOfItsItem()
         {
-            // (a tile shows Add while it has no data: the dentist notes tile, which J24 fills, is left out)
+            // (a tile shows Add while it has no data: the dentist notes tile, which the dentist notes test fills, is left out)
             var codes = new[] { "healthCondition", "allergy", "XRays" };
             foreach (var (code, page) in codes.Zip(new[] { "[HealthConditionsPopup]", "[Allergies]", "[MedicalCaseRecordsList]" }))
             {
@@ -191,7 +193,7 @@ namespace Fendavo.Tests
         }
 
         [Fact]
-        public void J27_TheGraphOfAVitalSignOpensTheNativePagesItsButtonsAskFor()
+        public void Step2_TheGraphOfAVitalSignOpensTheNativePagesItsButtonsAskFor()
         {
             Home();
             var screen = app.Web(app.Server.BaseUrl + "web/dashboard/#/vitalSignClicked?vitalSignCode=weight");
@@ -211,7 +213,7 @@ namespace Fendavo.Tests
         }
 
         [Fact]
-        public void J28_TheFastingTrackerOpensAndJumpsToTheWeightGraph()
+        public void Step6_TheFastingTrackerOpensAndJumpsToTheWeightGraph()
         {
             Home();
             var screen = app.Web(app.Server.BaseUrl + "web/dashboard/#/vitalSignClicked?vitalSignCode=Intermittent%20Fasting");
@@ -224,7 +226,7 @@ namespace Fendavo.Tests
         }
 
         [Fact]
-        public void J29_AReminderIsTaggedWithVitalSigns()
+        public void Step3_AReminderIsTaggedWithVitalSigns()
         {
             Home();
             app.Web(app.Server.BaseUrl + "web/dashboard/#/vitalSignClicked?vitalSignCode=weight");
@@ -242,7 +244,7 @@ namespace Fendavo.Tests
         }
     }
 
-    /// <summary>J24 and J25 for a free account: the gates stay in force.</summary>
+    /// <summary>The dentist notes and the dashboard's dental items for a free account: the gates stay in force.</summary>
     public class VitalSignsFreeTests : VitalSignsBase, IClassFixture<AppFixture>
     {
         public VitalSignsFreeTests(AppFixture app) : base(app, "fred@example.org") { }

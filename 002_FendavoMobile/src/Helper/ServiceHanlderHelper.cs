@@ -163,15 +163,6 @@ namespace Fendavo.Mobile.Helper
                 string conditionalTag = null;
                 if (IsUrlFoundInCache && IsExpierd)
                 {
-                    try
-                    {
-                        // If-None-Match lives on the shared client's default headers, so it is
-                        // cleared first to avoid sending a previous URL's tag.
-                        _client.DefaultRequestHeaders.Remove("If-None-Match");
-                    }
-                    catch (Exception e)
-                    {
-                    }
                     // "none" is the marker stored when a response had no ETag, so no conditional
                     // header is sent for it.
                     if (TagFromMonkeyCahce != "none")
@@ -182,7 +173,7 @@ namespace Fendavo.Mobile.Helper
 
                 AppCenterHelper.AddTrackEvent(AppCenterHelper.HTTPClientEvent, Url, $"UseCacheData=false");
 
-                var request = new HttpRequestMessage(HttpMethod.Post, Url) { Content = new StringContent(EncodeRequestModel, Encoding.UTF8, "application/json") };
+                using var request = new HttpRequestMessage(HttpMethod.Post, Url) { Content = new StringContent(EncodeRequestModel, Encoding.UTF8, "application/json") };
                 if (conditionalTag != null)
                 {
                     request.Headers.TryAddWithoutValidation("If-None-Match", conditionalTag);
@@ -332,16 +323,6 @@ namespace Fendavo.Mobile.Helper
                     string conditionalTag = null;
                     if (UrlFoundInCache & IsExpierd)
                     {
-                        try
-                        {
-                            // The If-None-Match default header persists on the shared client for
-                            // later requests, so a stale one is cleared before each revalidation.
-                            _client.DefaultRequestHeaders.Remove("If-None-Match");
-                        }
-                        catch (Exception e)
-                        {
-                        }
-
                         if (TagFromMonkeyCache != "none")
                         {
                             conditionalTag = TagFromMonkeyCache;

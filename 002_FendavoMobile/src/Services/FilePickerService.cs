@@ -451,7 +451,7 @@ namespace Fendavo.Mobile.Services
                 }
                 var content = new MultipartFormDataContent();
 
-                // Opens the picked file's stream. The stream is read during PostAsync
+                // Streams the picked file's bytes. The stream is read during PostAsync
                 // and is not explicitly disposed here.
                 var fileContent = new StreamContent(new MemoryStream(fileData.DataArray));
                 content.Add(fileContent, "file", Path.GetFileName(fileData.FileName));

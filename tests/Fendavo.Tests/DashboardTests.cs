@@ -72,6 +72,12 @@ namespace Fendavo.Tests
             app.Phone.Network.Set(NetworkAccess.Internet);
             screen = app.Tap("Tryagain");
             Assert.StartsWith("[RemindersWebView]", screen);
+
+            // The page that was left covers nothing more: the dashboard's own web view has no address to retry.
+            app.Do(w => PhoneHost.Screen.Back(w).Wait(0));
+            screen = app.Do(_ => app.Phone.Network.Set(NetworkAccess.None));
+            app.Phone.Network.Set(NetworkAccess.Internet);
+            Assert.StartsWith("[Dashboard]", screen);
         }
 
         [Fact]

@@ -13,7 +13,10 @@ public class HybridWebView : WebView
 
     public HybridWebView()
     {
-        Connectivity.ConnectivityChanged += Connectivity_ConnectivityChanged;
+        // A view follows the connection while it is in the window: a page that is left drops its
+        // handler, and a page shown again takes it back.
+        Loaded += (s, e) => Connectivity.ConnectivityChanged += Connectivity_ConnectivityChanged;
+        Unloaded += (s, e) => Connectivity.ConnectivityChanged -= Connectivity_ConnectivityChanged;
     }
 
     public static readonly BindableProperty UriProperty = BindableProperty.Create(propertyName: "Uri",

@@ -197,6 +197,8 @@ namespace Fendavo.Tests
         [Fact]
         public void Step5_RecordsAreViewedAsPdfAndImage()
         {
+            // The chest scan's file to download is gone from the server.
+            J.Set(Records.Single(r => J.S(r, "displayName") == "Chest scan"), "DownloadUri", app.Server.BaseUrl + "files/gone/chest.pdf");
             Folder("Scans");
             app.Tap("Chest scan");
             // The PDF viewer module shows the record's one page, rendered (it loads the file off the UI thread).
@@ -204,11 +206,15 @@ namespace Fendavo.Tests
             Assert.Contains("[MedicalViewerPage]", screen);
             Assert.Contains("<SfPdfViewer> pages: 1", screen);
             Assert.Contains("[picture]", screen.Substring(screen.IndexOf("<SfPdfViewer>")));
+            // A download that fails is not confirmed.
+            Assert.StartsWith("[MedicalViewerPage]", app.Tap("Download"));
 
-            // The viewer's list switches to the image record.
+            // The viewer's list switches to the image record, which downloads onto the phone.
             screen = app.Tap("Blood test");
             Assert.DoesNotContain("<SfPdfViewer>", screen);
             AppFixture.Sees(screen, $"[image {J.S(Records.Single(r => J.S(r, "displayName") == "Blood test"), "fileUri")}]");
+            AppFixture.Sees(app.Tap("Download"), "[MedicalViewerPopup]", "\"Successfully Downloaded\"");
+            app.Tap("OK");
 
             // After the tagged record, the untagged one's tag page chooses nothing: Done links it to no vital sign.
             app.Tap("Heart trace");

@@ -109,9 +109,10 @@ namespace Fendavo.Mobile.Services
             }
             catch (System.Exception ex)
             {
-                // Every failure, including cancellation, is logged and swallowed. Callers see the
-                // task complete normally either way.
+                // Every failure, including cancellation, is logged and handed on, so the caller
+                // can tell a missing or partial file from a finished one.
                 AppCenterHelper.TrackCrashes(ex, "DownloadService", "DownloadFileAsync");
+                throw;
             }
         }       
     }

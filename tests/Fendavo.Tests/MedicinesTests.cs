@@ -241,7 +241,7 @@ namespace Fendavo.Tests
             Assert.Contains("[Entry 'Blood test'", screen);
             Assert.Contains("\"2 Year\"", screen);
             app.Type("EditTitle", "Blood test at the lab");
-            app.Do(w => PhoneHost.Screen.All(PhoneHost.Screen.Top(w)).OfType<TimePicker>().First().Time = new TimeSpan(9, 5, 0));
+            app.Do(w => PhoneHost.Screen.All(PhoneHost.Screen.Top(w)).OfType<TimePicker>().First().Time = new TimeSpan(9, 0, 0));
             app.Tap("DoneHealthReminder");
             Assert.Single(Stored("newreminders", "Blood test at the lab"));
             app.Web(app.Server.BaseUrl + "web/vital-signs/#/goBack");
@@ -251,7 +251,7 @@ namespace Fendavo.Tests
             pending = LocalNotificationCenter.Current.GetPendingNotificationList().Result.Where(n => n.Description.StartsWith("Blood test")).ToList();
             var second = Assert.Single(pending);
             Assert.Equal("Blood test at the lab", second.Description);
-            Assert.Equal(tomorrow.AddHours(9).AddMinutes(5), second.Schedule.NotifyTime);
+            Assert.Equal(tomorrow.AddHours(9), second.Schedule.NotifyTime);
             Assert.DoesNotContain(first.NotificationId.ToString(), LocalStorageServiceManager.Instance.GetTableContentAsync<LS_Notifications>().Result.UserNotifications);
         }
     }

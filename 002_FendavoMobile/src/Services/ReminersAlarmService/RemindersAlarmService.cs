@@ -57,17 +57,18 @@ namespace Fendavo.Mobile.Services.ReminersAlarmService
                             // sent.
                             if (No <= 64)
                             {
-                                // A zero field is taken from the current time. For example, a
+                                // A zero year, month or day is taken from the current date; the
+                                // hour and minute are kept, midnight included. For example, a
                                 // trigger with Year 2025, Month 3, Day 0, Hour 0, Minute 30 fired
-                                // on the 14th at 09:05 becomes 2025-03-14 09:30:00. An invalid
+                                // on the 14th becomes 2025-03-14 00:30:00. An invalid
                                 // combination such as day 31 in a 30-day month throws and ends the
                                 // whole run.
                                 notificationManager.SendNotification(trigger.Title, trigger.Message, trigger.Id, trigger
                                         , new DateTime((trigger.Year == 0 ? DateTime.Now.Year : trigger.Year)
                                         , (trigger.Month == 0 ? DateTime.Now.Month : trigger.Month)
                                         , (trigger.Day == 0 ? Math.Min(DateTime.Now.Day, DateTime.DaysInMonth((trigger.Year == 0 ? DateTime.Now.Year : trigger.Year), (trigger.Month == 0 ? DateTime.Now.Month : trigger.Month))) : trigger.Day)
-                                        , (trigger.Hour == 0 ? DateTime.Now.Hour : trigger.Hour)
-                                        , (trigger.Minute == 0 ? DateTime.Now.Minute : trigger.Minute)
+                                        , trigger.Hour
+                                        , trigger.Minute
                                         , 0));
                                 No++;
                             }
@@ -96,8 +97,8 @@ namespace Fendavo.Mobile.Services.ReminersAlarmService
                                     , new DateTime((trigger.Year == 0 ? DateTime.Now.Year : trigger.Year)
                                     , (trigger.Month == 0 ? DateTime.Now.Month : trigger.Month)
                                     , (trigger.Day == 0 ? Math.Min(DateTime.Now.Day, DateTime.DaysInMonth((trigger.Year == 0 ? DateTime.Now.Year : trigger.Year), (trigger.Month == 0 ? DateTime.Now.Month : trigger.Month))) : trigger.Day)
-                                    , (trigger.Hour == 0 ? DateTime.Now.Hour : trigger.Hour)
-                                    , (trigger.Minute == 0 ? DateTime.Now.Minute : trigger.Minute)
+                                    , trigger.Hour
+                                    , trigger.Minute
                                     , 0));
                         }
                     }

@@ -140,8 +140,8 @@ namespace Fendavo.Mobile.Views.Reminders
                         NoteValue = setting.Note;
 
                         // The unit text Week, Month or Year becomes a FrequencyUnit with id 1, 2
-                        // or 3, stored with the count as [count, unit].
-                        string unit = setting.RepeatFrequency.FrequencyUnit;
+                        // or 3, stored with the count as [count, unit]. No repeat frequency counts as no unit.
+                        string unit = setting.RepeatFrequency?.FrequencyUnit ?? string.Empty;
 
                         if (unit.ToString() == "Week")
                         {
@@ -178,9 +178,10 @@ namespace Fendavo.Mobile.Views.Reminders
                         }
 
                         IsEndDateEnabled = true;
-                        // A unit other than the three above leaves SelectedData as it was. This
-                        // line then needs two entries already there.
-                        FreqencyPickerSelectedValue = SelectedData[0].ToString() + " " + SelectedData[1].ToString();
+                        // A unit other than the three above leaves SelectedData as it was, and
+                        // with none there yet the picker's text stays as it is.
+                        if (SelectedData != null)
+                            FreqencyPickerSelectedValue = SelectedData[0].ToString() + " " + SelectedData[1].ToString();
                         FreqLayoutVisible = false;
                         FreqLayoutNotVisible = true;
                         // Adds 30 minutes to the current time-of-day value, not to the edited
@@ -652,10 +653,11 @@ namespace Fendavo.Mobile.Views.Reminders
 
                 // CreateReminderNew returns only a bool, so the new reminder's id is found by
                 // matching title and note among the reminders this call returns. If several
-                // reminders share the same title and note, Find takes the first.
+                // reminders share the same title and note, Find takes the first. A reminder whose
+                // id is already known is found by that id.
                 var reminders = (await ServiceManager.Instance.ReminderService.GetReminderByAccountIdByNotificationDateNew(CurrentAccountId, 1))
                 .ToList()
-                .Find(x => x.Name == TitleValue && x.Note==NoteValue);
+                .Find(x => string.IsNullOrEmpty(ReminderId) ? x.Name == TitleValue && x.Note==NoteValue : x.Id.ToString() == ReminderId);
                 if (reminders!=null)
                 {
                     ReminderId = reminders.Id.ToString();
@@ -817,7 +819,7 @@ namespace Fendavo.Mobile.Views.Reminders
             {
                 AccountId = Guid.Parse(CurrentAccountId),
                 Name = TitleValue,
-                StartDate = new DateTime(Data.Year, Data.Month, Data.Day, TimeOfDayChoossen.Hours, TimeOfDayChoossen.Minutes, 0).ToLocalTime(),
+                StartDate = new DateTime(Data.Year, Data.Month, Data.Day, TimeOfDayChoossen.Hours, TimeOfDayChoossen.Minutes, 0, DateTimeKind.Local),
                 Note = string.IsNullOrWhiteSpace(NoteValue) ? string.Empty : NoteValue,
                 Category = "Health",
                 RepeatFrequency = frequency,
@@ -878,11 +880,12 @@ namespace Fendavo.Mobile.Views.Reminders
         {
             try
             {
-                // Same title-and-note lookup as SetTaggedIn, so ReminderId points at the first
-                // match before the reminder vertex and connections use it.
+                // Same lookup as SetTaggedIn, so ReminderId points at the first title-and-note
+                // match, or stays on the reminder already known, before the reminder vertex and
+                // connections use it.
                 var reminders = (await ServiceManager.Instance.ReminderService.GetReminderByAccountIdByNotificationDateNew(CurrentAccountId, 1))
                 .ToList()
-                .Find(x => x.Name == TitleValue && x.Note == NoteValue);
+                .Find(x => string.IsNullOrEmpty(ReminderId) ? x.Name == TitleValue && x.Note == NoteValue : x.Id.ToString() == ReminderId);
                 if (reminders != null)
                 {
                     ReminderId = reminders.Id.ToString();

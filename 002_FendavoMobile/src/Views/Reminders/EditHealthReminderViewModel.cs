@@ -413,7 +413,7 @@ public class EditHealthReminderViewModel : ViewModelBase, INotifyPropertyChanged
             // Seconds are dropped, so 08:30:45 becomes 08:30:00. The new DateTime has Kind
             // Unspecified, which ToLocalTime treats as UTC, so the value is shifted by the
             // device's UTC offset.
-            reminderModel.StartDate = new DateTime(Data.Year, Data.Month, Data.Day, Time.Hours, Time.Minutes, 0).ToLocalTime();
+            reminderModel.StartDate = new DateTime(Data.Year, Data.Month, Data.Day, Time.Hours, Time.Minutes, 0, DateTimeKind.Local);
 
             reminderModel.AccountId = Guid.Parse(CurrentAccountId);
             reminderModel.Category = "Health";

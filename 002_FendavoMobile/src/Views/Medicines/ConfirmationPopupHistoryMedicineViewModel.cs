@@ -185,9 +185,6 @@ public class ConfirmationPopupHistoryMedicineViewModel : ViewModelBase, INotifyP
                 else
                 {
                     CacheStorageHelper.RefreshMedicineNotification = true;
-                    // When no reminder matches, the Mopups stack is popped before going back
-                    // through the popup navigation service.
-                    await MopupService.Instance.PopAsync();
                     await popupNavigation.GoBackAsync(new NavigationParameters
                     {
                         {  "LoadData", true}

@@ -326,7 +326,7 @@ namespace Fendavo.Mobile.Views.Medicines
         {
             try
             {
-                // UserCanAct is set back to true only at the end of the try block.
+                // UserCanAct is set back to true at the end of the try block, or after a failure.
                 UserCanAct = false;
 
                 var reminders = await ServiceManager.Instance.ReminderService.GetReminderByAccountIdByCategoryNew(this.CurrentAccountId,
@@ -382,6 +382,7 @@ namespace Fendavo.Mobile.Views.Medicines
             catch (Exception ex)
             {
                 AppCenterHelper.TrackCrashes(ex, nameof(SetMedicineReminderViewModel), "GetReminders");
+                UserCanAct = true;
             }
         }
 

@@ -98,7 +98,7 @@ namespace Fendavo.Mobile.Views.Proxy
 
 		/// <summary>
 		/// async void: the caller does not await it. Navigation goes back if "selectedProxy" is
-		/// missing, is not a FriendsListResponseItem, or the profile call does not return 200.
+		/// missing, is not a FriendsListResponseItem, or the profile call fails or does not return 200.
 		/// </summary>
 		public override async void OnNavigatedTo(INavigationParameters parameters)
 		{
@@ -110,8 +110,16 @@ namespace Fendavo.Mobile.Views.Proxy
 				if (parameters["selectedProxy"] is IO.Swagger.Model.FendavoMobApiServicesFeaturesFriendshipsFriendsListResponseItem item)
 				{
 					_selectedProxy = item;
-					var result = await _accountsApi.GetProxyProfileDetailsAsyncWithHttpInfo(_selectedProxy.Id);
-					if (result.StatusCode == 200)
+					IO.Swagger.Client.ApiResponse<IO.Swagger.Model.FendavoMobApiServicesFeaturesAccountsGetProxyProfileDetailsResponse> result = null;
+					try
+					{
+						result = await _accountsApi.GetProxyProfileDetailsAsyncWithHttpInfo(_selectedProxy.Id);
+					}
+					catch (Exception ex)
+					{
+						AppCenterHelper.TrackCrashes(ex, nameof(ProxyDetailsViewModel), nameof(OnNavigatedTo));
+					}
+					if (result?.StatusCode == 200)
 					{
 						Model = result.Data;
 						// The circle name comes from the list item, not from the profile response.

@@ -159,7 +159,7 @@ namespace Fendavo.Mobile.Views.Accounts
                     }
                     else
                     {
-                        if (!this.countryCode1[0].Type.Contains(util.GetCountryCodeForRegion(ri.TwoLetterISORegionName).ToString()))
+                        if (!this.countryCode1.Any(x => x.Type == "+" + util.GetCountryCodeForRegion(ri.TwoLetterISORegionName).ToString()))
                         {
                             countryCode.Add(new CountryCodeList() { Type = "+" + util.GetCountryCodeForRegion(ri.TwoLetterISORegionName).ToString(), ImageText = "https://flagsapi.com/" + ri.TwoLetterISORegionName.ToUpper() + "/flat/64.png" });
                             this.countryCode1 = new ObservableCollection<CountryCodeList>(countryCode.OrderBy(x => x.Type));

@@ -68,7 +68,7 @@ namespace Fendavo.Mobile.Models
 
         public string UpdateJournalNameByJournalId(string JournalUpdatedName, string JournalId)
         {
-            return BaseUrl + Helper.CacheStorageHelper.JournalsBaseUrl + "/journals/" + JournalId +"?" + JournalUpdatedName;
+            return BaseUrl + Helper.CacheStorageHelper.JournalsBaseUrl + "/journals/" + JournalId +"?name=" + Uri.EscapeDataString(JournalUpdatedName);
         }
 
         public string UpdateJournalPostByJournalPostId(string JournalPostId)

@@ -173,8 +173,7 @@ namespace Fendavo.Mobile.Services.RemindersServices
         public Tag[] Tags { get; set; }
     }
     /// <summary>
-    /// Has no members, so ReminderTimes on ReminderUpdateModel serializes each entry as an empty
-    /// object.
+    /// Has no members; ReminderUpdateModel sends its times as text, as ReminderCreationModel does.
     /// </summary>
     public class ReminderTime { }
     /// <summary>
@@ -223,7 +222,7 @@ namespace Fendavo.Mobile.Services.RemindersServices
         public bool IsArchived { get; set; }
 
         [JsonProperty("reminderTimes")]
-        public ReminderTime[] ReminderTimes { get; set; }
+        public string[] ReminderTimes { get; set; }
 
         [JsonProperty("note")]
         public string Note { get; set; }

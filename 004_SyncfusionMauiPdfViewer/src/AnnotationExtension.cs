@@ -133,9 +133,9 @@ namespace Syncfusion.Maui.PdfViewer
                                 lineAnnotation = pdfAnnotation as PdfLineAnnotation;
                             lineAnnotation!.LineBorder.BorderWidth = (int)line.BorderWidth;
                             lineAnnotation.LinePoints = points;
-                            // Only Open maps to a square ending; every other style writes None.
+                            // Only Open maps to an open arrow ending; every other style writes None.
                             // Loaded lines never have their ending style rewritten.
-                            lineAnnotation.EndLineStyle = line.LineEndingStyle == LineEndingStyle.Open ? PdfLineEndingStyle.Square : PdfLineEndingStyle.None;
+                            lineAnnotation.EndLineStyle = line.LineEndingStyle == LineEndingStyle.Open ? PdfLineEndingStyle.OpenArrow : PdfLineEndingStyle.None;
                         }
 
                         break;

@@ -114,6 +114,7 @@ namespace Syncfusion.Maui.PdfViewer.Annotations
                             pdfRight += settings!.Square!.BorderWidth;
                             pdfBottom += settings!.Square!.BorderWidth;
                             var boundingBox = new RectF(pdfLeft, pdfTop, pdfRight - pdfLeft, pdfBottom - pdfTop);
+                            defaultAnnotation = new SquareAnnotation(boundingBox, 0);
 
                             strokeColor = settings!.Square!.Color!;
                             borderWidth = settings!.Square!.BorderWidth!;
@@ -127,6 +128,7 @@ namespace Syncfusion.Maui.PdfViewer.Annotations
                             pdfRight += settings!.Circle!.BorderWidth;
                             pdfBottom += settings!.Circle!.BorderWidth;
                             var boundingBox = new RectF(pdfLeft, pdfTop, pdfRight - pdfLeft, pdfBottom - pdfTop);
+                            defaultAnnotation = new CircleAnnotation(boundingBox, 0);
                             
                             strokeColor = settings!.Circle!.Color!;
                             borderWidth = settings!.Circle!.BorderWidth!;
@@ -135,6 +137,7 @@ namespace Syncfusion.Maui.PdfViewer.Annotations
                         }
                         else if (annotationMode == ShapeType.Line)
                         {
+                            defaultAnnotation = new LineAnnotation(new PointF(pdfDrawPoints[0], pdfDrawPoints[1]), new PointF(pdfDrawPoints[2], pdfDrawPoints[3]), 0);
                             strokeColor = settings!.Line!.Color!;
                             borderWidth = settings!.Line!.BorderWidth!;
                             opacity = settings!.Line!.Opacity!;
@@ -142,6 +145,7 @@ namespace Syncfusion.Maui.PdfViewer.Annotations
 
                         else if (annotationMode == ShapeType.Arrow)
                         {
+                            defaultAnnotation = new LineAnnotation(new PointF(pdfDrawPoints[0], pdfDrawPoints[1]), new PointF(pdfDrawPoints[2], pdfDrawPoints[3]), 0) { LineEndingStyle = LineEndingStyle.Open };
                             strokeColor = settings!.Arrow!.Color!;
                             borderWidth = settings!.Arrow!.BorderWidth!;
                             opacity = settings!.Arrow!.Opacity!;

@@ -3,7 +3,6 @@ using Fendavo.Mobile.IServices;
 using Fendavo.Mobile.Services;
 using Fendavo.Mobile.Services.MedicinesServices;
 using Fendavo.Mobile.Services.RemindersServices;
-using Mopups.Services;
 using Prism.Commands;
 using Prism.Navigation;
 using System.ComponentModel;

@@ -661,14 +661,14 @@ namespace Fendavo.Mobile.Views.Reminders
                 if (reminders!=null)
                 {
                     ReminderId = reminders.Id.ToString();
-                    var combinedDate = new DateTime(Data.Year, Data.Month, Data.Day, TimeOfDayChoossen.Hours, TimeOfDayChoossen.Minutes, 0).ToLocalTime();
+                    var combinedDate = new DateTime(Data.Year, Data.Month, Data.Day, TimeOfDayChoossen.Hours, TimeOfDayChoossen.Minutes, 0, DateTimeKind.Local);
                     if (reminders!=null)
                     {
                         await _navigationService.NavigateAsync("VitalSignTags", new Prism.Navigation.NavigationParameters
                     {
                         { "VSType", "HealthReminder" },
                         { "VSTypeId", reminders.Id.ToString() },
-                        { "CreatedOn", new DateTime(Data.Year, Data.Month, Data.Day, TimeOfDayChoossen.Hours, TimeOfDayChoossen.Minutes, 0).ToLocalTime() },
+                        { "CreatedOn", new DateTime(Data.Year, Data.Month, Data.Day, TimeOfDayChoossen.Hours, TimeOfDayChoossen.Minutes, 0, DateTimeKind.Local) },
                         { "DefaultVitalSign",VitalSignCode }
                     });
                     }
@@ -917,7 +917,7 @@ namespace Fendavo.Mobile.Views.Reminders
                 vt = new Vertex();
                 vt.vertexId = ReminderId;
                 vt.vertexType = "HealthReminder";
-                vt.createdOn = new DateTime(Data.Year, Data.Month, Data.Day, TimeOfDayChoossen.Hours, TimeOfDayChoossen.Minutes, 0).ToLocalTime();
+                vt.createdOn = new DateTime(Data.Year, Data.Month, Data.Day, TimeOfDayChoossen.Hours, TimeOfDayChoossen.Minutes, 0, DateTimeKind.Local);
 
                 // lo is reused for every vertex, and ToArray copies its current items. Each vertex
                 // keeps its own array even though lo is cleared afterwards, so keep the ToArray
@@ -946,7 +946,7 @@ namespace Fendavo.Mobile.Views.Reminders
                 vt = new Vertex();
                 vt.vertexId = vitalSignId.ToString();
                 vt.vertexType = VitalSignCode;
-                vt.createdOn = new DateTime(Data.Year, Data.Month, Data.Day, TimeOfDayChoossen.Hours, TimeOfDayChoossen.Minutes, 0).ToLocalTime(); ;
+                vt.createdOn = new DateTime(Data.Year, Data.Month, Data.Day, TimeOfDayChoossen.Hours, TimeOfDayChoossen.Minutes, 0, DateTimeKind.Local); ;
 
                 lo.Clear();
                 op = new Objectproperty();

@@ -321,7 +321,7 @@ public class EditHealthReminderViewModel : ViewModelBase, INotifyPropertyChanged
             {"VSType","HealthReminder"},
             {"VSTypeId", reminderId },
              {"VitalSignsSelected",VitalSignsSelectionList},
-                    {"CreatedOn",new DateTime(Data.Year,Data.Month,Data.Day,Time.Hours,Time.Minutes,0).ToLocalTime() }
+                    {"CreatedOn",new DateTime(Data.Year,Data.Month,Data.Day,Time.Hours,Time.Minutes,0,DateTimeKind.Local) }
         });
     }
     /// <summary>
@@ -410,9 +410,8 @@ public class EditHealthReminderViewModel : ViewModelBase, INotifyPropertyChanged
             reminderModel.Name = ReminderTitle;
             reminderModel.Note = ReminderNotes;
 
-            // Seconds are dropped, so 08:30:45 becomes 08:30:00. The new DateTime has Kind
-            // Unspecified, which ToLocalTime treats as UTC, so the value is shifted by the
-            // device's UTC offset.
+            // Seconds are dropped, so 08:30:45 becomes 08:30:00. The time is the device's local
+            // time, as picked.
             reminderModel.StartDate = new DateTime(Data.Year, Data.Month, Data.Day, Time.Hours, Time.Minutes, 0, DateTimeKind.Local);
 
             reminderModel.AccountId = Guid.Parse(CurrentAccountId);
